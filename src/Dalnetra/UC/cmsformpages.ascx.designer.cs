@@ -1,0 +1,90 @@
+namespace RAD.Dalnetra.UC {
+    
+    
+    public partial class cmsformpages {
+        
+        protected global::System.Web.UI.WebControls.LinkButton btn_SelectGroup;
+        
+        protected global::System.Web.UI.WebControls.LinkButton btn_SelectProperty0;
+        
+        protected global::System.Web.UI.WebControls.LinkButton btn_NewProperty0;
+        
+        protected global::System.Web.UI.WebControls.MultiView MultiView1;
+        
+        protected global::System.Web.UI.WebControls.View View1;
+        
+        protected global::System.Web.UI.WebControls.Label Lbl_HiddenCode;
+        
+        protected global::System.Web.UI.WebControls.HiddenField HiddenField_MenuID;
+        
+        protected global::System.Web.UI.WebControls.HiddenField HiddenField_ID;
+        
+        protected global::System.Web.UI.WebControls.HiddenField HiddenField_Mode;
+        
+        protected global::System.Web.UI.WebControls.Label lbl_view6Group1;
+        
+        protected global::System.Web.UI.WebControls.GridView GridView1;
+        
+        protected global::System.Web.UI.WebControls.View View2;
+        
+        protected global::System.Web.UI.WebControls.Label lbl_Path;
+        
+        protected global::System.Web.UI.WebControls.XmlDataSource xmlDataSource;
+        
+        protected global::System.Web.UI.WebControls.TreeView TreeView1;
+        
+        protected global::System.Web.UI.WebControls.View View3;
+        
+        protected global::System.Web.UI.WebControls.TextBox txb_tooltip;
+        
+        protected global::System.Web.UI.WebControls.TextBox txb_url;
+        
+        protected global::System.Web.UI.WebControls.Label lblGroupsName;
+        
+        protected global::System.Web.UI.WebControls.TextBox txb_Tree_Guid;
+        
+        protected global::System.Web.UI.WebControls.Label lbl_group;
+        
+        protected global::System.Web.UI.WebControls.TextBox txb_Tree;
+        
+        protected global::System.Web.UI.WebControls.TextBox txbSpeciality;
+        
+        protected global::System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator3;
+        
+        protected global::System.Web.UI.WebControls.DropDownList drp_type;
+        
+        protected global::System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator4;
+        
+        protected global::System.Web.UI.WebControls.Label lblHiddenType;
+        
+        protected global::System.Web.UI.WebControls.DropDownList drp_Validator;
+        
+        protected global::System.Web.UI.WebControls.Button btn_submit0;
+        
+        protected global::System.Web.UI.WebControls.HiddenField hf_EditID;
+        
+        protected global::System.Web.UI.WebControls.Label lblSpecialID;
+        
+        protected global::System.Web.UI.WebControls.View View6;
+        
+        protected global::System.Web.UI.WebControls.Label lbl_view6Group0;
+        
+        protected global::System.Web.UI.WebControls.BulletedList BulletedList1;
+        
+        protected global::System.Web.UI.WebControls.Label lbl_view6Group;
+        
+        protected global::System.Web.UI.WebControls.Label lbl_View6Specialty;
+        
+        protected global::System.Web.UI.WebControls.TextBox txb_subSpecial;
+        
+        protected global::System.Web.UI.WebControls.Button btn_add;
+        
+        protected global::System.Web.UI.WebControls.DropDownList drp_sample;
+        
+        protected global::System.Web.UI.WebControls.Label Label1;
+        
+        protected global::System.Web.UI.WebControls.ImageButton ImageBtn_UpdateRow;
+        
+        protected global::System.Web.UI.WebControls.GridView GridView3;
+    }
+}

@@ -1,0 +1,7 @@
+namespace RAD.fa.UC
+{
+    public partial class reselers
+    {
+        protected global::System.Web.UI.WebControls.Label lbl_Content;
+    }
+}

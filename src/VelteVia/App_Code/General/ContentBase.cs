@@ -1,0 +1,16 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.Security;
+using Membership = RAD.Security.RadMembership;
+
+namespace RAD.BaseClass
+{
+    public class SecureForm : ContentBase
+    {
+        protected override void OnInit(EventArgs e)
+        {
+            base.OnInit(e);
+        }
+    }
+}

@@ -1,0 +1,68 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using RAD.BLL;
+using RAD.BaseClass;
+
+namespace RAD.fa.UC
+{
+    public partial class brands : UnSecureForm
+    {
+        private TBrands BrandClass = new TBrands();
+        private Company CompClass = new Company();
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                if (!IsPostBack)
+                    SetMetaData();
+                FillBrandsDrp();
+            }
+            catch
+            {
+            }
+        }
+
+        private void FillBrandsDrp()
+        {
+            try
+            {
+                DataTable dt = BrandClass.SelectAll(getLanguageID());
+                try
+                {
+                    DataList_Brands.DataSource = dt;
+                    DataList_Brands.DataBind();
+                }
+                catch
+                { }
+            }
+            catch
+            { }
+        }
+
+        private void SetMetaData()
+        {
+            try
+            {
+                DataTable dt = CompClass.Get_Items(getLanguageID());
+                if (dt.Rows.Count > 0)
+                {
+                    MetaDateTimeNow();
+                    MetaRobots();
+                    this.Page.Title = dt.Rows[0]["PageTitle"].ToString();
+                    MetaCustomDescription(dt.Rows[0]["Description"].ToString());
+                    MetaCustomKeywords(dt.Rows[0]["Keyword"].ToString());
+                }
+            }
+            catch
+            {
+            }
+        }
+    }
+}
