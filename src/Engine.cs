@@ -97,7 +97,7 @@ public class Engine : Dictionary<string, System.Action<string,Engine.Launcher>>
             engine.Launchers.RemoveAt(engine.Launchers.Count-1);
         }
 
-        public object Target(int i = 1)
+        public dynamic Target(int i = 1)
         {
             int k = Objects.Count - i;
             var o = Objects[k];

@@ -1,4 +1,3 @@
-using RAD.HelperClass;
 using System;
 using System.Data;
 using System.Web;

@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using RAD.BaseClass;
 using RAD.BLL;
-using RAD.Data;
 
 namespace RAD.en.UC
 {

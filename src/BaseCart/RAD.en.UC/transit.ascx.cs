@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
-using RAD.Data;
 using RAD.BaseClass;
 
 namespace RAD.en.UC

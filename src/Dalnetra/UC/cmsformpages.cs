@@ -2,6 +2,7 @@ using System;
 using System.Web;
 using System.IO;
 using System.Web.UI.WebControls;
+using System.Web.UI;
 using RAD.BaseClass;
 using System.Data;
 

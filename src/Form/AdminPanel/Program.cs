@@ -183,6 +183,9 @@ namespace Radiant
                 case "new":
                     New(value);
                     break;
+                case "help":
+                    ShowHelp();
+                    break;
                 default:
                     Console.WriteLine("Unknown command: " + command);
                     ShowHelp();
@@ -583,7 +586,7 @@ namespace Radiant
 
             async void av(int time = 1000)
             {
-                await Task.Delay(time);
+                await System.Threading.Tasks.Task.Delay(time);
                 stop = true;
             }
             av(5000);
@@ -1050,3 +1053,5 @@ namespace Radiant
         }
     }
 }
+
+namespace Radiant.Addons.SubVars { }

@@ -45,7 +45,7 @@ namespace RAD.fa.UC
 
                     Mailer mailer = new Mailer();
 
-                    if (mailer.SendResume(txb_Name.Text, txb_Email.Text, txb_Comments.Text, Generals.GetLanguage(Request.Url.ToString()), txb_phone.Text, FileUpload1,
+                    if (mailer.SendResume(txb_Name.Text, txb_Email.Text, txb_Comments.Text, getLanguageID(), txb_phone.Text, FileUpload1,
                         Drp_Madrak.SelectedValue, Drp_Mojarad.SelectedValue))
                         MultiView3.ActiveViewIndex = 1;
                     else

@@ -8,22 +8,7 @@ using System.Web.UI.HtmlControls;
 
 namespace RAD.BaseClass
 {
-    public enum setLang { en, fa, ar }
     public enum Browsers { Ie, Ns }
-
-    public enum MasterPageColection
-    {
-        Rad01
-        
-    }
-
-    public enum MessageType
-    {
-        Information,
-        Warning,
-        Error,
-        FinalAction
-    }
 
 
     /// <summary>

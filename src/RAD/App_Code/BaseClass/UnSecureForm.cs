@@ -5,7 +5,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.SessionState;
 using System.Web.Security;
 using System.Data;
-using Lanledex.DataGate;
 
 using System.Security.Cryptography;
 

@@ -2,7 +2,6 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.Security;
-using Membership = RAD.Security.RadMembership;
 
 namespace RAD.BaseClass
 {

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Drawing;
 using Telerik.WebControls;
-using RAD.Dalnetra.Codes;
 
 namespace RAD.Dalnetra.UC
 {

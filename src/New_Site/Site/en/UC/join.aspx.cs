@@ -53,7 +53,7 @@ namespace RAD.en.UC
                     }
 
                     Mailer m = new Mailer();
-                    if (m.SendResume(txb_Name.Text, txb_Email.Text, txb_Comments.Text, Generals.GetLanguage(Request.Url.ToString()), txb_phone.Text, FileUpload1, "--", Drp_Mojarad.SelectedValue))                        
+                    if (m.SendResume(txb_Name.Text, txb_Email.Text, txb_Comments.Text, getLanguageID(), txb_phone.Text, FileUpload1, "--", Drp_Mojarad.SelectedValue))                        
                         MultiView3.ActiveViewIndex = 1;
                     else
                         MultiView3.ActiveViewIndex = 2;

@@ -37,7 +37,7 @@ namespace RAD.fa.UC
             try
             {
                 Mailer _mail = new Mailer();
-                if (_mail.SendForm_Parsertebat_OnlineSupport(
+                if (_mail.SendForm_Obvavik_OnlineSupport(
                         txb_CompanyName.Text,
                         txb_Name.Text,
                         txb_Field.Text,

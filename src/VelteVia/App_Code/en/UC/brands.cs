@@ -1,7 +1,6 @@
 using System;
 using System.Web.UI.WebControls;
 using RAD.BaseClass;
-using RAD.en.Usercontrols;
 using System.Web.UI.WebControls.WebParts;
 namespace RAD.en.UC
 {

@@ -2,7 +2,6 @@ using System;
 using System.Web.UI.WebControls;
 using RAD.BaseClass;
 using System.Data;
-using RAD.fa.Usercontrols;
 using System.Web.UI.WebControls.WebParts;
 namespace RAD.fa.UC
 {

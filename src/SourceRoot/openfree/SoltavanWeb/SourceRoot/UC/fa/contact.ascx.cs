@@ -29,7 +29,7 @@ namespace RAD.fa.UC
             {
                 Mailer MC = new Mailer();
 
-                if (MC.SendContact(txb_Name.Text, txb_Email.Text, txb_Comments.Text.Replace("\r\n", "<br />"), Generals.GetLanguage(Request.Url.ToString()),txb_phone.Text))
+                if (MC.SendContact(txb_Name.Text, txb_Email.Text, txb_Comments.Text.Replace("\r\n", "<br />"), getLanguageID(),txb_phone.Text))
                 {
                     ShowMessage("با تشكر ، پیام شما با موفقیت ارسال گردید", RAD.BaseClass.MessageType.FinalAction);
                     MultiView3.ActiveViewIndex = 1;

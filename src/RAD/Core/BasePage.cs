@@ -1,0 +1,54 @@
+using System;
+using System.IO;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using RAD.Controls;
+
+namespace RAD.BaseClass
+{
+    /// <summary>
+    /// host page of an area (en, fa, Dalnetra): loads the user control named by "current"
+    /// (route value, or query string in the admin) from the area's UC folder, in the master page the control names.
+    /// </summary>
+    public abstract class BasePage : System.Web.UI.Page
+    {
+        protected abstract PlaceHolder placeHolder { get; }
+        protected abstract BaseMessageBox messageHolder { get; }
+
+        private ContentBase content;
+
+        protected override void OnPreInit(EventArgs e)
+        {
+            string area = AppRelativeVirtualPath.Substring(0, AppRelativeVirtualPath.LastIndexOf('/') + 1);
+            string current = (RouteData.Values["current"] as string) ?? Request.QueryString["current"] ?? "home";
+            content = (ContentBase)LoadControl(FindFile(area + "UC/", current + ".ascx"));
+            string master = area + "Template/" + content.MasterPageName + ".Master";
+            MasterPageFile = File.Exists(Server.MapPath(master)) ? master : area + "Template/Rad01.Master";
+            base.OnPreInit(e);
+        }
+
+        protected override void OnInit(EventArgs e)
+        {
+            messageHolder.Visible = false;
+            content.OnShowMessage += delegate(object sender, MessageEventArgs m)
+            {
+                messageHolder.Visible = true;
+                messageHolder.SetMessage(m.Message, m.Type);
+            };
+            content.OnHideMessage += delegate { messageHolder.Visible = false; };
+            placeHolder.Controls.Add(content);
+            base.OnInit(e);
+        }
+
+        // the site was written for a file system that ignores case ("/fa/Url/5" is url.ascx)
+        private string FindFile(string dir, string name)
+        {
+            if (name.IndexOfAny(new char[] { '/', '\\' }) < 0 && Directory.Exists(Server.MapPath(dir)))
+                foreach (string file in Directory.GetFiles(Server.MapPath(dir)))
+                    if (string.Equals(Path.GetFileName(file), name, StringComparison.OrdinalIgnoreCase))
+                        return dir + Path.GetFileName(file);
+            throw new HttpException(404, "Not found: " + name);
+        }
+    }
+}
