@@ -155,15 +155,11 @@ public class takwin
         int split = head.LastIndexOf(':');
         string name = split < 0 ? "" : head.Substring(split + 1).Trim();
         string list = split < 1 ? "" : head.Substring(0, split).Trim();
-        if (list.EndsWith('<'))
-        {
-            list = list.Substring(0, list.Length - 1);
-        }
         if (!IsPath(name) || name.Contains('.') || name.Contains(':') || list.Length == 0)
         {
             return Fail("foreach needs (list<:name)", "0014");
         }
-        return Compiler.VRAction(body, false, frameStart, frameEnd) + "\n" + Compiler.CompileValue(list + "<") + "\ntask:doforeach " + name;
+        return Compiler.VRAction(body, false, frameStart, frameEnd) + "\n" + Compiler.CompileValue(list) + "\ntask:doforeach " + name;
     }
 
     static string IfOps(string code)
@@ -309,7 +305,7 @@ public class takwin
             return Fail("Unknown value: " + code, "0014");
         }
         string name = code.Substring(0, open).Trim();
-        string args = string.Concat(Arguments(code.Substring(open + 1, code.Length - open - 2)).Reverse().Select(a => Compiler.CompileValue(a) + "\n"));
+        string args = string.Concat(Enumerable.Reverse(Arguments(code.Substring(open + 1, code.Length - open - 2))).Select(a => Compiler.CompileValue(a) + "\n"));
         if (Word(name) == "new")
         {
             name = name.Substring(3).Trim();
@@ -361,6 +357,7 @@ public class takwin
             }
             if (depth > 0 || char.IsWhiteSpace(c) || ")}]".Contains(c))
             {
+                operand |= !char.IsWhiteSpace(c);
                 continue;
             }
             string two = i + 1 < code.Length ? code.Substring(i, 2) : "";
