@@ -15,7 +15,7 @@ public class ConsolePackage
         {
             while (launcher.Objects.Count > 0)
             {
-                Console.WriteLine(launcher.Target(1));
+                Console.WriteLine((object)launcher.Target(1));
             }
         });
         console.Add("print", print);
@@ -25,7 +25,7 @@ public class ConsolePackage
         {
             while (launcher.Objects.Count > 0)
             {
-                Console.Write(launcher.Target(1));
+                Console.Write((object)launcher.Target(1));
             }
         });
         console.Add("printin", printin);

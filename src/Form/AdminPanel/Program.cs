@@ -273,6 +273,7 @@ namespace Radiant
                             if (CompilerError.Errors.Count > 0)
                             {
                                 CompilerError.PrintErrors();
+                                Console.WriteLine("Build failed due to compilation errors.");
                                 return;
                             }
                         }

@@ -294,7 +294,14 @@ public class takwin
         {
             return Fail("Unknown value: " + code, "0014");
         }
-        return takwin_e.GetConvert(code);
+        return Get(code);
+    }
+
+    // the runtime looks up frame variables by their whole name, so they have no members
+    static string Get(string path)
+    {
+        string get = takwin_e.GetConvert(path);
+        return get.StartsWith("engine:[I]get ") && get.Contains('/') ? Fail("A local variable has no members: " + path, "0017") : get;
     }
 
     static string CallOps(string code)
@@ -319,13 +326,13 @@ public class takwin
             {
                 return Fail("A method call needs object.method>(...): " + code, "0014");
             }
-            return args + takwin_e.GetConvert(name.Substring(0, dot)) + "\n" + takwin_e.GetConvert(name) + "\ntask:invoke ";
+            return args + Get(name.Substring(0, dot)) + "\n" + Get(name) + "\ntask:invoke ";
         }
         if (!IsPath(name))
         {
             return Fail("Unknown value: " + code, "0014");
         }
-        return args + takwin_e.GetConvert(name) + "\ntask:invoke ";
+        return args + Get(name) + "\ntask:invoke ";
     }
 
     // the binary operators outside quotes and brackets: position and text
