@@ -1,0 +1,7 @@
+-- the plainest data the site needs to start: settings of shop 1 in en (0) and fa (1), and the admin account
+INSERT INTO TSettingCms (id, ShopID, Lang, CoName, CoTitle, PageTitle, Email, Logo)
+  VALUES (1, 1, 0, 'RAD Shop', 'RAD Shop', 'RAD Shop', 'shop@localhost', 'logo.png'),
+         (2, 1, 1, 'فروشگاه راد', 'فروشگاه راد', 'فروشگاه راد', 'shop@localhost', 'logo.png')
+  ON DUPLICATE KEY UPDATE id = id;
+INSERT INTO TSettingEshop (Id, ShopID, Lang) VALUES (1, 1, 0), (2, 1, 1) ON DUPLICATE KEY UPDATE Id = Id;
+INSERT INTO TAdmin (PID, ShopID, UserName, Password, Pin) VALUES (1, 1, 'admin', 'admin', '1234') ON DUPLICATE KEY UPDATE PID = PID;

@@ -1,0 +1,14 @@
+-- the admin account (RAD.AdminLog)
+CREATE TABLE IF NOT EXISTS TAdmin (
+  PID INT AUTO_INCREMENT PRIMARY KEY,
+  ShopID INT NOT NULL, UserName NVARCHAR(100) NOT NULL, Password NVARCHAR(100) NOT NULL, Pin NVARCHAR(100)
+);
+
+DELIMITER ;;
+CREATE OR REPLACE PROCEDURE SP_TAdminLog(OperationType INT, UserName NVARCHAR(100), Password NVARCHAR(100), PID INT, ShopID INT)
+BEGIN
+  IF OperationType = 7 THEN
+    SELECT a.PID, a.UserName FROM TAdmin a WHERE a.UserName = UserName AND a.Password = Password AND a.ShopID = ShopID;
+  END IF;
+END;;
+DELIMITER ;

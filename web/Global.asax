@@ -1,0 +1,1 @@
+<%@ Application Inherits="RAD.Global" Language="C#" %>

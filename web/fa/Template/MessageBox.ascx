@@ -1,0 +1,2 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="RAD.fa.Template.MessageBox" %>
+<div class="message"><asp:Image ID="Img_Msg" runat="server" /> <asp:Label ID="lbl_msg" runat="server" /></div>
