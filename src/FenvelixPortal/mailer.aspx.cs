@@ -24,7 +24,7 @@ namespace RAD
                 SR.Close();
 
                 SmtpClient SmtpMail = new SmtpClient();
-                SmtpMail.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
+                UsePickup(SmtpMail);
 
                 MailMessage Message = new MailMessage();
                 Message.To.Add(UserEmail);
@@ -49,7 +49,7 @@ namespace RAD
                 DataTable tbParams = CompClass.Get_Items(Lang);
 
                 SmtpClient SmtpMail = new SmtpClient();
-                SmtpMail.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
+                UsePickup(SmtpMail);
 
                 MailMessage Message = new MailMessage();        //To Send FileUpload Attachment
                 Message.To.Add(tbParams.Rows[0]["Email"].ToString());
@@ -76,7 +76,7 @@ namespace RAD
             try
             {
                 SmtpClient SmtpMail = new SmtpClient();
-                SmtpMail.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
+                UsePickup(SmtpMail);
 
                 MailMessage Message = new MailMessage();
                 Message.To.Add("contact@portal.example");
@@ -101,7 +101,7 @@ namespace RAD
             {
                 CTable = CompClass.Get_2142Items(Lang);
                 SmtpClient SmtpMail = new SmtpClient();
-                SmtpMail.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
+                UsePickup(SmtpMail);
 
                 MailMessage Message = new MailMessage();
                 Message.To.Add(CTable.Rows[0]["Email"].ToString());
@@ -129,7 +129,7 @@ namespace RAD
             {
                 CTable = CompClass.Get_2142Items(Lang);
                 SmtpClient SmtpMail = new SmtpClient();
-                SmtpMail.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
+                UsePickup(SmtpMail);
 
                 MailMessage Message = new MailMessage();
                 Message.To.Add(RCVEmail);
@@ -154,7 +154,7 @@ namespace RAD
                 if (AcTable.Rows.Count > 0)
                 {                    
                     SmtpClient SmtpMail = new SmtpClient();
-                    SmtpMail.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
+                    UsePickup(SmtpMail);
 
                     MailMessage Message = new MailMessage();
                     Message.To.Add(myEmail);
@@ -185,7 +185,7 @@ namespace RAD
                 SR.Close();
 
                 SmtpClient SmtpMail = new SmtpClient();
-                SmtpMail.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
+                UsePickup(SmtpMail);
 
                 MailMessage Message = new MailMessage();
                 Message.To.Add(recEmail);
@@ -221,7 +221,7 @@ namespace RAD
                 SR.Close();
 
                 SmtpClient SmtpMail = new SmtpClient();
-                SmtpMail.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
+                UsePickup(SmtpMail);
 
                 MailMessage Message = new MailMessage();
                 Message.To.Add(UserEmail);
@@ -254,7 +254,7 @@ namespace RAD
                 DataTable tbParams = CompClass.Get_Items(1);
 
                 SmtpClient SmtpMail = new SmtpClient();
-                SmtpMail.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
+                UsePickup(SmtpMail);
 
                 MailMessage Message = new MailMessage();        //To Send FileUpload Attachment
                 Message.To.Add(tbParams.Rows[0]["Email"].ToString());
@@ -333,7 +333,7 @@ namespace RAD
             {
                 CTable = CompClass.Get_2142Items(1);
                 SmtpClient SmtpMail = new SmtpClient();
-                SmtpMail.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
+                UsePickup(SmtpMail);
 
                 MailMessage Message = new MailMessage();
                 Message.To.Add(CTable.Rows[0]["Email"].ToString());
@@ -364,7 +364,7 @@ namespace RAD
             try
             {
                 SmtpClient SmtpMail = new SmtpClient();
-                SmtpMail.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
+                UsePickup(SmtpMail);
                 MailMessage Message = new MailMessage();
                 Message.Subject = subject;
                 Message.IsBodyHtml = true;
@@ -399,7 +399,7 @@ namespace RAD
                 DataTable tbParam = CompClass.Get_Items(0);
 
                 SmtpClient SmtpMail = new SmtpClient();
-                SmtpMail.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
+                UsePickup(SmtpMail);
 
                 MailMessage Message = new MailMessage();
                 Message.To.Add(tbParam.Rows[0]["Email"].ToString());
@@ -423,7 +423,7 @@ namespace RAD
             try
             {
                 SmtpClient SmtpMail = new SmtpClient();
-                SmtpMail.DeliveryMethod = System.Net.Mail.SmtpDeliveryMethod.Network;
+                UsePickup(SmtpMail);
 
                 MailMessage Message = new MailMessage();
                 Message.To.Add(CTable.Rows[0]["Email"].ToString());
@@ -437,6 +437,15 @@ namespace RAD
                 return true;
             }
             catch { return false; }
+        }
+
+        // Mono's SmtpClient does not take deliveryMethod/pickup directory from <mailSettings>: apply them here
+        private static void UsePickup(SmtpClient SmtpMail)
+        {
+            System.Net.Configuration.SmtpSection cfg = (System.Net.Configuration.SmtpSection)System.Configuration.ConfigurationManager.GetSection("system.net/mailSettings/smtp");
+            SmtpMail.DeliveryMethod = cfg.DeliveryMethod;
+            if (cfg.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
+                SmtpMail.PickupDirectoryLocation = cfg.SpecifiedPickupDirectory.PickupDirectoryLocation;
         }
     }
 }
