@@ -1,0 +1,15 @@
+-- online payments of orders (RAD.BankPaid)
+CREATE TABLE IF NOT EXISTS TBankPaid (
+  id INT AUTO_INCREMENT PRIMARY KEY,
+  ShopID INT NOT NULL, AccountID NVARCHAR(50), UserName NVARCHAR(100), ResNum NVARCHAR(100), RefNum NVARCHAR(100),
+  PaidDate DATETIME, Pdate NVARCHAR(20), OrderGID NVARCHAR(50), Fee BIGINT DEFAULT 0, BuyID INT
+);
+
+DELIMITER ;;
+CREATE OR REPLACE PROCEDURE SP_TBankPaid(OperationType INT, AccountID NVARCHAR(50), OrderGID NVARCHAR(50), ShopID INT)
+BEGIN
+  IF OperationType = 6 THEN
+    SELECT b.* FROM TBankPaid b WHERE b.AccountID = AccountID AND b.OrderGID = OrderGID AND b.ShopID = ShopID ORDER BY b.id DESC;
+  END IF;
+END;;
+DELIMITER ;
