@@ -1,0 +1,18 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="RAD.fa.UC.articles" %>
+<asp:DropDownList ID="Drp_Groups" runat="server" AutoPostBack="true" OnSelectedIndexChanged="Drp_Groups_SelectedIndexChanged" />
+<asp:MultiView ID="MultiView1" runat="server" ActiveViewIndex="0">
+    <asp:View ID="View1" runat="server">
+        <asp:GridView ID="Grid_List" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="10" ShowHeader="false" OnPageIndexChanging="Grid_List_PageIndexChanging">
+            <Columns><asp:TemplateField><ItemTemplate><a href='/fa/articles/<%# Eval("NewsID") %>'><%# Eval("Title") %></a></ItemTemplate></asp:TemplateField></Columns>
+        </asp:GridView>
+    </asp:View>
+    <asp:View ID="View2" runat="server">
+        <asp:ImageButton ID="IB_Back" runat="server" AlternateText="بازگشت" OnClick="IB_Back_Click" />
+        <h2><asp:Label ID="lbl_Name" runat="server" /></h2>
+        <asp:Label ID="lbl_Date" runat="server" />
+        <asp:Image ID="Img_Pic" runat="server" />
+        <div>فایل ضمیمه: <asp:HyperLink ID="Hlink_Attach" runat="server" /></div>
+        <div><asp:Label ID="lbl_Comment" runat="server" /></div>
+    </asp:View>
+    <asp:View ID="View3" runat="server">مطلب یافت نشد</asp:View>
+</asp:MultiView>
