@@ -422,6 +422,7 @@ namespace RAD
         {
             try
             {
+                CTable = CompClass.Get_Items(1);
                 SmtpClient SmtpMail = new SmtpClient();
                 UsePickup(SmtpMail);
 

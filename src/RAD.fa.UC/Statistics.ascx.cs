@@ -44,7 +44,7 @@ namespace RAD.fa.UC
                     lbl_GALL.Text = (Convert.ToInt32(dt.Tables[3].Rows[0]["SgVisitedUser"]) - Convert.ToInt32(dt.Tables[3].Rows[0]["SmVisitedUser"])).ToString();
                 }
                 catch (Exception ex) { lbl_GALL.Text = lbl_MALL.Text = "---"; }
-                lbl_Online.Text = "بازدیدکننده آنلاین : "+ Application["OnlineUsers"].ToString();
+                lbl_Online.Text = "بازدیدکننده آنلاین : "+ Convert.ToString(Application["OnlineUsers"]);
             }
         }
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using MySqlConnector;
 using System.Configuration;
 using System.Web;
 using System.Web.Security;
@@ -71,7 +72,7 @@ namespace RAD.en.UC
         private void BindDrpCatg()
         {
             string s = ConfigurationManager.ConnectionStrings["RadeShopConnectionString"].ConnectionString;
-            SqlConnection cn = new SqlConnection(s);
+            MySqlConnection cn = new MySqlConnection(s);
 
             try
             {

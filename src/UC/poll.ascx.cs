@@ -8,6 +8,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
+using MySqlConnector;
 
 namespace RAD.fa.UC
 {
@@ -167,9 +168,9 @@ namespace RAD.fa.UC
             {
                 int SelectedIndex = Convert.ToInt32(this.rb_Answers.SelectedValue);
                 string VotingIndex = "CountAnswer" + SelectedIndex.ToString();
-                string QStr = "update  TPoll SET " + VotingIndex + "=" + VotingIndex + "+1 where [PollID] = @PollID";
-                SqlConnection Cn = new SqlConnection(StrSql);
-                SqlCommand Cmnd = new SqlCommand(QStr, Cn);
+                string QStr = "update  TPoll SET " + VotingIndex + "=" + VotingIndex + "+1 where PollID = @PollID";
+                MySqlConnection Cn = new MySqlConnection(StrSql);
+                MySqlCommand Cmnd = new MySqlCommand(QStr, Cn);
                 Cmnd.Parameters.AddWithValue("@PollID", Convert.ToInt32(HF_ID.Value));
                 Cn.Open();
                 Cmnd.ExecuteNonQuery();

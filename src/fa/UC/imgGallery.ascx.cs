@@ -8,6 +8,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
+using MySqlConnector;
 using RAD.BLL;
 using RAD.BaseClass;
 
@@ -33,13 +34,13 @@ namespace RAD.fa.UC
                     if (this.Page.RouteData.Values["Sel"] != null)
                     {
                         string SQLCON = System.Configuration.ConfigurationManager.ConnectionStrings["AlsaVikConnectionString"].ConnectionString;
-                        SqlConnection SQLConnect = new SqlConnection(SQLCON);
+                        MySqlConnection SQLConnect = new MySqlConnection(SQLCON);
                         try
                         {
                             int id = Convert.ToInt32(this.Page.RouteData.Values["Sel"]);
                             string SQLCmd;
                             SQLCmd = "select * from View_imgGalley_Groups where Glang=@Lang and groupid=@GroupId";
-                            SqlDataAdapter CMD = new SqlDataAdapter(SQLCmd, SQLConnect);
+                            MySqlDataAdapter CMD = new MySqlDataAdapter(SQLCmd, SQLConnect);
                             CMD.SelectCommand.Parameters.AddWithValue("@Lang", getLanguageID());
                             CMD.SelectCommand.Parameters.AddWithValue("@GroupId", id.ToString());
                             DataSet DS = new DataSet();
@@ -111,13 +112,13 @@ namespace RAD.fa.UC
         {
             
             string SQLCon = System.Configuration.ConfigurationManager.ConnectionStrings["AlsaVikConnectionString"].ConnectionString;
-            SqlConnection SQLConnect = new SqlConnection(SQLCon);
+            MySqlConnection SQLConnect = new MySqlConnection(SQLCon);
             try
             {
                 int id = Convert.ToInt32(this.Page.RouteData.Values["st"]);
                 string SQLCmd;
                 SQLCmd = "select * from View_imgGalley_Groups where showplace=1 and lang=@Lang order by Priority desc";
-                SqlDataAdapter CMD = new SqlDataAdapter(SQLCmd, SQLConnect);
+                MySqlDataAdapter CMD = new MySqlDataAdapter(SQLCmd, SQLConnect);
                 CMD.SelectCommand.Parameters.AddWithValue("@Lang", getLanguageID());
                 DataSet DS = new DataSet();
                 SQLConnect.Open();

@@ -9,7 +9,7 @@ namespace RAD.fa
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-
+            Page.RouteData.Values["pollid"] = Request.QueryString["pollid"];
         }
     }
 }

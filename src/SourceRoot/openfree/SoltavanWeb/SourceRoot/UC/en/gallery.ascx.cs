@@ -8,6 +8,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
+using MySqlConnector;
 
 namespace RAD.en.UC
 {
@@ -93,7 +94,7 @@ namespace RAD.en.UC
         private void BindDrpCatg()
         {
             string strConn = ConfigurationManager.ConnectionStrings["RadeShopConnectionString"].ConnectionString;
-            SqlConnection Conn = new SqlConnection(strConn);
+            MySqlConnection Conn = new MySqlConnection(strConn);
             try
             {
                 Drp_Groups.Items.Clear();
