@@ -7,6 +7,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
+using MySqlConnector;
 
 namespace RAD.Dalnetra.UC
 {
@@ -153,7 +154,7 @@ namespace RAD.Dalnetra.UC
         private void bindGrid1()
         {
             string cnnf = System.Configuration.ConfigurationManager.ConnectionStrings["RadeShopConnectionString"].ConnectionString;
-            System.Data.SqlClient.SqlConnection cnn = new System.Data.SqlClient.SqlConnection(cnnf);
+            MySqlConnection cnn = new MySqlConnection(cnnf);
 
             try
             {
@@ -185,7 +186,7 @@ namespace RAD.Dalnetra.UC
                     string st1 = "";
 
                     st1 = "select * from view_ticketsearch where username1 <> 'Admin' AND edate1 between @DateFrom and @DateTo order by edate1 desc";
-                    System.Data.SqlClient.SqlDataAdapter cmd1 = new System.Data.SqlClient.SqlDataAdapter(st1, cnn);
+                    MySqlDataAdapter cmd1 = new MySqlDataAdapter(st1, cnn);
                     cmd1.SelectCommand.Parameters.AddWithValue("@DateFrom", df);
                     cmd1.SelectCommand.Parameters.AddWithValue("@DateTo", dt);
                     System.Data.DataSet ds1 = new System.Data.DataSet();
@@ -220,14 +221,14 @@ namespace RAD.Dalnetra.UC
         protected void DelCat(object sender, CommandEventArgs e)
         {
             string cnnf = System.Configuration.ConfigurationManager.ConnectionStrings["RadeShopConnectionString"].ConnectionString;
-            System.Data.SqlClient.SqlConnection cnn = new System.Data.SqlClient.SqlConnection(cnnf);
+            MySqlConnection cnn = new MySqlConnection(cnnf);
 
             try
             {
 
-                string st = "delete from tjobtitle where ID=@ID  delete from tjobanswer where JobID=@ID";
+                string st = "delete from tjobtitle where ID=@ID; delete from tjobanswer where JobID=@ID";
 
-                System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand(st, cnn);
+                MySqlCommand cmd = new MySqlCommand(st, cnn);
                 cmd.Parameters.AddWithValue("@ID", e.CommandArgument.ToString());
                 cnn.Open();
                 cmd.ExecuteNonQuery();
