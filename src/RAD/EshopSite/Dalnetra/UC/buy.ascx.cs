@@ -585,8 +585,8 @@ public class buy : RAD.BaseClass.UnSecureForm
                   System.Convert.ToInt32(Drp_MonthTo.SelectedValue),
                   System.Convert.ToInt32(Drp_DayTo.SelectedValue),
                   pc);
-            string From = Reverse(_dtpFrom.ToShortDateString());
-            string fromto = Reverse(_dtpTo.ToShortDateString());
+            string From = Reverse(_dtpFrom.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
+            string fromto = Reverse(_dtpTo.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
             string condition = "( carddate>='" + From + "' and carddate<='" + fromto + "' )";
             BindGrid(Convert.ToInt32(RB_Status.SelectedValue), condition);
         }
