@@ -5,3 +5,4 @@ INSERT INTO TSettingCms (id, ShopID, Lang, CoName, CoTitle, PageTitle, Email, Lo
   ON DUPLICATE KEY UPDATE id = id;
 INSERT INTO TSettingEshop (Id, ShopID, Lang) VALUES (1, 1, 0), (2, 1, 1) ON DUPLICATE KEY UPDATE Id = Id;
 INSERT INTO TAdmin (PID, ShopID, UserName, Password, Pin) VALUES (1, 1, 'admin', 'admin', '1234') ON DUPLICATE KEY UPDATE PID = PID;
+INSERT INTO TMerchants (Id, ShopID, Code, MID) VALUES (1, 1, '1', '') ON DUPLICATE KEY UPDATE Id = Id;
