@@ -142,4 +142,25 @@ public class Site
             return d.FullName;
         }
     }
+
+    /// <summary>Upload whose file part carries a Content-Type, as a browser sends it (the site checks it, e.g. a CV's type).</summary>
+    public string Upload(string id, string fileField, string fileName, string contentType, byte[] data, params (string key, string value)[] set)
+    {
+        var form = Fields();
+        foreach (var (k, v) in set) form[Name(k)] = v;
+        var button = Regex.Match(Html, "<input[^>]*name=\"([^\"]*\\$" + Regex.Escape(id) + ")\"[^>]*>");
+        if (button.Success) form[button.Groups[1].Value] = WebUtility.HtmlDecode(Attr(button.Value, "value") ?? "");
+        var content = new MultipartFormDataContent();
+        foreach (var kv in form) content.Add(new StringContent(kv.Value), kv.Key);
+        var file = new ByteArrayContent(data);
+        file.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue(contentType);
+        content.Add(file, Name(fileField), fileName);
+        var action = WebUtility.HtmlDecode(Regex.Match(Html, "<form[^>]*action=\"([^\"]*)\"").Groups[1].Value);
+        return Send(new HttpRequestMessage(HttpMethod.Post, new Uri(Url, action)) { Content = content });
+    }
+
+    /// <summary>Sets a cookie in this browser (the front end keeps a member's sign-in in plain cookies: Current_EUser, MyUser_EsName, Current_EUserRole).</summary>
+    public void Cookie(string name, string value) =>
+        ((HttpClientHandler)typeof(HttpMessageInvoker).GetField("_handler", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)!.GetValue(http)!)
+            .CookieContainer.Add(new Uri(Base), new System.Net.Cookie(name, value));
 }

@@ -13,7 +13,6 @@
     <tr><td>Email1</td><td><asp:TextBox ID="txb_Email1" runat="server" /><asp:RequiredFieldValidator ID="RequiredFieldValidator26" runat="server" ControlToValidate="txb_Email1" /></td></tr>
     <tr><td>TelWork</td><td><asp:TextBox ID="txb_TelWork" runat="server" /><asp:RequiredFieldValidator ID="RequiredFieldValidator27" runat="server" ControlToValidate="txb_TelWork" /></td></tr>
     <tr><td>FaxWork</td><td><asp:TextBox ID="txb_FaxWork" runat="server" /><asp:RequiredFieldValidator ID="RequiredFieldValidator28" runat="server" ControlToValidate="txb_FaxWork" /></td></tr>
-    <tr><td>country</td><td><select id="country" runat="server"><option>Iran</option><option>Other</option></select></td></tr>
     <tr><td>Mobile</td><td><asp:TextBox ID="txb_Mobile" runat="server" /><asp:RequiredFieldValidator ID="RequiredFieldValidator29" runat="server" ControlToValidate="txb_Mobile" /></td></tr>
     <tr><td>FaxAnbar</td><td><asp:TextBox ID="txb_FaxAnbar" runat="server" /><asp:RequiredFieldValidator ID="RequiredFieldValidator30" runat="server" ControlToValidate="txb_FaxAnbar" /></td></tr>
     <tr><td>FaxAnbar1</td><td><asp:TextBox ID="txb_FaxAnbar1" runat="server" /><asp:RequiredFieldValidator ID="RequiredFieldValidator31" runat="server" ControlToValidate="txb_FaxAnbar1" /></td></tr>
@@ -60,3 +59,4 @@
 </table>
 <asp:Button ID="btn_Clear" runat="server" Text="Clear" OnClick="btn_Clear_Click" />
 </td></tr></table>
+<div>country <select id="country" runat="server"><option>Iran</option><option>Other</option></select></div>

@@ -1,0 +1,185 @@
+using System.Text;
+using System.Text.RegularExpressions;
+
+namespace Tests.Web;
+
+/// <summary>Front end content and forms (issue 10): menus, pages, news, articles, galleries, polls, contact and job forms.</summary>
+public class ContentTests
+{
+    static string U() => Guid.NewGuid().ToString("N")[..10];
+
+    // a menu item (and its page) in a language; returns its MenuID
+    static string Menu(int lang, int type, string text, string permission = ",-100,", string description = "")
+    {
+        Site.Sql("INSERT INTO TMenu (ShopID, Lang, Type, Text, Description, Permission) VALUES (1, @l, @t, @x, @d, @p)",
+            ("@l", lang), ("@t", type), ("@x", text), ("@d", description), ("@p", permission));
+        return Site.Sql("SELECT MAX(MenuID) FROM TMenu WHERE Text = @x", ("@x", text));
+    }
+
+    static string Page(int lang, string text, string permission)
+    {
+        var id = Menu(lang, 100, text, permission);
+        Site.Sql("CALL SP_TPage(1, @l, 1, @m, 1, @x, @x, @b, '', '', @p, 100, -1)", ("@l", lang), ("@m", id), ("@x", text), ("@b", "<p>body " + text + "</p>"), ("@p", permission));
+        return id;
+    }
+
+    // the mails since 'since' that mention 'marker', with their base64 parts decoded
+    static string[] Mails(DateTime since, string marker) => Site.Mails(since)
+        .Select(m => m + string.Concat(Regex.Matches(m, "base64\\r?\\n(?:[^\\r\\n]+\\r?\\n)*\\r?\\n([A-Za-z0-9+/=\\r\\n]+)")
+            .Select(x => Encoding.UTF8.GetString(Convert.FromBase64String(x.Groups[1].Value)))))
+        .Where(m => m.Contains(marker)).ToArray();
+
+    static Site Member(string role = "3")
+    {
+        var s = new Site();
+        s.Cookie("Current_EUser", "1"); s.Cookie("MyUser_EsName", "member" + U()); s.Cookie("Current_EUserRole", role);
+        return s;
+    }
+
+    [Fact]
+    public void MenuLinksGoToTheScreenOfTheirType()
+    {
+        var s = new Site();
+        foreach (var (type, target) in new[] { (100, "/en/view/{0}"), (102, "/en/contact"), (103, "/en/news"), (104, "/en/imgGallery"),
+            (107, "/en/articles"), (114, "/en/join"), (117, "/en/reselers"), (119, "/en/faform/{0}"), (999, "/en/home") })
+        {
+            var id = Menu(0, type, "menu " + U());
+            s.Get("/en/Url/" + id);
+            Assert.StartsWith(string.Format(target, id), s.Url.AbsolutePath);
+        }
+        var poll = Menu(1, 116, "poll " + U());
+        s.Get("/fa/url/" + poll);
+        Assert.Equal("/fa/poll/" + poll, s.Url.AbsolutePath);
+        s.Get("/en/Url/" + Menu(0, 100, "away " + U(), description: "/en/faq"));
+        Assert.Equal("/en/faq", s.Url.AbsolutePath);
+    }
+
+    [Fact]
+    public void GuestReadsAPublicPageAndIsSentToSignInByAMembersPage()
+    {
+        var open = "open " + U();
+        var sub = Menu(0, 100, "sub " + U());
+        var id = Page(0, open, ",-100,3,");
+        Site.Sql("UPDATE TMenu SET ParentID = @p WHERE MenuID = @m", ("@p", id), ("@m", sub));
+        var s = new Site();
+        s.Get("/en/view/" + id);
+        Assert.Equal(open, s.Text("lbl_Title"));
+        Assert.Contains("body " + open, s.Html);
+        Assert.Contains("/en/Url/" + sub, s.Html);
+        var closed = Page(0, "closed " + U(), ",3,");
+        s.Get("/en/view/" + closed);
+        Assert.Equal("/en/vlogin/view/" + closed, s.Url.AbsolutePath);
+        var m = Member();
+        m.Get("/en/view/" + closed);
+        Assert.Contains("body closed", m.Html);
+        var fa = Page(1, "fa " + U(), ",3,");
+        s.Get("/fa/view/" + fa); // the en class behind fa's view sends to the en sign-in
+        Assert.Equal("/en/vlogin/view/" + fa, s.Url.AbsolutePath);
+    }
+
+    [Fact]
+    public void PersianFormPageMailsTheFilledFields()
+    {
+        var text = "form " + U();
+        var id = Page(1, text, ",-100,");
+        Site.Sql("INSERT INTO TProperties (ShopID, Lang, GroupID, Special, Type, Validator) VALUES (1, 1, @g, 'Your name', 4, 1), (1, 1, @g, 'Agree', 3, 0)", ("@g", id));
+        var s = new Site();
+        s.Get("/fa/viewform/" + id);
+        Assert.Contains("body " + text, s.Html);
+        var since = DateTime.UtcNow.AddSeconds(-1);
+        var name = "name" + U();
+        s.Click("btnSubmitForm", ("0_Special", name), ("1_Special", "on"));
+        Assert.Contains("اطلاعات با موفقیت ارسال شد", s.Text("lbl_msg"));
+        var mail = Assert.Single(Mails(since, name));
+        Assert.Contains("Your name", mail);
+        Assert.Contains("بلی", mail);
+    }
+
+    [Fact]
+    public void ContactFormIsMailed()
+    {
+        Site.Sql("INSERT INTO TPage (ShopID, Lang, PName, Body) SELECT 1, l, 'pcontact', 'contact us text' FROM (SELECT 0 l UNION SELECT 1) x WHERE NOT EXISTS (SELECT 1 FROM TPage WHERE PName = 'pcontact' AND Lang = l)");
+        var s = new Site();
+        s.Get("/en/contact");
+        Assert.NotEqual("--", s.Text("lbl_Content"));
+        s.Get("/fa/contact");
+        var since = DateTime.UtcNow.AddSeconds(-1);
+        var name = "visitor" + U();
+        s.Click("Btn_Send", ("txb_Name", name), ("txb_Email", "v@example.com"), ("txb_phone", "021"), ("txb_Comments", "hello\r\nthere"));
+        Assert.Contains("پیام شما با موفقیت ارسال گردید", s.Text("lbl_msg"));
+        Assert.Contains("hello<br />there", Assert.Single(Mails(since, name)));
+    }
+
+    [Fact]
+    public void JobApplicationMailsTheResume()
+    {
+        var s = new Site();
+        s.Get("/en/join");
+        var since = DateTime.UtcNow.AddSeconds(-1);
+        var name = "applicant" + U();
+        s.Upload("Btn_Send", "FileUpload1", "cv.pdf", "application/pdf", Encoding.UTF8.GetBytes("cv of " + name), ("txb_Name", name), ("txb_Email", "a@example.com"), ("txb_phone", "1"));
+        Assert.Contains("Your resume has been sent", s.Html);
+        var mail = Assert.Single(Mails(since, "cv of " + name));
+        Assert.Contains("filename=cv.pdf", mail);
+    }
+
+    [Fact]
+    public void ResumeThatIsTooLargeOrNotADocumentIsRefused()
+    {
+        var s = new Site();
+        s.Get("/en/join");
+        s.Upload("Btn_Send", "FileUpload1", "cv.pdf", "application/pdf", new byte[201 * 1024], ("txb_Name", "big"));
+        Assert.Equal("File Size Less Than 200kb Required", s.Text("lbl_msg"));
+        s.Get("/fa/join");
+        s.Upload("Btn_Send", "FileUpload1", "cv.txt", "text/plain", new byte[10], ("txb_Name", "txt"));
+        Assert.Equal("فرمت فایل غیر مجاز میباشد", s.Text("lbl_msg"));
+        s.Get("/fa/join");
+        s.Click("Btn_Send", ("txb_Name", "none"));
+        Assert.Equal("فایل رزومه انتخاب نشده است", s.Text("lbl_msg"));
+    }
+
+    [Theory]
+    [InlineData("en")]
+    [InlineData("fa")]
+    public void EmploymentAndSupportFormsAreMailed(string lang)
+    {
+        var s = new Site();
+        s.Get($"/{lang}/estekhdamform");
+        var since = DateTime.UtcNow.AddSeconds(-1);
+        var name = "employee" + U();
+        s.Upload("btn_Send", "flp_Resume", "cv.doc", "application/msword", new byte[] { 1, 2 }, ("txb_Name", name), ("txb_Hoghoogh", "1000"));
+        Assert.Equal("فرم با موفقیت ارسال گردید", s.Text("lbl_msg"));
+        var mail = Assert.Single(Mails(since, name));
+        Assert.Contains("1000", mail);
+        Assert.Contains("filename=cv.doc", mail);
+        s.Get($"/{lang}/onlinesupport");
+        s.Click("btn_Send", ("txb_CompanyName", "co" + name), ("txb_ProdSerial", "SN-42"));
+        Assert.Equal("فرم با موفقیت ارسال گردید", s.Text("lbl_msg"));
+        Assert.Contains("SN-42", Assert.Single(Mails(since, "co" + name)));
+    }
+
+    [Fact]
+    public void ApplicationFormsSendGuestsToSignInAndMailMembersForms()
+    {
+        var s = new Site();
+        s.Get("/en/enform");
+        Assert.Equal("/en/vlogin/6", s.Url.AbsolutePath);
+        s.Get("/fa/faform");
+        Assert.Equal("/fa/vlogin/7", s.Url.AbsolutePath);
+
+        var m = Member();
+        m.Get("/en/enform");
+        var since = DateTime.UtcNow.AddSeconds(-1);
+        var name = "first" + U();
+        m.Upload("btn_Send", "fu_AttachLogoBrand1", "logo.png", "image/png", new byte[] { 7 }, ("txb_Fname", name));
+        Assert.Contains("Successfully Sent", m.Text("lbl_msg"));
+        Assert.Contains("AttachLogoBrand1.png", Assert.Single(Mails(since, name)));
+
+        m.Get("/fa/faform");
+        m.Click("ImageButton1");
+        name = "fa" + U();
+        m.Click("btn_Send0", ("txb_Fname", name));
+        Assert.Equal("فرم با موفقیت ارسال گردید", m.Text("lbl_msg"));
+        Assert.Single(Mails(since, name));
+    }
+}
