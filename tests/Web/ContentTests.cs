@@ -182,4 +182,18 @@ public class ContentTests
         Assert.Equal("فرم با موفقیت ارسال گردید", m.Text("lbl_msg"));
         Assert.Single(Mails(since, name));
     }
+
+    [Fact]
+    public void PlainPagesLoadAndThePersianSearchBoxGoesToFind()
+    {
+        var s = new Site();
+        foreach (var p in new[] { "/en/faq", "/en/transit", "/en/export", "/en/branches", "/en/import", "/fa/faq", "/en/reselers", "/fa/reselers", "/en/ads", "/fa/rss", "/en/calendar" })
+        {
+            s.Get(p);
+            Assert.Equal(System.Net.HttpStatusCode.OK, s.Status);
+        }
+        s.Get("/fa/home");
+        s.Click("Lb_Search2", ("txb_Search", "lamp"));
+        Assert.Equal("/fa/find/lamp", s.Url.AbsolutePath);
+    }
 }
