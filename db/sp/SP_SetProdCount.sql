@@ -2,7 +2,7 @@
 DELIMITER ;;
 CREATE OR REPLACE PROCEDURE SP_SetProdCount(AccountID NVARCHAR(50), OrderGID NVARCHAR(50), ShopID INT)
 BEGIN
-  UPDATE tproduct p JOIN TCard c ON c.ProductID = p.ProductID
+  UPDATE TProduct p JOIN TCard c ON c.ProductID = p.ProductID
     SET p.CurrentCount = p.CurrentCount - c.Qty
   WHERE c.OrderGID = OrderGID AND c.AccountID = AccountID AND c.ShopID = ShopID;
 END;;
