@@ -1,0 +1,14 @@
+-- downloadable files of a product (RAD.TFile)
+CREATE TABLE IF NOT EXISTS TFiles (
+  FileId BIGINT AUTO_INCREMENT PRIMARY KEY, ProductID BIGINT NOT NULL, FileName NVARCHAR(300), FileTitle NVARCHAR(300), Version NVARCHAR(50),
+  OS NVARCHAR(100), Type NVARCHAR(100), FileSize NVARCHAR(50)
+);
+
+DELIMITER ;;
+CREATE OR REPLACE PROCEDURE SP_TFiles(OperationType INT, ProductID BIGINT)
+BEGIN
+  IF OperationType = 6 THEN
+    SELECT f.* FROM TFiles f WHERE f.ProductID = ProductID ORDER BY f.FileId;
+  END IF;
+END;;
+DELIMITER ;
