@@ -1,0 +1,36 @@
+-- banner ads (RAD.Advertise); the front end shows the active ones not yet expired
+CREATE TABLE IF NOT EXISTS TAdvertise (
+  Id INT AUTO_INCREMENT PRIMARY KEY, ShopID INT NOT NULL, Lang INT NOT NULL, SmallPic NVARCHAR(500), CoName NVARCHAR(200),
+  ToolTip NVARCHAR(500), URL NVARCHAR(1000), VisitCount INT DEFAULT 0, AdDate DATETIME, PDate NVARCHAR(20), ExpDate DATETIME,
+  ShowPlace INT DEFAULT 0, Status INT DEFAULT 1, Target NVARCHAR(20), Priority INT DEFAULT 1
+);
+
+DELIMITER ;;
+CREATE OR REPLACE PROCEDURE SP_TAdvertise(
+  OperationType INT, Lang INT, ShopID INT, Id INT, SmallPic NVARCHAR(500), CoName NVARCHAR(200), ToolTip NVARCHAR(500),
+  URL NVARCHAR(1000), VisitCount INT, AdDate DATETIME, PDate NVARCHAR(20), ExpDate DATETIME, ShowPlace INT, Status INT,
+  Target NVARCHAR(20), Priority INT)
+BEGIN
+  IF OperationType = 1 THEN
+    IF Id > 0 THEN
+      UPDATE TAdvertise a SET a.SmallPic = SmallPic, a.CoName = CoName, a.ToolTip = ToolTip, a.URL = URL, a.PDate = PDate,
+        a.ExpDate = ExpDate, a.ShowPlace = ShowPlace, a.Status = Status, a.Target = Target, a.Priority = Priority
+      WHERE a.Id = Id AND a.ShopID = ShopID;
+    ELSE
+      INSERT INTO TAdvertise (ShopID, Lang, SmallPic, CoName, ToolTip, URL, VisitCount, AdDate, PDate, ExpDate, ShowPlace, Status, Target, Priority)
+      VALUES (ShopID, Lang, SmallPic, CoName, ToolTip, URL, VisitCount, AdDate, PDate, ExpDate, ShowPlace, Status, Target, Priority);
+    END IF;
+  ELSEIF OperationType = 2 THEN
+    DELETE a FROM TAdvertise a WHERE a.Id = Id AND a.ShopID = ShopID;
+  ELSEIF OperationType = 3 THEN
+    SELECT a.* FROM TAdvertise a WHERE a.Id = Id AND a.Lang = Lang AND a.ShopID = ShopID;
+  ELSEIF OperationType = 6 THEN
+    SELECT a.* FROM TAdvertise a WHERE a.Lang = Lang AND a.ShopID = ShopID ORDER BY a.Priority DESC, a.Id DESC;
+  ELSEIF OperationType = 7 THEN
+    UPDATE TAdvertise a SET a.Priority = Priority WHERE a.Id = Id AND a.ShopID = ShopID;
+  ELSEIF OperationType = 8 THEN
+    SELECT a.* FROM TAdvertise a WHERE a.Lang = Lang AND a.ShopID = ShopID AND a.Status = 1
+      AND (a.ExpDate IS NULL OR a.ExpDate >= CURDATE()) ORDER BY a.Priority DESC, a.Id DESC;
+  END IF;
+END;;
+DELIMITER ;
