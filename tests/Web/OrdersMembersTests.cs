@@ -51,7 +51,7 @@ public class OrdersMembersTests
         s.Get("/Dalnetra/Default.aspx?current=buy");
         s.Click("Btn_Find", ("Txb_Search", gid));
         Assert.Contains(first + " Test", s.Html);
-        Link(s, "BtnViewDetails", ">" + gid + "<");
+        Link(s, "BtnViewDetails", "<td>" + gid + "</td>");
         Assert.Equal(gid, s.Text("lbl_OrderNo"));
         Assert.Equal("rec" + first, s.Text("txb_BName"));
         Assert.Equal("F" + first, s.Fields()[s.Name("txb_FishNo")]);
@@ -84,7 +84,7 @@ public class OrdersMembersTests
         var s = Admin();
         s.Get("/Dalnetra/Default.aspx?current=buy");
         s.Click("ImageBtn_Search");   // the date lists start at today
-        Assert.Contains(">" + gid + "<", s.Html);
+        Assert.Contains("<td>" + gid + "</td>", s.Html);
         Assert.NotEqual("0", s.Text("lbl_TotalCardItems"));
         s.Get("/Dalnetra/Default.aspx?current=buy&OrderPendID=" + gid);
         Assert.Contains("۷,۲۰۰", s.Text("lbl_TotalPrice"));   // 2 x 1000 + 10% tax + 5000 delivery
