@@ -86,7 +86,9 @@ namespace RAD
                 using (MySqlDataReader reader = cmd.ExecuteReader())
                     while (reader.Read())
                         list.Add(reader.GetString(0));
-                ProcParams[SpName] = names = list.ToArray();
+                names = list.ToArray();
+                if (names.Length > 0)
+                    ProcParams[SpName] = names;
                 return names;
             }
         }
