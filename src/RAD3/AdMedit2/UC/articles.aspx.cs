@@ -11,6 +11,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Globalization;
 using RAD.BaseClass;
 using System.IO;
+using MySqlConnector;
 
 namespace RAD.Dalnetra.UC
 {
@@ -542,11 +543,11 @@ namespace RAD.Dalnetra.UC
         protected void lb_DeleteAttachFile_Click(object sender, EventArgs e)
         {
             string connectionString = ConfigurationManager.ConnectionStrings["RadeShopConnectionString"].ConnectionString;
-            SqlConnection myConnection = new SqlConnection(connectionString);
+            MySqlConnection myConnection = new MySqlConnection(connectionString);
             try
             {
                 string sql = "update TArticles set AttachFile='nofile' where NewsID=@NewsID";
-                SqlCommand cmd = new SqlCommand(sql, myConnection);
+                MySqlCommand cmd = new MySqlCommand(sql, myConnection);
                 cmd.Parameters.AddWithValue("@NewsID", lbl_HidNewsID.Text);
                 myConnection.Open();
                 cmd.ExecuteNonQuery();

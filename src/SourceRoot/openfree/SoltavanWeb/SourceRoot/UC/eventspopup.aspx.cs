@@ -8,6 +8,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
+using MySqlConnector;
 
 namespace RAD.Dalnetra.UC
 {
@@ -62,11 +63,11 @@ namespace RAD.Dalnetra.UC
         private void BindGrid()
         {
             string strConn = ConfigurationManager.ConnectionStrings["RadeShopConnectionString"].ConnectionString;
-            SqlConnection Conn = new SqlConnection(strConn);
+            MySqlConnection Conn = new MySqlConnection(strConn);
             try
             {
-                string sqlExp = "SELECT * FROM [TEventsPopup] where lang=@lang ORDER BY NewsID DESC";
-                SqlDataAdapter Da = new SqlDataAdapter(sqlExp, Conn);
+                string sqlExp = "SELECT * FROM TEventsPopup where lang=@lang ORDER BY NewsID DESC";
+                MySqlDataAdapter Da = new MySqlDataAdapter(sqlExp, Conn);
                 Da.SelectCommand.Parameters.AddWithValue("@lang", CurrentLangAdmin);
                 DataSet Ds = new DataSet();
                 Conn.Open();

@@ -1,0 +1,16 @@
+using System;
+using System.Globalization;
+
+namespace RAD
+{
+    /// <summary>today's date in the Persian calendar</summary>
+    public class ClassPersianDate
+    {
+        /// <summary>today as yyyy/m/d (Persian calendar)</summary>
+        public string persianCal()
+        {
+            PersianCalendar pc = new PersianCalendar();
+            return pc.GetYear(DateTime.Now) + "/" + pc.GetMonth(DateTime.Now) + "/" + pc.GetDayOfMonth(DateTime.Now);
+        }
+    }
+}
