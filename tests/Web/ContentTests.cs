@@ -196,4 +196,100 @@ public class ContentTests
         s.Click("Lb_Search2", ("txb_Search", "lamp"));
         Assert.Equal("/fa/find/lamp", s.Url.AbsolutePath);
     }
+
+    [Theory]
+    [InlineData("TNews", 101, "news")]
+    [InlineData("TArticles", 107, "articles")]
+    public void NewsAndArticlesAreListedByCategoryAndRead(string table, int type, string path)
+    {
+        foreach (var (lang, l) in new[] { (0, "en"), (1, "fa") })
+        {
+            var cat = "cat " + U();
+            Site.Sql("INSERT INTO TCatg (ShopID, Lang, Type, CategoryName, Status) VALUES (1, @l, @t, @c, 1)", ("@l", lang), ("@t", type), ("@c", cat));
+            var cid = Site.Sql("SELECT MAX(Id) FROM TCatg WHERE CategoryName = @c", ("@c", cat));
+            var title = "title " + U();
+            Site.Sql($"INSERT INTO {table} (ShopID, Lang, NewsDate, PDate, Category, Title, Comment, SmallPic, AttachFile, Priority) VALUES (1, @l, NOW(), '1405/09/19', @c, @t, 'the text', 'n.jpg', 'nofile', 1000000)",
+                ("@l", lang), ("@c", cid), ("@t", title));
+            var id = Site.Sql($"SELECT MAX(NewsID) FROM {table} WHERE Title = @t", ("@t", title));
+            var s = new Site();
+            s.Get($"/{l}/{path}");
+            Assert.Contains($"/{l}/{path}/{id}'>{title}<", s.Html);
+            Assert.Contains(cat + "  (1)", s.Html);
+            s.PostBack("Drp_Groups", null, ("Drp_Groups", cid));
+            Assert.Single(Regex.Matches(s.Html, $"/{l}/{path}/\\d+'"));
+            s.Get($"/{l}/{path}/{id}");
+            Assert.Equal(title, s.Text("lbl_Name"));
+            Assert.Equal("the text", s.Text("lbl_Comment"));
+            if (lang == 1) Assert.Equal("1405/09/19", s.Text("lbl_Date"));
+        }
+    }
+
+    [Fact]
+    public void GalleryGroupsAreBrowsed()
+    {
+        string Group(int lang, string name)
+        {
+            Site.Sql("INSERT INTO TCatg (ShopID, Lang, Type, CategoryName, Status) VALUES (1, @l, 104, @c, 1)", ("@l", lang), ("@c", name));
+            var g = Site.Sql("SELECT MAX(Id) FROM TCatg WHERE CategoryName = @c", ("@c", name));
+            Site.Sql("INSERT INTO TGallery (ShopID, Lang, GroupId, PicName, SmallPic, LargePic, GName, ShowPlace, Priority) VALUES (1, @l, @g, @p, 's1.jpg', 'l1.jpg', @c, 1, 1000000), (1, @l, @g, 'second', 's2.jpg', 'l2.jpg', @c, 0, 1)",
+                ("@l", lang), ("@g", g), ("@c", name), ("@p", "cover " + name));
+            return g;
+        }
+        var fa = "fa group " + U();
+        var g = Group(1, fa);
+        var s = new Site();
+        s.Get("/fa/imgGallery");
+        Assert.Contains($"/fa/imgGallery/{g}'", s.Html);
+        s.Get("/fa/imgGallery/" + g);
+        Assert.Equal(fa, s.Text("lbl_GTitle"));
+        Assert.Contains("/files/l2.jpg", s.Html);
+        var en = "en group " + U();
+        g = Group(0, en);
+        foreach (var page in new[] { "/en/imgGallery", "/en/gallery" })
+        {
+            s.Get(page);
+            Assert.Contains(en + "  (2)", s.Html);
+            s.PostBack("Drp_Groups", null, ("Drp_Groups", g));
+            Assert.Contains("cover " + en, s.Html);
+            Assert.Contains("/files/l2.jpg", s.Html);
+        }
+    }
+
+    [Fact]
+    public void VisitorVotesOnceAWeekAndSeesTheResult()
+    {
+        var q = "question " + U();
+        Site.Sql("INSERT INTO TPoll (ShopID, Lang, PollTitle, PollStatus, DateFrom, DateTo, Question, Answer1, Answer2, PollMessage) VALUES (1, 1, 't', 1, NOW() - INTERVAL 1 DAY, NOW() + INTERVAL 1 DAY, @q, 'yes', 'no', @m)",
+            ("@q", q), ("@m", "thanks " + q));
+        var id = Site.Sql("SELECT PollID FROM TPoll WHERE Question = @q", ("@q", q));
+        var s = new Site();
+        s.Get("/fa/poll/" + Menu(1, 116, "poll " + U()));
+        Assert.Equal(q, s.Text("lblQuestion"));
+        s.Click("btnVote", ("rb_Answers", "2"));
+        Assert.Equal("thanks " + q, s.Text("lblThx"));
+        Assert.Equal("1", Site.Sql("SELECT CountAnswer2 FROM TPoll WHERE PollID = @i", ("@i", id)));
+        s.Get("/fa/poll");
+        Assert.DoesNotContain("btnVote", s.Html);
+        Assert.Contains("disabled", s.Html);
+        Assert.Contains("pollResult.aspx?pollid=" + id, s.Html.Replace('\\', '/'));
+        s.Get("/fa/pollResult.aspx?pollid=" + id);
+        Assert.Equal(q, s.Text("lbl_Question"));
+        Assert.Contains("name=&#39;no&#39; value=&#39;1&#39;", s.Html);
+    }
+
+    [Fact]
+    public void PersianHomeShowsTheNewestPopupAndTheAdsWidgetItsAds()
+    {
+        var note = "notice " + U();
+        Site.Sql("INSERT INTO TEventsPopup (ShopID, Lang, Status, Title, Comment) VALUES (1, 1, 1, 't', @c)", ("@c", note));
+        var s = new Site();
+        s.Get("/fa/");
+        Assert.Contains($"<div id=\"popup\">{note}</div>", s.Html);
+        s.Get("/fa/home");
+        Assert.DoesNotContain(note, s.Html);
+        var ad = "ad " + U();
+        Site.Sql("INSERT INTO TAdvertise (ShopID, Lang, SmallPic, ToolTip, URL, Target, Status, Priority) VALUES (1, 0, 'a.jpg', @t, 'http://example.com/', '_blank', 1, 1000000)", ("@t", ad));
+        s.Get("/en/ads");
+        Assert.Contains($"alt='{ad}'", s.Html);
+    }
 }
