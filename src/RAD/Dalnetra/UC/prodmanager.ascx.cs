@@ -170,7 +170,7 @@ namespace RAD.Dalnetra.UC
         }
         private void bindMenuGrid()
         {
-            System.Data.SqlClient.SqlConnection objcon = new System.Data.SqlClient.SqlConnection(StrConn);
+            MySqlConnector.MySqlConnection objcon = new MySqlConnector.MySqlConnection(StrConn);
             try
             {
                 System.Data.DataTable dt1 = new System.Data.DataTable();
@@ -186,7 +186,7 @@ namespace RAD.Dalnetra.UC
         }
         protected void gvEmployeeDetails_OnRowDataBound(object sender, GridViewRowEventArgs e)
         {
-            System.Data.SqlClient.SqlConnection objcon = new System.Data.SqlClient.SqlConnection(StrConn);
+            MySqlConnector.MySqlConnection objcon = new MySqlConnector.MySqlConnection(StrConn);
             try
             {
                 if (e.Row.RowType == DataControlRowType.DataRow)
@@ -207,7 +207,7 @@ namespace RAD.Dalnetra.UC
         }
         protected void gv_Child_OnRowDataBound(object sender, GridViewRowEventArgs e)
         {
-            System.Data.SqlClient.SqlConnection objcon = new System.Data.SqlClient.SqlConnection(StrConn);
+            MySqlConnector.MySqlConnection objcon = new MySqlConnector.MySqlConnection(StrConn);
             try
             {
                 if (e.Row.RowType == DataControlRowType.DataRow)
@@ -228,7 +228,7 @@ namespace RAD.Dalnetra.UC
         }
         protected void gv_Child02_OnRowDataBound(object sender, GridViewRowEventArgs e)
         {
-            System.Data.SqlClient.SqlConnection objcon = new System.Data.SqlClient.SqlConnection(StrConn);
+            MySqlConnector.MySqlConnection objcon = new MySqlConnector.MySqlConnection(StrConn);
             try
             {
                 if (e.Row.RowType == DataControlRowType.DataRow)
@@ -249,7 +249,7 @@ namespace RAD.Dalnetra.UC
         }
         protected void gv_Child03_OnRowDataBound(object sender, GridViewRowEventArgs e)
         {
-            System.Data.SqlClient.SqlConnection objcon = new System.Data.SqlClient.SqlConnection(StrConn);
+            MySqlConnector.MySqlConnection objcon = new MySqlConnector.MySqlConnection(StrConn);
             try
             {
                 if (e.Row.RowType == DataControlRowType.DataRow)
@@ -270,7 +270,7 @@ namespace RAD.Dalnetra.UC
         }
         protected void gv_Child04_OnRowDataBound(object sender, GridViewRowEventArgs e)
         {
-            System.Data.SqlClient.SqlConnection objcon = new System.Data.SqlClient.SqlConnection(StrConn);
+            MySqlConnector.MySqlConnection objcon = new MySqlConnector.MySqlConnection(StrConn);
             try
             {
                 if (e.Row.RowType == DataControlRowType.DataRow)
@@ -1297,11 +1297,11 @@ namespace RAD.Dalnetra.UC
         protected void lb_DeleteAttachFile_Click(object sender, EventArgs e)
         {
             string ConnString = System.Configuration.ConfigurationManager.ConnectionStrings["RadeShopConnectionString"].ConnectionString;
-            System.Data.SqlClient.SqlConnection objcon = new System.Data.SqlClient.SqlConnection(ConnString);
+            MySqlConnector.MySqlConnection objcon = new MySqlConnector.MySqlConnection(ConnString);
             try
             {
-                String Qry = "update tproduct set AttachFile='nofile' where productid=@ProductID";
-                System.Data.SqlClient.SqlCommand Cmd = new System.Data.SqlClient.SqlCommand(Qry, objcon);
+                String Qry = "update TProduct set AttachFile='nofile' where productid=@ProductID";
+                MySqlConnector.MySqlCommand Cmd = new MySqlConnector.MySqlCommand(Qry, objcon);
                 Cmd.Parameters.AddWithValue("@ProductID", Convert.ToInt64(HiddenField_ID.Value));
                 objcon.Open();
                 Cmd.ExecuteNonQuery();
