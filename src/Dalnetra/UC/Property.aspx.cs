@@ -8,6 +8,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
+using MySqlConnector;
 
 namespace RAD.Dalnetra.UC
 {
@@ -464,7 +465,7 @@ namespace RAD.Dalnetra.UC
         protected void ImageBtn_UpdateRow1_Click(object sender, ImageClickEventArgs e)
         {
             string SQLconnection = ConfigurationManager.ConnectionStrings["RadeShopConnectionString"].ConnectionString;
-            SqlConnection Sqlcon = new SqlConnection(SQLconnection);
+            MySqlConnection Sqlcon = new MySqlConnection(SQLconnection);
             try
             {
 
@@ -478,8 +479,8 @@ namespace RAD.Dalnetra.UC
                     string priority = ((TextBox)GR.Cells[5].FindControl("txb_Priority")).Text;
                     string groupid=((Label)GR.Cells[3].FindControl("lbl_T1")).Text;
 
-                    string SQLquery = "update tproperties set special=@special,Type=@type,Priority=@priority where id=@id";
-                    SqlCommand cmd = new SqlCommand(SQLquery, Sqlcon);
+                    string SQLquery = "update TProperties set special=@special,Type=@type,Priority=@priority where id=@id";
+                    MySqlCommand cmd = new MySqlCommand(SQLquery, Sqlcon);
                     cmd.Parameters.AddWithValue("@special", propname);
                     cmd.Parameters.AddWithValue("@type", Convert.ToInt32(proptype));
                     cmd.Parameters.AddWithValue("@priority", Convert.ToInt32(priority));
