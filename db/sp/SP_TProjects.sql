@@ -13,7 +13,7 @@ CREATE OR REPLACE PROCEDURE SP_TProjects(
 BEGIN
   IF OperationType = 1 THEN
     INSERT INTO TProjects (ShopID, Lang, VisitCount, NewsDate, SmallDesc, AttachFile, Status, Category, ShowPlace, Title, PDate, Source, SmallPic, Comment, Priority, EndDate)
-    VALUES (ShopID, Lang, VisitCount, NewsDate, SmallDesc, AttachFile, Status, Category, ShowPlace, Title, PDate, Source, SmallPic, Comment, Priority);
+    VALUES (ShopID, Lang, VisitCount, NewsDate, SmallDesc, AttachFile, Status, Category, ShowPlace, Title, PDate, Source, SmallPic, Comment, Priority, EndDate);
   ELSEIF OperationType = 2 THEN
     DELETE n FROM TProjects n WHERE n.NewsID = NewsID AND n.ShopID = ShopID;
   ELSEIF OperationType = 3 THEN
