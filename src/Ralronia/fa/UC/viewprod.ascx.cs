@@ -1,5 +1,6 @@
 using System;
 using System.Data.SqlClient;
+using MySqlConnector;
 using System.Data;
 using System.Web.UI.WebControls;
 using System.Web;
@@ -158,7 +159,7 @@ namespace RAD.fa.UC
         private void SetProds()
         {
             string cnnf = System.Configuration.ConfigurationManager.ConnectionStrings["RadeShopConnectionString"].ConnectionString;
-            SqlConnection cnn = new SqlConnection(cnnf);
+            MySqlConnection cnn = new MySqlConnection(cnnf);
 
             try
             {
@@ -173,7 +174,7 @@ namespace RAD.fa.UC
                     {
                         string Brand = Page.RouteData.Values["sel"].ToString().Replace("br-", "").Replace(" ", "").Replace("-", "").Replace("delete", "").Replace(",", "").Replace("'", "").Replace("=", "").Replace("select", "").Replace("!", "").Replace("update", "");
                         selValue = Brand;
-                        st = "SELECT * FROM TPRODUCT WHERE Brand=@Sel and lang=" + getLanguageID() + " order by " + stOrderBy + " desc SELECT COUNT(ProductID) FROM TPRODUCT WHERE Brand=@Sel and lang=" + getLanguageID();
+                        st = "SELECT * FROM TProduct WHERE Brand=@Sel and lang=" + getLanguageID() + " order by " + stOrderBy + " desc; SELECT COUNT(ProductID) FROM TProduct WHERE Brand=@Sel and lang=" + getLanguageID();
                         TBrands BrandClass = new TBrands();
                         lbl_Title.Text = BrandClass.Get_Brands_ByID(Convert.ToInt32(Brand)).Rows[0]["Name"].ToString();
                     }
@@ -181,7 +182,7 @@ namespace RAD.fa.UC
                     {
                         int Sel = Convert.ToInt32(Page.RouteData.Values["sel"]);
                         selValue = Sel.ToString();
-                        st = "SELECT * FROM TPRODUCT WHERE ProductGuID=@Sel order by " + stOrderBy + " desc SELECT COUNT(ProductID) FROM TPRODUCT WHERE ProductGuID=@Sel";
+                        st = "SELECT * FROM TProduct WHERE ProductGuID=@Sel order by " + stOrderBy + " desc; SELECT COUNT(ProductID) FROM TProduct WHERE ProductGuID=@Sel";
                         lbl_Title.Text = MenuClass.GetMenuByID(getLanguageID(), Sel).Rows[0]["Text"].ToString();
                     }
                     Page.Title = Page.Title + " | " + lbl_Title.Text;
@@ -191,7 +192,7 @@ namespace RAD.fa.UC
                 {
                     cnn.Open();
 
-                    SqlDataAdapter cmd1 = new SqlDataAdapter(st, cnn);
+                    MySqlDataAdapter cmd1 = new MySqlDataAdapter(st, cnn);
                     cmd1.SelectCommand.Parameters.AddWithValue("@Sel", selValue);
                     DataSet ds1 = new DataSet();
 

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Web;
 using System.Web.UI.WebControls;
 using System.Data.SqlClient;
+using MySqlConnector;
 using System.Data;
 using System.Configuration;
 using RAD.BaseClass;
@@ -158,7 +159,7 @@ namespace RAD.en.UC
         {
             string ConnectionString = ConfigurationManager.ConnectionStrings["RadeShopConnectionString"].ConnectionString;
 
-            SqlConnection conn = new SqlConnection(ConnectionString);
+            MySqlConnection conn = new MySqlConnection(ConnectionString);
             try
             {
                 String sql = "";
@@ -171,16 +172,16 @@ namespace RAD.en.UC
                     if (this.Page.RouteData.Values["sel"].ToString().Contains("br-"))
                     {
                         BrandID = this.Page.RouteData.Values["sel"].ToString().Replace("br-", "").Replace(" ", "").Replace("-", "").Replace("delete", "").Replace(",", "").Replace("'", "").Replace("=", "").Replace("select", "").Replace("!", "").Replace("update", "");
-                        sql = "SELECT * FROM TPRODUCT WHERE Brand=@Brand and lang=" + getLanguageID() + " order by "+ sortField + " desc " +
-                                        " SELECT COUNT(ProductID) FROM TPRODUCT WHERE Brand=@Brand and lang=" + getLanguageID();
+                        sql = "SELECT * FROM TProduct WHERE Brand=@Brand and lang=" + getLanguageID() + " order by "+ sortField + " desc; " +
+                                        " SELECT COUNT(ProductID) FROM TProduct WHERE Brand=@Brand and lang=" + getLanguageID();
                         TBrands Brnd = new TBrands();
                         lbl_Title.Text = Brnd.Get_Brands_ByID(Convert.ToInt32(BrandID)).Rows[0]["Name"].ToString();
                     }
                     else
                     {
                         int ModuleID = Convert.ToInt32(this.Page.RouteData.Values["sel"]);
-                        sql = "SELECT * FROM TPRODUCT WHERE ProductGuID='" + ModuleID + "' order by " + sortField + " desc " +
-                                      " SELECT COUNT(ProductID) FROM TPRODUCT WHERE ProductGuID='" + ModuleID + "'";
+                        sql = "SELECT * FROM TProduct WHERE ProductGuID='" + ModuleID + "' order by " + sortField + " desc; " +
+                                      " SELECT COUNT(ProductID) FROM TProduct WHERE ProductGuID='" + ModuleID + "'";
 
                         lbl_Title.Text = MenuClass.GetMenuByID(getLanguageID(), ModuleID).Rows[0]["Text"].ToString();
                     }
@@ -189,7 +190,7 @@ namespace RAD.en.UC
                 if (sql != string.Empty)
                 {
                     conn.Open();
-                    SqlDataAdapter dataAdapter = new SqlDataAdapter(sql, conn);
+                    MySqlDataAdapter dataAdapter = new MySqlDataAdapter(sql, conn);
                     if (BrandID != null)
                         dataAdapter.SelectCommand.Parameters.AddWithValue("@Brand", BrandID);
                     DataSet ds = new DataSet();

@@ -1,0 +1,5 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="RAD.en.UC.brands" %>
+<h2>Brands</h2>
+<asp:DataList ID="DataList_Brands" runat="server" RepeatColumns="4">
+    <ItemTemplate><a href='/en/viewprod/br-<%# Eval("id") %>'><img src='/eimg/<%# Eval("SmallPic") %>' alt="" /><br /><%# Eval("Name") %></a></ItemTemplate>
+</asp:DataList>

@@ -1,0 +1,3 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="RAD.en.UC.find" %>
+<h2><asp:Label ID="lbl_Title" runat="server" /></h2>
+<asp:Label ID="lbl_Result" runat="server" />
