@@ -89,4 +89,55 @@ public class AdminCoreTests
         }
         finally { Site.Sql("UPDATE TSettingEshop SET SendMailBuyText = @o WHERE ShopID = 1 AND Lang = 1", ("@o", old)); }
     }
+    // the __doPostBack target of the link with this text next to the menu id (nested grids of menubuilder and cmspages)
+    static string Target(string html, string id, string link) =>
+        System.Text.RegularExpressions.Regex.Match(html, ">" + id + "</span>.*?__doPostBack\\(&#39;([^&]*" + link + ")&#39;", System.Text.RegularExpressions.RegexOptions.Singleline).Groups[1].Value;
+
+    static string NewMenu(Site s, string name, string parent = "-100", string type = "100", byte[] pic = null)
+    {
+        s.Get("/Dalnetra/Default.aspx?current=menubuilder");
+        s.Click("ImageBtn_NewRootNode");
+        if (pic == null) s.Click("Btn_InsertMenu", ("Txb_Name", name), ("Drp_Parent", parent), ("Drp_Type", type));
+        else s.Upload("Btn_InsertMenu", "FileUpload1", "p.png", pic, ("Txb_Name", name), ("Drp_Parent", parent), ("Drp_Type", type));
+        return Site.Sql("SELECT MAX(MenuID) FROM TMenu WHERE Text = @t", ("@t", name));
+    }
+
+    [Fact]
+    public void MenuBuilderAddsEditsAndDeletesWithSubtree()
+    {
+        var s = new Site().Admin();
+        string root = "root " + U(), child = "child " + U();
+        var rootId = NewMenu(s, root);
+        Assert.Contains("عملیات مورد نظر با موفقیت انجام گردید", s.Html);
+        Assert.NotNull(rootId);
+        var childId = NewMenu(s, child, rootId, pic: new byte[] { 1, 2 });
+        Assert.Equal(rootId, Site.Sql("SELECT ParentID FROM TMenu WHERE MenuID = @m", ("@m", childId)));
+        var pic = Path.Combine(Site.Root, "web", "smallpic", Site.Sql("SELECT SmallPic FROM TMenu WHERE MenuID = @m", ("@m", childId)));
+        Assert.True(File.Exists(pic));
+        File.Delete(pic);
+        s.Get("/Dalnetra/Default.aspx?current=menubuilder");
+        Assert.Contains("Sel=" + childId, s.Html);
+        s.Get("/Dalnetra/Default.aspx?current=menubuilder&Sel=" + rootId);
+        Assert.Contains(root, s.Html);
+        s.Click("Btn_InsertMenu", ("Txb_Name", root + " edited"));
+        Assert.Equal(root + " edited", Site.Sql("SELECT Text FROM TMenu WHERE MenuID = @m", ("@m", rootId)));
+        s.Get("/Dalnetra/Default.aspx?current=menubuilder");
+        s.PostBack(Target(s.Html, rootId, "lb_Del"), "");
+        Assert.Contains("حذف با موفقیت انجام شد", s.Html);
+        Assert.Equal("0", Site.Sql("SELECT COUNT(*) FROM TMenu WHERE MenuID IN (@a, @b)", ("@a", rootId), ("@b", childId)));
+    }
+
+    [Fact]
+    public void MenuBuilderRefusesAnItemAsItsOwnParent()
+    {
+        var s = new Site().Admin();
+        var id = NewMenu(s, "self " + U());
+        s.Get("/Dalnetra/Default.aspx?current=menubuilder&Sel=" + id);
+        s.Click("Btn_InsertMenu", ("Drp_Parent", id));
+        Assert.Contains("سرشاخه انتخاب شده نا معتبر میباشد", s.Html);
+        s.Get("/Dalnetra/Default.aspx?current=menubuilder");
+        var box = System.Text.RegularExpressions.Regex.Match(s.Html, "name=\"([^\"]*TreeView1_cs_\\d+)\" type=\"checkbox\" /><a [^>]*Sel=" + id + "\"").Groups[1].Value;
+        s.Click("ImageBtn_DelSelected", (box, "on"));
+        Assert.Equal("0", Site.Sql("SELECT COUNT(*) FROM TMenu WHERE MenuID = @m", ("@m", id)));
+    }
 }

@@ -9,6 +9,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Data.SqlClient;
+using MySqlConnector;
 
 namespace RAD.Dalnetra.UC
 {
@@ -103,7 +104,7 @@ namespace RAD.Dalnetra.UC
 
         private void bindMenuGrid()
         {
-            SqlConnection conn = new SqlConnection(StrConn);
+            MySqlConnection conn = new MySqlConnection(StrConn);
 
             try
             {
@@ -120,7 +121,7 @@ namespace RAD.Dalnetra.UC
         }
         protected void gvEmployeeDetails_OnRowDataBound(object sender, GridViewRowEventArgs e)
         {
-            SqlConnection conn = new SqlConnection(StrConn);
+            MySqlConnection conn = new MySqlConnection(StrConn);
 
             try
             {
@@ -147,7 +148,7 @@ namespace RAD.Dalnetra.UC
 
         protected void gv_Child_OnRowDataBound(object sender, GridViewRowEventArgs e)
         {
-            SqlConnection conn = new SqlConnection(StrConn);
+            MySqlConnection conn = new MySqlConnection(StrConn);
 
             try
             {
@@ -171,7 +172,7 @@ namespace RAD.Dalnetra.UC
 
         protected void gv_Child02_OnRowDataBound(object sender, GridViewRowEventArgs e)
         {
-            SqlConnection conn = new SqlConnection(StrConn);
+            MySqlConnection conn = new MySqlConnection(StrConn);
 
             try
             {
@@ -195,7 +196,7 @@ namespace RAD.Dalnetra.UC
 
         protected void gv_Child03_OnRowDataBound(object sender, GridViewRowEventArgs e)
         {
-            SqlConnection conn = new SqlConnection(StrConn);
+            MySqlConnection conn = new MySqlConnection(StrConn);
 
             try
             {
@@ -219,7 +220,7 @@ namespace RAD.Dalnetra.UC
 
         protected void gv_Child04_OnRowDataBound(object sender, GridViewRowEventArgs e)
         {
-            SqlConnection conn = new SqlConnection(StrConn);
+            MySqlConnection conn = new MySqlConnection(StrConn);
 
             try
             {
@@ -667,11 +668,11 @@ namespace RAD.Dalnetra.UC
         protected void lb_DeletePic_Click(object sender, EventArgs e)
         {
             string connectionString = ConfigurationManager.ConnectionStrings["RadeShopConnectionString"].ConnectionString;
-            SqlConnection MyCon = new SqlConnection(connectionString);
+            MySqlConnection MyCon = new MySqlConnection(connectionString);
             try
             {
-                string SqlTxt = "update tmenu set smallpic='nopic.png' where menuid=@MenuID";
-                SqlCommand Sqlc = new SqlCommand(SqlTxt, MyCon);
+                string SqlTxt = "update TMenu set smallpic='nopic.png' where menuid=@MenuID";
+                MySqlCommand Sqlc = new MySqlCommand(SqlTxt, MyCon);
                 Sqlc.Parameters.AddWithValue("@MenuID", HiddenField_MenuID.Value);
                 MyCon.Open();
                 Sqlc.ExecuteNonQuery();
