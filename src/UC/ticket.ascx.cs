@@ -32,7 +32,7 @@ namespace RAD.en.UC
 
                 if (!IsPostBack)
                 {
-                    if (this.Page.RouteData.Values["jhgfdretijhgd"] != null)
+                    if (this.Page.RouteData.Values["Sel"] != null)
                         setDetail1();
                     else
                         MultiView1.ActiveViewIndex = 2;
@@ -45,7 +45,7 @@ namespace RAD.en.UC
         {
             try
             {
-                DataTable dt = JobClass.Get_JobsByID(Convert.ToInt32(this.Page.RouteData.Values["jhgfdretijhgd"]));
+                DataTable dt = JobClass.Get_JobsByID(Convert.ToInt32(this.Page.RouteData.Values["Sel"]));
                 lbl_HidJobID.Text = dt.Rows[0]["ID"].ToString();
                 lbl_HidProjID.Text = dt.Rows[0]["ProjID"].ToString();
                 lbl_ProjName.Text = dt.Rows[0]["ProjName"].ToString();

@@ -123,4 +123,89 @@ public class MembersTests
         s.Click("Btn_Send", ("txb_Email", NewName() + "@example.com"));
         Assert.Contains(lang == "en" ? "not registered" : "ثبت نشده", s.Html);
     }
+
+    [Theory]
+    [InlineData("en")]
+    [InlineData("fa")]
+    public void AMemberOpensATicketAnswersItAndClosesIt(string lang)
+    {
+        var g = new Site();
+        g.Get("/" + lang + "/ticket");
+        Assert.EndsWith("/" + lang + "/vlogin/3", g.Url.AbsolutePath);
+        var (s, user) = Register(lang, "/3");
+        s.Click("ImageButton_Next");
+        Assert.EndsWith("/en/ticket", s.Url.AbsolutePath);
+        s.Get("/" + lang + "/ticket");
+        Link(s, "Lb_New");
+        s.Click("Btn_SubmitJob", ("txb_Title", "Lamp " + user), ("txb_Comments", "It is dark"), ("Drp_Priority", "2"));
+        Assert.Contains("ثبت ، با موفقیت انجام شد", s.Text("lbl_msg"));
+        var id = Site.Sql("SELECT ID FROM tjobtitle WHERE UserName = @u AND Priority = 2 AND Status = 0", ("@u", user));
+        Link(s, "Lb_ViewAll");
+        s.Click("Btn_Find");
+        Assert.Contains("/" + lang + "/ticket/" + id + "\">Lamp " + user, s.Html);
+        s.Get("/" + lang + "/ticket/" + id);
+        Assert.Equal("It is dark", s.Text("txb_Comments3").Trim());
+        s.Click("Btn_Insert", ("txb_Comments2", "Still dark"));
+        Assert.Contains("Still dark", s.Html);
+        Assert.Equal("Still dark", Site.Sql("SELECT Comments FROM tjobanswer WHERE JobID = @id", ("@id", id)));
+        s.Click("BTN_OKJob");
+        Assert.Equal("1", Site.Sql("SELECT Status FROM tjobtitle WHERE ID = @id", ("@id", id)));
+        s.Click("Btn_Find", ("st", "RB_Worked"));
+        Assert.Contains("Lamp " + user, s.Html);
+    }
+
+    /// <summary>An order of the member, as checkout leaves it: waiting (Status 1), paid by bank slip (3), with its recipient.</summary>
+    static string Order(string user)
+    {
+        var gid = Site.Sql("INSERT INTO TCard (ShopID, Lang, AccountID, ProductID, ProductName, PPrice, PTax, Qty, Status, PaymentType, CardDate, PCardDate) " +
+            "SELECT 1, 0, AccountID, 1, 'Desk lamp', 1000, 10, 2, 1, 3, CURDATE(), '1405/9/19' FROM TAccount WHERE UserName = @u; " +
+            "UPDATE TCard SET OrderGID = CardID WHERE CardID = LAST_INSERT_ID(); SELECT LAST_INSERT_ID()", ("@u", user));
+        Site.Sql("INSERT INTO TRecInfo (ShopID, Lang, OrderGID, RecInfo, Name, Tel, Address, eMail, Price) VALUES (1, 0, @g, 'Post;Tehran', 'Ann Lee', '021', 'Main st', 'a@example.com', 500)", ("@g", gid));
+        return gid;
+    }
+
+    [Fact]
+    public void AMemberFindsTheOrderReadsItMessagesTheShopAndSendsTheBankSlip()
+    {
+        var g = new Site();
+        g.Get("/en/buy");
+        Assert.EndsWith("/en/vlogin/5", g.Url.AbsolutePath);
+        var (s, user) = Register("en", "/5");
+        var gid = Order(user);
+        s.Click("ImageButton_Next");
+        Assert.EndsWith("/en/buy", s.Url.AbsolutePath);
+        Assert.Equal("1", s.Text("lbl_TotalCardItems"));
+        Assert.Equal("2200", s.Text("lblTotalPrice_0"));
+        s.Click("Btn_Find", ("Txb_Search", gid));
+        Assert.Contains("<td>" + gid + "</td>", s.Html);
+        Link(s, "BtnViewDetails");
+        Assert.Equal(gid, s.Text("lbl_OrderNo"));
+        Assert.Equal("Ann Lee", s.Text("txb_BName"));
+        Assert.Equal("۲,۷۰۰", s.Text("lbl_TotalPrice"));
+        s.Click("Btn_InsertComm", ("txb_Comments", "When will it come?"));
+        Assert.Contains("When will it come?", s.Html);
+        Assert.Equal("When will it come?", Site.Sql("SELECT Comment FROM TComments WHERE OrderGID = @g", ("@g", gid)));
+        s.Click("ImgBtn_PayAfter", ("txb_BankName", "Melli"), ("txb_BranchName", "Central"), ("txb_FishNo", "778899"));
+        Assert.EndsWith("/en/success/do", s.Url.AbsolutePath);
+        Assert.Equal("Melli 778899", Site.Sql("SELECT CONCAT(BankName, ' ', FishNo) FROM TFishPaid WHERE OrderGID = @g", ("@g", gid)));
+    }
+
+    [Fact]
+    public void APersianMemberSeesTheOrderDetailAndTheSlip()
+    {
+        var g = new Site();
+        g.Get("/fa/buy");
+        Assert.EndsWith("/fa/vlogin/5", g.Url.AbsolutePath);
+        var (s, user) = Register("fa");
+        var gid = Order(user);
+        Site.Sql("INSERT INTO TFishPaid (ShopID, Lang, AccountID, OrderGID, BankName, FishNo, Status) SELECT 1, 1, AccountID, @g, 'Mellat', '4455', 0 FROM TAccount WHERE UserName = @u", ("@g", gid), ("@u", user));
+        s.Get("/fa/buy");
+        Assert.Contains("<td>" + gid + "</td>", s.Html);
+        Link(s, "BtnViewDetails");
+        Assert.Equal("پرداخت با فیش بانکی", s.Text("LB_PType"));
+        Assert.Equal("Mellat", s.Fields()[s.Name("txb_BankName")]);
+        Link(s, "LinkButton3", ("txb_BankName", "Saderat"));
+        Assert.Contains("اطلاعات فیش با موفقیت تغییر یافت", s.Text("lbl_msg"));
+        Assert.Equal("Saderat", Site.Sql("SELECT BankName FROM TFishPaid WHERE OrderGID = @g", ("@g", gid)));
+    }
 }
