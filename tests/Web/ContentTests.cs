@@ -98,9 +98,11 @@ public class ContentTests
     [Fact]
     public void ContactFormIsMailed()
     {
-        Site.Sql("INSERT INTO TPage (ShopID, Lang, PName, Body) SELECT 1, l, 'pcontact', 'contact us text' FROM (SELECT 0 l UNION SELECT 1) x WHERE NOT EXISTS (SELECT 1 FROM TPage WHERE PName = 'pcontact' AND Lang = l)");
+        Site.Sql("INSERT INTO TPage (ShopID, Lang, PName, Body) SELECT 1, l, p, 'page text' FROM (SELECT 0 l, 'pcontact' p UNION SELECT 1, 'pcontact' UNION SELECT 0, 'pcalendar') x WHERE NOT EXISTS (SELECT 1 FROM TPage WHERE PName = p AND Lang = l)");
         var s = new Site();
         s.Get("/en/contact");
+        Assert.NotEqual("--", s.Text("lbl_Content"));
+        s.Get("/en/calendar");
         Assert.NotEqual("--", s.Text("lbl_Content"));
         s.Get("/fa/contact");
         var since = DateTime.UtcNow.AddSeconds(-1);
