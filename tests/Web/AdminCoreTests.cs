@@ -140,4 +140,46 @@ public class AdminCoreTests
         s.Click("ImageBtn_DelSelected", (box, "on"));
         Assert.Equal("0", Site.Sql("SELECT COUNT(*) FROM TMenu WHERE MenuID = @m", ("@m", id)));
     }
+    [Fact]
+    public void CmsPageOfAMenuItemIsWrittenShownAndDeleted()
+    {
+        var s = new Site().Admin();
+        string name = "page " + U(), body = "body " + U();
+        Site.Sql("INSERT INTO TMenu (ShopID, Lang, Type, Text, Permission) VALUES (1, 1, 100, @t, ',-100,')", ("@t", name));
+        var id = Site.Sql("SELECT MAX(MenuID) FROM TMenu WHERE Text = @t", ("@t", name));
+        s.Get("/Dalnetra/Default.aspx?current=cmspages&Sel=" + id);
+        Assert.Contains(name, s.Text("lbl_PageName"));
+        s.Click("Btn_InsertMenu", ("Txb_Title", name), ("Txb_Name", name), ("RadEditor1", "<p>" + body + "</p>"));
+        Assert.Contains("عملیات مورد نظر با موفقیت انجام گردید", s.Html);
+        Assert.Contains(body, new Site().Get("/fa/view/" + id));
+        s.Get("/Dalnetra/Default.aspx?current=cmspages&Sel=" + id);
+        s.Click("Btn_InsertMenu", ("RadEditor1", "<p>" + body + " two</p>"));
+        Assert.Equal("1", Site.Sql("SELECT COUNT(*) FROM TPage WHERE MenuID = @m", ("@m", id)));
+        Assert.Contains(body + " two", new Site().Get("/fa/view/" + id));
+        Site.Sql("UPDATE TMenu SET ParentID = NULL, Type = 100 WHERE MenuID = @m", ("@m", id));
+        s.Get("/Dalnetra/Default.aspx?current=cmspages");
+        s.PostBack(Target(s.Html, id, "lb_Del"), "");
+        Assert.Contains("حذف اطلاعات با موفقیت انجام شد", s.Html);
+        Assert.Equal("0", Site.Sql("SELECT COUNT(*) FROM TPage WHERE MenuID = @m", ("@m", id)));
+    }
+
+    [Fact]
+    public void CmsPageOfAMissingMenuItemShowsTheError()
+    {
+        var s = new Site().Admin();
+        s.Get("/Dalnetra/Default.aspx?current=cmspages&Sel=999999999");
+        Assert.Contains("خطا در انجام عملیات مورد نظر", s.Html);
+    }
+
+    [Fact]
+    public void NamedPageIsEditedAndShownOnTheFrontEnd()
+    {
+        var s = new Site().Admin("0");
+        var body = "calendar " + U();
+        s.Get("/Dalnetra/Default.aspx?current=selpages");
+        s.PostBack("Drp_Page", null, ("Drp_Page", "pcalendar"));
+        s.Click("Btn_InsertMenu", ("RadEditor1", body));
+        Assert.Contains("عملیات مورد نظر با موفقیت انجام گردید", s.Html);
+        Assert.Contains(body, new Site().Get("/en/calendar"));
+    }
 }

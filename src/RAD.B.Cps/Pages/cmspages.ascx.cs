@@ -10,6 +10,7 @@ using System.Web.UI.HtmlControls;
 using Telerik.WebControls;
 using RAD.BaseClass;
 using System.Data.SqlClient;
+using MySqlConnector;
 
 namespace RAD.Dalnetra.UC
 {
@@ -72,7 +73,7 @@ namespace RAD.Dalnetra.UC
 
         private void bindMenuGrid()
         {
-            SqlConnection con = new SqlConnection(StrConn);
+            MySqlConnection con = new MySqlConnection(StrConn);
 
             try
             {
@@ -95,7 +96,7 @@ namespace RAD.Dalnetra.UC
         {
 
 
-            SqlConnection con = new SqlConnection(StrConn);
+            MySqlConnection con = new MySqlConnection(StrConn);
 
             try
             {
@@ -126,7 +127,7 @@ namespace RAD.Dalnetra.UC
         {
 
 
-            SqlConnection con = new SqlConnection(StrConn);
+            MySqlConnection con = new MySqlConnection(StrConn);
 
             try
             {
@@ -155,7 +156,7 @@ namespace RAD.Dalnetra.UC
         {
 
 
-            SqlConnection con = new SqlConnection(StrConn);
+            MySqlConnection con = new MySqlConnection(StrConn);
 
             try
             {
@@ -182,7 +183,7 @@ namespace RAD.Dalnetra.UC
         {
 
 
-            SqlConnection con = new SqlConnection(StrConn);
+            MySqlConnection con = new MySqlConnection(StrConn);
 
             try
             {
@@ -209,7 +210,7 @@ namespace RAD.Dalnetra.UC
         {
 
 
-            SqlConnection con = new SqlConnection(StrConn);
+            MySqlConnection con = new MySqlConnection(StrConn);
 
             try
             {
