@@ -176,6 +176,11 @@ public class MembersTests
         Assert.EndsWith("/en/buy", s.Url.AbsolutePath);
         Assert.Equal("1", s.Text("lbl_TotalCardItems"));
         Assert.Equal("2200", s.Text("lblTotalPrice_0"));
+        s.PostBack("x", null, ("RB_Status", "2"));
+        Assert.Equal("0 ", s.Text("lbl_TotalCardItems") + " " + s.Text("lbl_msg"));
+        s.PostBack("x", null, ("RB_Status", "1"));
+        s.Click("ImageBtn_Search");
+        Assert.Equal("1", s.Text("lbl_TotalCardItems"));
         s.Click("Btn_Find", ("Txb_Search", gid));
         Assert.Contains("<td>" + gid + "</td>", s.Html);
         Link(s, "BtnViewDetails");
@@ -200,6 +205,7 @@ public class MembersTests
         var gid = Order(user);
         Site.Sql("INSERT INTO TFishPaid (ShopID, Lang, AccountID, OrderGID, BankName, FishNo, Status) SELECT 1, 1, AccountID, @g, 'Mellat', '4455', 0 FROM TAccount WHERE UserName = @u", ("@g", gid), ("@u", user));
         s.Get("/fa/buy");
+        s.Click("ImageBtn_Search");
         Assert.Contains("<td>" + gid + "</td>", s.Html);
         Link(s, "BtnViewDetails");
         Assert.Equal("پرداخت با فیش بانکی", s.Text("LB_PType"));

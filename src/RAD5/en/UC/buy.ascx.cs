@@ -530,8 +530,8 @@ namespace RAD.en.UC
                 PersianCalendar pc = new PersianCalendar();
                 DateTime D_From = new DateTime(Convert.ToInt32(Drp_YearFrom.SelectedValue), Convert.ToInt32(Drp_MonthFrom.SelectedValue), Convert.ToInt32(Drp_DayFrom.SelectedValue), pc);
                 DateTime D_To = new DateTime(Convert.ToInt32(Drp_YearTo.SelectedValue), Convert.ToInt32(Drp_MonthTo.SelectedValue), Convert.ToInt32(Drp_DayTo.SelectedValue), pc);
-                string dFrom = Reverse(D_From.ToShortDateString());
-                string dTo = Reverse(D_To.ToShortDateString());
+                string dFrom = Reverse(D_From.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
+                string dTo = Reverse(D_To.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
                 string condition = "( carddate>='" + dFrom + "' and carddate<='" + dTo + "' )";
                 BindGrid(Convert.ToInt32(RB_Status.SelectedValue), condition);
             }

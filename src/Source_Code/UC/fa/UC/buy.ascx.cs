@@ -509,8 +509,8 @@ namespace RAD.fa.UC
                 System.Globalization.PersianCalendar prdate = new System.Globalization.PersianCalendar();
                 DateTime fdate = new DateTime(Convert.ToInt32(Drp_YearFrom.SelectedValue), Convert.ToInt32(Drp_MonthFrom.SelectedValue), Convert.ToInt32(Drp_DayFrom.SelectedValue), prdate);
                 DateTime tdate = new DateTime(Convert.ToInt32(Drp_YearTo.SelectedValue), Convert.ToInt32(Drp_MonthTo.SelectedValue), Convert.ToInt32(Drp_DayTo.SelectedValue), prdate);
-                string f = fdate.ToShortDateString();
-                string t = tdate.ToShortDateString();
+                string f = fdate.ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture);
+                string t = tdate.ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture);
                 string condition = "( carddate>='" + f + "' and carddate<='" + t + "' )";
                 BindGrid(Convert.ToInt32(RB_Status.SelectedValue), condition);
             }
