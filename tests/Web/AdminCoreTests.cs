@@ -182,4 +182,19 @@ public class AdminCoreTests
         Assert.Contains("عملیات مورد نظر با موفقیت انجام گردید", s.Html);
         Assert.Contains(body, new Site().Get("/en/calendar"));
     }
+    [Fact]
+    public void VisitStatisticsAndDailyChartForAPersianDateRange()
+    {
+        string ip = "10." + U();
+        Site.Sql("INSERT INTO TLog (VisitDate, IP) VALUES (NOW(), @i), (NOW(), @i), (NOW(), @j)", ("@i", ip), ("@j", ip + "b"));
+        var s = new Site().Admin();
+        s.Get("/Dalnetra/Default.aspx?current=SChart");
+        Assert.Equal(Site.Sql("SELECT COUNT(DISTINCT IP) FROM TLog WHERE DATE(VisitDate) = CURDATE()"), s.Text("lbl_Today"));
+        s.Click("btn_Report");
+        var today = Site.Sql("SELECT DATE_FORMAT(CURDATE(), '%Y-%m-%d')");
+        Assert.Matches("<td>" + today + "</td><td>" + Site.Sql("SELECT COUNT(*) FROM TLog WHERE DATE(VisitDate) = CURDATE()") + "</td>", s.Html);
+        var year = new System.Globalization.PersianCalendar().GetYear(DateTime.Now);
+        s.Click("btn_Report", ("Drp_YearFrom", year.ToString()), ("Drp_YearTo", (year - 1).ToString()));
+        Assert.Contains("بازه انتخاب شده درست نمی باشد", s.Html);
+    }
 }

@@ -74,7 +74,7 @@ namespace RAD.Dalnetra.UC
             {
                 lbl_GALL.Text = lbl_MALL.Text = "---";
             }
-            lbl_Online.Text = "بازدیدکننده آنلاین : " + Application["OnlineUsers"].ToString();
+            lbl_Online.Text = "بازدیدکننده آنلاین : " + Convert.ToString(Application["OnlineUsers"]);
         }
         private void setdate()
         {
