@@ -302,6 +302,7 @@ namespace RAD.en.UC
         protected void Label1_DataBinding(object sender, EventArgs e)
         {
             Label lbl_PPrice = (Label)sender;
+            if (lbl_PPrice.Text == "") { lbl_PPrice.PreRender += Label1_DataBinding; return; } // Mono raises this before the Text binding
             string[] str = lbl_PPrice.Text.Split(';');
             int qty = Convert.ToInt32(str[0]);
             long priceItem = Convert.ToInt64(str[1]);

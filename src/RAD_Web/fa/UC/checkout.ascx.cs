@@ -242,6 +242,7 @@ namespace RAD.fa.UC
         protected void Label1_DataBinding(object sender, EventArgs e)
         {
             Label lb = (Label)sender;
+            if (lb.Text == "") { lb.PreRender += Label1_DataBinding; return; } // Mono raises this before the Text binding
             string str = lb.Text;
             string[] newstr = str.Split(';');
             int Qty = Convert.ToInt32(newstr[0]);
