@@ -197,4 +197,36 @@ public class AdminCoreTests
         s.Click("btn_Report", ("Drp_YearFrom", year.ToString()), ("Drp_YearTo", (year - 1).ToString()));
         Assert.Contains("بازه انتخاب شده درست نمی باشد", s.Html);
     }
+    [Fact]
+    public void FormFieldsOfACmsPageGetValuesAndAreDeleted()
+    {
+        string page = "form " + U(), field = "field " + U(), value = "value " + U();
+        Site.Sql("INSERT INTO TMenu (ShopID, Lang, Type, Text, Permission) VALUES (1, 1, 119, @t, ',-100,')", ("@t", page));
+        var id = Site.Sql("SELECT MAX(MenuID) FROM TMenu WHERE Text = @t", ("@t", page));
+        Site.Sql("INSERT INTO TProperties (ShopID, Lang, GroupID, GroupName, Special, Type, Validator) VALUES (1, 1, @g, @t, @f, 1, 1)", ("@g", id), ("@t", page), ("@f", field));
+        var pid = Site.Sql("SELECT MAX(ID) FROM TProperties WHERE Special = @f", ("@f", field));
+        var s = new Site().Admin();
+        s.Get("/Dalnetra/Default.aspx?current=cmsformpages");
+        var box = System.Text.RegularExpressions.Regex.Match(s.Html, "name=\"([^\"]*TreeView1_cs_\\d+)\" type=\"checkbox\" /><a [^>]*Sel=" + id + "\"").Groups[1].Value;
+        const string fields = "ctl00$ContentPlaceHolder15$ctl00$btn_SelectProperty0";
+        s.PostBack(fields, "", (box, "on"));
+        Assert.Contains(field, s.Html);
+        Assert.Contains("بلی", s.Html);
+        s.PostBack(System.Text.RegularExpressions.Regex.Match(s.Html, "__doPostBack\\(&#39;([^&]*lb_Values)&#39;").Groups[1].Value, "");
+        s.Click("btn_add", ("txb_subSpecial", value));
+        Assert.Equal(value, Site.Sql("SELECT Value FROM TPropertyValues WHERE PropertyID = @p", ("@p", pid)));
+        Assert.Contains("value=\"" + value + "\"", s.Html);
+        s.PostBack(fields, "");
+        s.Click("Img_Del");
+        Assert.Contains("اطلاعات با موفقیت حذف شد", s.Html);
+        Assert.Equal("0", Site.Sql("SELECT COUNT(*) FROM TProperties WHERE ID = @p", ("@p", pid)));
+    }
+    [Fact]
+    public void FormFieldsWithoutAPageAskForOne()
+    {
+        var s = new Site().Admin();
+        s.Get("/Dalnetra/Default.aspx?current=cmsformpages");
+        s.PostBack("ctl00$ContentPlaceHolder15$ctl00$btn_SelectProperty0", "");
+        Assert.Contains("ابتدا صفحه مورد نظر را انتخاب نمائید", s.Html);
+    }
 }
