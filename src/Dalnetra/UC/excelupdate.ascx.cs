@@ -13,6 +13,7 @@ namespace RAD.Dalnetra.UC
     using System.Web.UI.WebControls.WebParts;
     using System.Linq;
     using System.Data.OleDb;
+    using MySqlConnector;
 
     public partial class excelupdate : UnSecureForm
     {
@@ -57,7 +58,7 @@ namespace RAD.Dalnetra.UC
 
         protected void LinkButton_Create_Items_Command(object sender, CommandEventArgs e)
         {
-            SqlConnection cnn = new SqlConnection(StrConn);
+            MySqlConnection cnn = new MySqlConnection(StrConn);
             try
             {
                     txb_Guid.Text = GetGUid(TreeView1.CheckedNodes);
@@ -73,7 +74,7 @@ namespace RAD.Dalnetra.UC
                         int cnt = 0;
                         string pathaddr = Server.MapPath("~/files/");
                         string filename = "Xls_" + DateTime.Now.Month.ToString() + DateTime.Now.DayOfYear.ToString() + DateTime.Now.Millisecond.ToString() + DateTime.Now.Minute.ToString() + ".xls";
-                        string sqlcmd = "select ProductID as SiteCode,name as ProductName,pprice as Price,currentcount as Qty from tproduct where ";
+                        string sqlcmd = "select ProductID as SiteCode,name as ProductName,pprice as Price,currentcount as Qty from TProduct where ";
                         if (cnt == 0)
                         {
                             sqlcmd = sqlcmd + "productguid=@ProductGuid ";
@@ -81,7 +82,7 @@ namespace RAD.Dalnetra.UC
                         }
                         if (cnt > 0)
                         {
-                            SqlDataAdapter dad = new SqlDataAdapter(sqlcmd, cnn);
+                            MySqlDataAdapter dad = new MySqlDataAdapter(sqlcmd, cnn);
                             dad.SelectCommand.Parameters.AddWithValue("@ProductGuid", HiddenField_Guid.Value);
                             DataSet dt = new DataSet();
                             cnn.Open();
@@ -110,7 +111,7 @@ namespace RAD.Dalnetra.UC
 
         protected void Btn_Update_Click(object sender, EventArgs e)
         {
-            SqlConnection cnn = new SqlConnection(StrConn);
+            MySqlConnection cnn = new MySqlConnection(StrConn);
             try
             {
                 string PathUpLoad = Server.MapPath("~/files/");
@@ -124,8 +125,8 @@ namespace RAD.Dalnetra.UC
                 {
                     try
                     {
-                        string cmd = "update tproduct set pprice=@Price,currentcount=@Qty where productid=@ProductId";
-                        SqlCommand cmdul = new SqlCommand(cmd, cnn);
+                        string cmd = "update TProduct set pprice=@Price,currentcount=@Qty where productid=@ProductId";
+                        MySqlCommand cmdul = new MySqlCommand(cmd, cnn);
                         cmdul.Parameters.AddWithValue("@Price", myTable.Rows[wr][2]);
                         cmdul.Parameters.AddWithValue("@Qty", myTable.Rows[wr][3]);
                         cmdul.Parameters.AddWithValue("@ProductId", myTable.Rows[wr][0]);
@@ -156,15 +157,16 @@ namespace RAD.Dalnetra.UC
         {
             try
             {
-                string path = "Data Source=" + dirr + fileName + ";Provider=Microsoft.ACE.OLEDB.12.0; Extended Properties=Excel 12.0;";
-                OleDbConnection connection = new OleDbConnection(path);
+                string path = dirr + fileName;
+                NPOI.SS.UserModel.IWorkbook workbook = NPOI.SS.UserModel.WorkbookFactory.Create(path);
                 string FN = fileName.Replace(".xls", "").Replace("Up_", "").Replace("x", "");
-                string query = "SELECT * FROM [" + FN + "$]";
+                NPOI.SS.UserModel.ISheet sheet = workbook.GetSheet(FN);
 
-                OleDbCommand command = new OleDbCommand(query, connection);
+                DataTable table = new DataTable();
                 DataSet dbs = new DataSet();
-                OleDbDataAdapter adapter = new OleDbDataAdapter(command);
-                adapter.Fill(dbs);
+                foreach (NPOI.SS.UserModel.ICell cell in sheet.GetRow(0)) table.Columns.Add(cell.ToString());
+                for (int r = 1; r <= sheet.LastRowNum; r++) table.Rows.Add(table.Columns.Cast<DataColumn>().Select(c => sheet.GetRow(r).GetCell(c.Ordinal)?.ToString()).ToArray());
+                dbs.Tables.Add(table);
                 return dbs.Tables[0];
             }
             catch (Exception)
