@@ -186,7 +186,7 @@ public class ContentTests
     }
 
     [Fact]
-    public void PlainPagesLoadAndThePersianSearchBoxGoesToFind()
+    public void PlainPagesAndWidgetsLoadAndThePersianSearchBoxGoesToFind()
     {
         var s = new Site();
         foreach (var p in new[] { "/en/faq", "/en/transit", "/en/export", "/en/branches", "/en/import", "/fa/faq", "/en/reselers", "/fa/reselers", "/en/ads", "/fa/rss", "/en/calendar" })
@@ -194,6 +194,10 @@ public class ContentTests
             s.Get(p);
             Assert.Equal(System.Net.HttpStatusCode.OK, s.Status);
         }
+        Site.Sql("INSERT INTO TLog (VisitDate, IP) VALUES (NOW() - INTERVAL 1 DAY, '10.0.0.10')");
+        s.Get("/fa/Statistics");
+        Assert.True(int.Parse(s.Text("lbl_Yesterday")) >= 1);
+        Assert.True(int.Parse(s.Text("lbl_MALL")) >= 1);
         s.Get("/fa/home");
         s.Click("Lb_Search2", ("txb_Search", "lamp"));
         Assert.Equal("/fa/find/lamp", s.Url.AbsolutePath);
