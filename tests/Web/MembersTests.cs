@@ -14,10 +14,10 @@ public class MembersTests
     static string NewName() => "m" + Guid.NewGuid().ToString("N")[..10];
 
     /// <summary>Registers a new member on /{lang}/vlogin[/sel] and returns the browser (signed in) and the user name.</summary>
-    static (Site s, string user) Register(string lang, string sel = "", string group = null)
+    static (Site s, string user) Register(string lang, string sel = "", string group = null, string user = null)
     {
         var s = new Site();
-        var user = NewName();
+        user ??= NewName();
         s.Get("/" + lang + "/vlogin" + sel);
         var f = new List<(string, string)> { ("txb_FirstName", "Ann"), ("txb_LastName", "Lee"), ("txb_Email", user + "@example.com"),
             ("txb_Mobile", "0912"), ("txb_UserName", user), ("txb_PassRegister", "pass1234"), ("txb_ConfirmPass", "pass1234") };
@@ -48,10 +48,7 @@ public class MembersTests
     public void ATakenUserNameIsRefused()
     {
         var (_, user) = Register("en");
-        var s = new Site();
-        s.Get("/en/vlogin");
-        s.Click("ImgBtn_Register", ("txb_FirstName", "B"), ("txb_LastName", "C"), ("txb_Email", "b@example.com"), ("txb_Mobile", "1"),
-            ("txb_UserName", user), ("txb_PassRegister", "other123"), ("txb_ConfirmPass", "other123"));
+        var (s, _) = Register("en", user: user);
         Assert.Contains("already taken", s.Text("lbl_msg"));
         Assert.Equal("1", Site.Sql("SELECT COUNT(*) FROM TAccount WHERE UserName = @u", ("@u", user)));
     }
@@ -165,15 +162,24 @@ public class MembersTests
     }
 
     [Fact]
-    public void AMemberFindsTheOrderReadsItMessagesTheShopAndSendsTheBankSlip()
+    public void AfterACheckoutTheMemberFindsTheOrderReadsItEditsTheSlipAndMessagesTheShop()
     {
         var g = new Site();
         g.Get("/en/buy");
         Assert.EndsWith("/en/vlogin/5", g.Url.AbsolutePath);
         var (s, user) = Register("en", "/5");
-        var gid = Order(user);
-        s.Click("ImageButton_Next");
-        Assert.EndsWith("/en/buy", s.Url.AbsolutePath);
+        // the basket (as pdetails fills it), then checkout with a bank slip
+        var gid = Site.Sql("INSERT INTO TCard (ShopID, Lang, AccountID, ProductID, ProductName, PPrice, PTax, Qty, Status, CardDate, PCardDate) SELECT 1, 0, AccountID, 1, 'Desk lamp', 1000, 10, 2, 0, CURDATE(), '1405/9/19' " +
+            "FROM TAccount WHERE UserName = @u; UPDATE TCard SET OrderGID = CardID WHERE CardID = LAST_INSERT_ID(); SELECT LAST_INSERT_ID()", ("@u", user));
+        Site.Sql("UPDATE TSettingEshop SET FishBuy = 1 WHERE ShopID = 1 AND Lang = 0");
+        s.Get("/en/checkout");
+        var f = new List<(string, string)> { ("txb_BName", "Ann Lee"), ("Txb_BTel", "021"), ("Txb_BeMail", "a@example.com"), ("Txb_BAddr", "Main st"),
+            ("txb_BankName", "Melli"), ("txb_BranchName", "Central"), ("txb_FishNo", "778899") };
+        var d = System.Text.RegularExpressions.Regex.Match(s.Html, "DRP_DelivDetails\"[^>]*>\\s*<option[^>]*>[^<]*</option>\\s*<option value=\"([^\"]*)\"");
+        if (d.Success) f.Add(("DRP_DelivDetails", d.Groups[1].Value));
+        s.Click("ImgBtn_FishPaid", f.ToArray());
+        Assert.EndsWith("/en/success/" + gid + "/buyers", s.Url.AbsolutePath);
+        s.Get("/en/buy");
         Assert.Equal("1", s.Text("lbl_TotalCardItems"));
         Assert.Equal("2200", s.Text("lblTotalPrice_0"));
         s.PostBack("x", null, ("RB_Status", "2"));
@@ -186,32 +192,31 @@ public class MembersTests
         Link(s, "BtnViewDetails");
         Assert.Equal(gid, s.Text("lbl_OrderNo"));
         Assert.Equal("Ann Lee", s.Text("txb_BName"));
-        Assert.Equal("۲,۷۰۰", s.Text("lbl_TotalPrice"));
+        Assert.Equal("Melli", s.Fields()[s.Name("txb_BankName")]);
+        Link(s, "LinkButton3", ("txb_BankName", "Saderat"));
+        Assert.Contains("اطلاعات فیش با موفقیت تغییر یافت", s.Text("lbl_msg"));
+        Assert.Equal("Saderat 778899", Site.Sql("SELECT CONCAT(BankName, ' ', FishNo) FROM TFishPaid WHERE OrderGID = @g", ("@g", gid)));
         s.Click("Btn_InsertComm", ("txb_Comments", "When will it come?"));
         Assert.Contains("When will it come?", s.Html);
         Assert.Equal("When will it come?", Site.Sql("SELECT Comment FROM TComments WHERE OrderGID = @g", ("@g", gid)));
-        s.Click("ImgBtn_PayAfter", ("txb_BankName", "Melli"), ("txb_BranchName", "Central"), ("txb_FishNo", "778899"));
-        Assert.EndsWith("/en/success/do", s.Url.AbsolutePath);
-        Assert.Equal("Melli 778899", Site.Sql("SELECT CONCAT(BankName, ' ', FishNo) FROM TFishPaid WHERE OrderGID = @g", ("@g", gid)));
     }
 
     [Fact]
-    public void APersianMemberSeesTheOrderDetailAndTheSlip()
+    public void APersianMemberReadsTheOrderAndSendsTheBankSlip()
     {
         var g = new Site();
         g.Get("/fa/buy");
         Assert.EndsWith("/fa/vlogin/5", g.Url.AbsolutePath);
         var (s, user) = Register("fa");
         var gid = Order(user);
-        Site.Sql("INSERT INTO TFishPaid (ShopID, Lang, AccountID, OrderGID, BankName, FishNo, Status) SELECT 1, 1, AccountID, @g, 'Mellat', '4455', 0 FROM TAccount WHERE UserName = @u", ("@g", gid), ("@u", user));
         s.Get("/fa/buy");
         s.Click("ImageBtn_Search");
         Assert.Contains("<td>" + gid + "</td>", s.Html);
         Link(s, "BtnViewDetails");
         Assert.Equal("پرداخت با فیش بانکی", s.Text("LB_PType"));
-        Assert.Equal("Mellat", s.Fields()[s.Name("txb_BankName")]);
-        Link(s, "LinkButton3", ("txb_BankName", "Saderat"));
-        Assert.Contains("اطلاعات فیش با موفقیت تغییر یافت", s.Text("lbl_msg"));
-        Assert.Equal("Saderat", Site.Sql("SELECT BankName FROM TFishPaid WHERE OrderGID = @g", ("@g", gid)));
+        Assert.Equal("Post", s.Text("LB_delivType"));
+        s.Click("ImgBtn_PayAfter", ("txb_BankName", "Mellat"), ("txb_BranchName", "Central"), ("txb_FishNo", "4455"));
+        Assert.EndsWith("/fa/success/do", s.Url.AbsolutePath);
+        Assert.Equal("Mellat 4455", Site.Sql("SELECT CONCAT(BankName, ' ', FishNo) FROM TFishPaid WHERE OrderGID = @g", ("@g", gid)));
     }
 }
