@@ -13,7 +13,7 @@ BEGIN
   ELSEIF OperationType = 3 THEN
     SELECT b.* FROM TBrands b WHERE b.id = Id AND b.ShopID = ShopID;
   ELSEIF OperationType = 6 THEN
-    SELECT b.* FROM TBrands b WHERE b.Lang = Lang AND b.ShopID = ShopID ORDER BY b.id;
+    SELECT b.* FROM TBrands b WHERE b.Lang = Lang AND b.ShopID = ShopID ORDER BY b.id DESC;
   ELSEIF OperationType = 7 THEN
     UPDATE TBrands b SET b.Name = Name, b.SmallPic = SmallPic, b.Status = Status WHERE b.id = Id AND b.ShopID = ShopID;
   ELSEIF OperationType = 10 THEN

@@ -16,13 +16,13 @@ BEGIN
   ELSEIF OperationType = 3 THEN
     SELECT c.* FROM TCatg c WHERE c.Id = Id;
   ELSEIF OperationType = 5 THEN
-    SELECT c.* FROM TCatg c WHERE c.Lang = Lang AND c.Type = Type AND c.ShopID = ShopID ORDER BY c.Priority, c.Id;
+    SELECT c.* FROM TCatg c WHERE c.Lang = Lang AND c.Type = Type AND c.ShopID = ShopID ORDER BY c.Priority, c.Id DESC;
   ELSEIF OperationType = 6 THEN
     UPDATE TCatg c SET c.CategoryName = CategoryName, c.Status = Status WHERE c.Id = Id;
   ELSEIF OperationType = 7 THEN
     DELETE c FROM TCatg c WHERE c.Id = CatId AND c.ShopID = ShopID;
   ELSEIF OperationType = 8 THEN
-    SELECT c.* FROM TCatg c WHERE c.Lang = Lang AND c.Type = Type AND c.Status = Status AND c.ShopID = ShopID ORDER BY c.Priority, c.Id;
+    SELECT c.* FROM TCatg c WHERE c.Lang = Lang AND c.Type = Type AND c.Status = Status AND c.ShopID = ShopID ORDER BY c.Priority, c.Id DESC;
   ELSEIF OperationType = 9 THEN
     UPDATE TCatg c SET c.CategoryName = CategoryName, c.Priority = Priority WHERE c.Id = Id;
   ELSEIF OperationType = 10 THEN

@@ -16,7 +16,7 @@ BEGIN
   ELSEIF OperationType = 3 THEN
     SELECT d.* FROM TDelivery d WHERE d.DeliveryId = DeliveryId;
   ELSEIF OperationType = 5 THEN
-    SELECT d.* FROM TDelivery d WHERE d.Lang = Lang AND d.ShopID = ShopID ORDER BY d.DeliveryName, d.DeliveryId;
+    SELECT d.* FROM TDelivery d WHERE d.Lang = Lang AND d.ShopID = ShopID ORDER BY d.DeliveryId DESC;
   ELSEIF OperationType = 6 THEN
     UPDATE TDelivery d SET d.DeliveryName = DeliveryName, d.DeliveryPrice = DeliveryPrice, d.DeliveryAddress = DeliveryAddress,
       d.Description = Description WHERE d.DeliveryId = DeliveryId;
