@@ -96,8 +96,7 @@
         <p>Message to the shop: <asp:TextBox ID="txb_Comments" runat="server" TextMode="MultiLine" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txb_Comments" ErrorMessage="*" ValidationGroup="comm" />
         <asp:Button ID="Btn_InsertComm" runat="server" Text="Send" OnClick="Btn_InsertComm_Click" ValidationGroup="comm" /></p>
-        <p><asp:LinkButton ID="LB_Delete" runat="server" Text="Delete the order" OnClick="LB_Delete_Click" CausesValidation="false" />
-        <asp:LinkButton ID="LB_OkBuy" runat="server" Text="Approve" OnClick="LB_OkBuy_Click" CausesValidation="false" /></p>
+        <p><asp:LinkButton ID="LB_Delete" runat="server" Text="Delete the order" OnClick="LB_Delete_Click" CausesValidation="false" /></p>
     </asp:View>
     </asp:MultiView>
 </asp:View>
