@@ -2,7 +2,7 @@ using System.Text.RegularExpressions;
 
 namespace Tests.Web;
 
-/// <summary>Admin catalogue (issue 5): products, properties, brands, tax, delivery, Excel; each change seen where the front end reads it.</summary>
+/// <summary>Admin catalogue (issue 5); each change is also checked where the front end reads it.</summary>
 public class CatalogueTests
 {
     const string Added = "ثبت با موفقیت انجام شد", Saved = "تغییرات با موفقیت انجام گردید", NoneChosen = "موردی انتخاب نشده است";
@@ -16,7 +16,6 @@ public class CatalogueTests
         Id("INSERT INTO TProduct (ShopID, Lang, ProductGuID, Name, PPrice, CurrentCount, SmallPic) VALUES (1, 1, @g, @n, @p, 5, 'nopic.png')", ("@g", g), ("@n", "p" + t), ("@p", price));
     static string Prop(string g, string name, int type) =>
         Id("INSERT INTO TProperties (ShopID, Lang, GroupID, Special, Type) VALUES (1, 1, @g, @n, @y)", ("@g", g), ("@n", name), ("@y", type));
-    // the post-back name of a link button, and the check box of a tree node
     static string Link(Site s, string id) => Regex.Match(s.Html, "__doPostBack\\(&#39;([^&]*\\$" + id + ")&#39;").Groups[1].Value;
     static string Node(Site s, string text) => Regex.Match(s.Html, "<input name=\"([^\"]*)\" type=\"checkbox\" /><[sa][^>]*>" + text + "<").Groups[1].Value;
     static string Msg(Site s) => s.Text("lbl_msg");
