@@ -1,15 +1,18 @@
+using System.Text.RegularExpressions;
+
 namespace Tests.Web;
 
 /// <summary>Admin panel core (issue 4): login, dashboard, language, password, settings, menus, pages, statistics.</summary>
 public class AdminCoreTests
 {
+    const string A = "/Dalnetra/Default.aspx?current=";
     static string U() => Guid.NewGuid().ToString("N")[..10];
 
     [Fact]
     public void VisitorWithoutLoginIsSentToTheLoginScreen()
     {
         var s = new Site();
-        s.Get("/Dalnetra/Default.aspx?current=settingcms");
+        s.Get(A + "settingcms");
         Assert.Contains("current=home", s.Url.Query);
         Assert.Contains("txb_UserName", s.Html);
     }
@@ -23,6 +26,8 @@ public class AdminCoreTests
         s.PostBack("Drp_Language", null, ("Drp_Language", "1"));
         Assert.Contains("current=main", s.Url.Query);
         Assert.Contains("<option selected=\"selected\" value=\"1\">", s.Html);
+        s.Get(A + "settingcms");
+        Assert.Contains("value=\"" + Site.Sql("SELECT CoName FROM TSettingCms WHERE ShopID = 1 AND Lang = 1 ORDER BY id LIMIT 1") + "\"", s.Html);
     }
 
     [Fact]
@@ -31,13 +36,13 @@ public class AdminCoreTests
         string user = "adm" + U(), pin = new Random().Next(100000, 999999999).ToString();
         Site.Sql("INSERT INTO TAdmin (ShopID, UserName, Password, Pin) VALUES (1, @u, 'old', @p)", ("@u", user), ("@p", pin));
         var s = new Site().Admin();
-        s.Get("/Dalnetra/Default.aspx?current=chpass");
+        s.Get(A + "chpass");
         s.Click("Btn_Update", ("txb_Pin", pin), ("txb_CurrentPass", "wrong"), ("txb_NewPass", "new1"), ("txb_ConfPass", "new1"));
         Assert.Contains("خطا در ورود اطلاعات", s.Html);
         s.Click("Btn_Update", ("txb_Pin", pin), ("txb_CurrentPass", "old"), ("txb_NewPass", "new1"), ("txb_ConfPass", "new1"));
         Assert.Contains("تغییرات با موفقیت انجام شد", s.Html);
         var t = new Site();
-        t.Get("/Dalnetra/Default.aspx?current=home");
+        t.Get(A + "home");
         t.Click("Btn_Login", ("txb_UserName", user), ("txb_Pass", "new1"));
         Assert.Contains("current=main", t.Url.Query);
     }
@@ -47,12 +52,11 @@ public class AdminCoreTests
     {
         var old = Site.Sql("SELECT Logo FROM TSettingCms WHERE ShopID = 1 AND Lang = 1 ORDER BY id LIMIT 1");
         var name = "logo" + U() + ".png";
-        var png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg==");
         try
         {
             var s = new Site().Admin();
-            s.Get("/Dalnetra/Default.aspx?current=settingcms");
-            s.Upload("Btn_Update", "FileUpload1", name, png);
+            s.Get(A + "settingcms");
+            s.Upload("Btn_Update", "FileUpload1", name, new byte[] { 1 });
             Assert.Contains("عملیات مورد نظر با موفقیت انجام شد", s.Html);
             Assert.True(File.Exists(Path.Combine(Site.Root, "web", "eimg", name)));
             Assert.Contains("/eimg/" + name, new Site().Get("/fa/faq"));
@@ -65,11 +69,14 @@ public class AdminCoreTests
     }
 
     [Fact]
-    public void SiteSettingsRejectAFileThatIsNoImage()
+    public void SiteSettingsRejectAFileThatIsNoImageAndAnEmptyNumber()
     {
         var s = new Site().Admin();
-        s.Get("/Dalnetra/Default.aspx?current=settingcms");
+        s.Get(A + "settingcms");
         s.Upload("Btn_Update", "FileUpload1", "x" + U() + ".txt", new byte[] { 1 });
+        Assert.Contains("بروز خطا در سیستم", s.Html);
+        s.Get(A + "settingcms");
+        s.Click("Btn_Update", ("txb_NewsImgW", ""));
         Assert.Contains("بروز خطا در سیستم", s.Html);
     }
 
@@ -81,24 +88,25 @@ public class AdminCoreTests
         try
         {
             var s = new Site().Admin();
-            s.Get("/Dalnetra/Default.aspx?current=settingeshop");
+            s.Get(A + "settingeshop");
             s.Click("Btn_Update", ("txb_SendMailBuyText", text));
             Assert.Contains("عملیات مورد نظر با موفقیت انجام شد", s.Html);
-            s.Get("/Dalnetra/Default.aspx?current=settingeshop");
+            s.Get(A + "settingeshop");
             Assert.Contains(text, s.Html);
         }
         finally { Site.Sql("UPDATE TSettingEshop SET SendMailBuyText = @o WHERE ShopID = 1 AND Lang = 1", ("@o", old)); }
     }
+
     // the __doPostBack target of the link with this text next to the menu id (nested grids of menubuilder and cmspages)
     static string Target(string html, string id, string link) =>
-        System.Text.RegularExpressions.Regex.Match(html, ">" + id + "</span>.*?__doPostBack\\(&#39;([^&]*" + link + ")&#39;", System.Text.RegularExpressions.RegexOptions.Singleline).Groups[1].Value;
+        Regex.Match(html, ">" + id + "</span>.*?__doPostBack\\(&#39;([^&]*" + link + ")&#39;", RegexOptions.Singleline).Groups[1].Value;
 
-    static string NewMenu(Site s, string name, string parent = "-100", string type = "100", byte[] pic = null)
+    static string NewMenu(Site s, string name, string parent = "-100", byte[] pic = null)
     {
-        s.Get("/Dalnetra/Default.aspx?current=menubuilder");
+        s.Get(A + "menubuilder");
         s.Click("ImageBtn_NewRootNode");
-        if (pic == null) s.Click("Btn_InsertMenu", ("Txb_Name", name), ("Drp_Parent", parent), ("Drp_Type", type));
-        else s.Upload("Btn_InsertMenu", "FileUpload1", "p.png", pic, ("Txb_Name", name), ("Drp_Parent", parent), ("Drp_Type", type));
+        if (pic == null) s.Click("Btn_InsertMenu", ("Txb_Name", name), ("Drp_Parent", parent));
+        else s.Upload("Btn_InsertMenu", "FileUpload1", "p.png", pic, ("Txb_Name", name), ("Drp_Parent", parent));
         return Site.Sql("SELECT MAX(MenuID) FROM TMenu WHERE Text = @t", ("@t", name));
     }
 
@@ -109,19 +117,18 @@ public class AdminCoreTests
         string root = "root " + U(), child = "child " + U();
         var rootId = NewMenu(s, root);
         Assert.Contains("عملیات مورد نظر با موفقیت انجام گردید", s.Html);
-        Assert.NotNull(rootId);
         var childId = NewMenu(s, child, rootId, pic: new byte[] { 1, 2 });
         Assert.Equal(rootId, Site.Sql("SELECT ParentID FROM TMenu WHERE MenuID = @m", ("@m", childId)));
         var pic = Path.Combine(Site.Root, "web", "smallpic", Site.Sql("SELECT SmallPic FROM TMenu WHERE MenuID = @m", ("@m", childId)));
         Assert.True(File.Exists(pic));
         File.Delete(pic);
-        s.Get("/Dalnetra/Default.aspx?current=menubuilder");
+        s.Get(A + "menubuilder");
         Assert.Contains("Sel=" + childId, s.Html);
-        s.Get("/Dalnetra/Default.aspx?current=menubuilder&Sel=" + rootId);
+        s.Get(A + "menubuilder&Sel=" + rootId);
         Assert.Contains(root, s.Html);
         s.Click("Btn_InsertMenu", ("Txb_Name", root + " edited"));
         Assert.Equal(root + " edited", Site.Sql("SELECT Text FROM TMenu WHERE MenuID = @m", ("@m", rootId)));
-        s.Get("/Dalnetra/Default.aspx?current=menubuilder");
+        s.Get(A + "menubuilder");
         s.PostBack(Target(s.Html, rootId, "lb_Del"), "");
         Assert.Contains("حذف با موفقیت انجام شد", s.Html);
         Assert.Equal("0", Site.Sql("SELECT COUNT(*) FROM TMenu WHERE MenuID IN (@a, @b)", ("@a", rootId), ("@b", childId)));
@@ -132,11 +139,11 @@ public class AdminCoreTests
     {
         var s = new Site().Admin();
         var id = NewMenu(s, "self " + U());
-        s.Get("/Dalnetra/Default.aspx?current=menubuilder&Sel=" + id);
+        s.Get(A + "menubuilder&Sel=" + id);
         s.Click("Btn_InsertMenu", ("Drp_Parent", id));
         Assert.Contains("سرشاخه انتخاب شده نا معتبر میباشد", s.Html);
-        s.Get("/Dalnetra/Default.aspx?current=menubuilder");
-        var box = System.Text.RegularExpressions.Regex.Match(s.Html, "name=\"([^\"]*TreeView1_cs_\\d+)\" type=\"checkbox\" /><a [^>]*Sel=" + id + "\"").Groups[1].Value;
+        s.Get(A + "menubuilder");
+        var box = Regex.Match(s.Html, "name=\"([^\"]*TreeView1_cs_\\d+)\" type=\"checkbox\" /><a [^>]*Sel=" + id + "\"").Groups[1].Value;
         s.Click("ImageBtn_DelSelected", (box, "on"));
         Assert.Equal("0", Site.Sql("SELECT COUNT(*) FROM TMenu WHERE MenuID = @m", ("@m", id)));
     }
@@ -147,17 +154,17 @@ public class AdminCoreTests
         string name = "page " + U(), body = "body " + U();
         Site.Sql("INSERT INTO TMenu (ShopID, Lang, Type, Text, Permission) VALUES (1, 1, 100, @t, ',-100,')", ("@t", name));
         var id = Site.Sql("SELECT MAX(MenuID) FROM TMenu WHERE Text = @t", ("@t", name));
-        s.Get("/Dalnetra/Default.aspx?current=cmspages&Sel=" + id);
+        s.Get(A + "cmspages&Sel=" + id);
         Assert.Contains(name, s.Text("lbl_PageName"));
         s.Click("Btn_InsertMenu", ("Txb_Title", name), ("Txb_Name", name), ("RadEditor1", "<p>" + body + "</p>"));
         Assert.Contains("عملیات مورد نظر با موفقیت انجام گردید", s.Html);
         Assert.Contains(body, new Site().Get("/fa/view/" + id));
-        s.Get("/Dalnetra/Default.aspx?current=cmspages&Sel=" + id);
+        s.Get(A + "cmspages&Sel=" + id);
         s.Click("Btn_InsertMenu", ("RadEditor1", "<p>" + body + " two</p>"));
         Assert.Equal("1", Site.Sql("SELECT COUNT(*) FROM TPage WHERE MenuID = @m", ("@m", id)));
         Assert.Contains(body + " two", new Site().Get("/fa/view/" + id));
         Site.Sql("UPDATE TMenu SET ParentID = NULL, Type = 100 WHERE MenuID = @m", ("@m", id));
-        s.Get("/Dalnetra/Default.aspx?current=cmspages");
+        s.Get(A + "cmspages");
         s.PostBack(Target(s.Html, id, "lb_Del"), "");
         Assert.Contains("حذف اطلاعات با موفقیت انجام شد", s.Html);
         Assert.Equal("0", Site.Sql("SELECT COUNT(*) FROM TPage WHERE MenuID = @m", ("@m", id)));
@@ -167,7 +174,7 @@ public class AdminCoreTests
     public void CmsPageOfAMissingMenuItemShowsTheError()
     {
         var s = new Site().Admin();
-        s.Get("/Dalnetra/Default.aspx?current=cmspages&Sel=999999999");
+        s.Get(A + "cmspages&Sel=999999999");
         Assert.Contains("خطا در انجام عملیات مورد نظر", s.Html);
     }
 
@@ -176,7 +183,7 @@ public class AdminCoreTests
     {
         var s = new Site().Admin("0");
         var body = "calendar " + U();
-        s.Get("/Dalnetra/Default.aspx?current=selpages");
+        s.Get(A + "selpages");
         s.PostBack("Drp_Page", null, ("Drp_Page", "pcalendar"));
         s.Click("Btn_InsertMenu", ("RadEditor1", body));
         Assert.Contains("عملیات مورد نظر با موفقیت انجام گردید", s.Html);
@@ -188,7 +195,7 @@ public class AdminCoreTests
         string ip = "10." + U();
         Site.Sql("INSERT INTO TLog (VisitDate, IP) VALUES (NOW(), @i), (NOW(), @i), (NOW(), @j)", ("@i", ip), ("@j", ip + "b"));
         var s = new Site().Admin();
-        s.Get("/Dalnetra/Default.aspx?current=SChart");
+        s.Get(A + "SChart");
         Assert.Equal(Site.Sql("SELECT COUNT(DISTINCT IP) FROM TLog WHERE DATE(VisitDate) = CURDATE()"), s.Text("lbl_Today"));
         s.Click("btn_Report");
         var today = Site.Sql("SELECT DATE_FORMAT(CURDATE(), '%Y-%m-%d')");
@@ -206,13 +213,13 @@ public class AdminCoreTests
         Site.Sql("INSERT INTO TProperties (ShopID, Lang, GroupID, GroupName, Special, Type, Validator) VALUES (1, 1, @g, @t, @f, 1, 1)", ("@g", id), ("@t", page), ("@f", field));
         var pid = Site.Sql("SELECT MAX(ID) FROM TProperties WHERE Special = @f", ("@f", field));
         var s = new Site().Admin();
-        s.Get("/Dalnetra/Default.aspx?current=cmsformpages");
-        var box = System.Text.RegularExpressions.Regex.Match(s.Html, "name=\"([^\"]*TreeView1_cs_\\d+)\" type=\"checkbox\" /><a [^>]*Sel=" + id + "\"").Groups[1].Value;
+        s.Get(A + "cmsformpages");
+        var box = Regex.Match(s.Html, "name=\"([^\"]*TreeView1_cs_\\d+)\" type=\"checkbox\" /><a [^>]*Sel=" + id + "\"").Groups[1].Value;
         const string fields = "ctl00$ContentPlaceHolder15$ctl00$btn_SelectProperty0";
         s.PostBack(fields, "", (box, "on"));
         Assert.Contains(field, s.Html);
         Assert.Contains("بلی", s.Html);
-        s.PostBack(System.Text.RegularExpressions.Regex.Match(s.Html, "__doPostBack\\(&#39;([^&]*lb_Values)&#39;").Groups[1].Value, "");
+        s.PostBack(Regex.Match(s.Html, "__doPostBack\\(&#39;([^&]*lb_Values)&#39;").Groups[1].Value, "");
         s.Click("btn_add", ("txb_subSpecial", value));
         Assert.Equal(value, Site.Sql("SELECT Value FROM TPropertyValues WHERE PropertyID = @p", ("@p", pid)));
         Assert.Contains("value=\"" + value + "\"", s.Html);
@@ -225,7 +232,7 @@ public class AdminCoreTests
     public void FormFieldsWithoutAPageAskForOne()
     {
         var s = new Site().Admin();
-        s.Get("/Dalnetra/Default.aspx?current=cmsformpages");
+        s.Get(A + "cmsformpages");
         s.PostBack("ctl00$ContentPlaceHolder15$ctl00$btn_SelectProperty0", "");
         Assert.Contains("ابتدا صفحه مورد نظر را انتخاب نمائید", s.Html);
     }
