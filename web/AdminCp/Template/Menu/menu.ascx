@@ -17,6 +17,7 @@
     <li><a href="default.aspx?current=paidmanager">پرداخت ها</a></li>
     <li><a href="default.aspx?current=merchants">درگاه</a></li>
     <li><a href="default.aspx?current=comments">پیام ها</a></li>
+    <li><a href="default.aspx?current=comment">نظرات</a></li>
     <li><a href="default.aspx?current=users">کاربران</a></li>
     <li><a href="default.aspx?current=email">خبرنامه</a></li>
     <li><a href="default.aspx?current=news">اخبار</a></li>
