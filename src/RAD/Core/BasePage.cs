@@ -41,6 +41,15 @@ namespace RAD.BaseClass
             base.OnInit(e);
         }
 
+        // Mono: Response.End (and Response.Redirect) aborts the thread while a timeout is possible; the site's code catches
+        // that abort (try { Redirect } catch { }), after which Mono now and then fails the request. Without the timeout flag
+        // End completes the request instead of aborting, as it does in Mono for asynchronous handlers
+        public override void ProcessRequest(HttpContext context)
+        {
+            typeof(HttpContext).GetMethod("EndTimeoutPossible", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.Invoke(context, null);
+            base.ProcessRequest(context);
+        }
+
         // the site was written for a file system that ignores case ("/fa/Url/5" is url.ascx)
         private string FindFile(string dir, string name)
         {
