@@ -29,11 +29,18 @@ public class ContentTests
             .Select(x => Encoding.UTF8.GetString(Convert.FromBase64String(x.Groups[1].Value)))))
         .Where(m => m.Contains(marker)).ToArray();
 
-    static Site Member(string role = "3")
+    // a signed-in member of group 3 (the front end keeps the sign-in in plain cookies)
+    static Site Member()
     {
         var s = new Site();
-        s.Cookie("Current_EUser", "1"); s.Cookie("MyUser_EsName", "member" + U()); s.Cookie("Current_EUserRole", role);
+        s.Cookie("Current_EUser", "1"); s.Cookie("MyUser_EsName", "member"); s.Cookie("Current_EUserRole", "3");
         return s;
+    }
+
+    static string Catg(int lang, int type, string name)
+    {
+        Site.Sql("INSERT INTO TCatg (ShopID, Lang, Type, CategoryName, Status) VALUES (1, @l, @t, @c, 1)", ("@l", lang), ("@t", type), ("@c", name));
+        return Site.Sql("SELECT MAX(Id) FROM TCatg WHERE CategoryName = @c", ("@c", name));
     }
 
     [Fact]
@@ -211,8 +218,7 @@ public class ContentTests
         foreach (var (lang, l) in new[] { (0, "en"), (1, "fa") })
         {
             var cat = "cat " + U();
-            Site.Sql("INSERT INTO TCatg (ShopID, Lang, Type, CategoryName, Status) VALUES (1, @l, @t, @c, 1)", ("@l", lang), ("@t", type), ("@c", cat));
-            var cid = Site.Sql("SELECT MAX(Id) FROM TCatg WHERE CategoryName = @c", ("@c", cat));
+            var cid = Catg(lang, type, cat);
             var title = "title " + U();
             Site.Sql($"INSERT INTO {table} (ShopID, Lang, NewsDate, PDate, Category, Title, Comment, SmallPic, AttachFile, Priority) VALUES (1, @l, NOW(), '1405/09/19', @c, @t, 'the text', 'n.jpg', 'nofile', 1000000)",
                 ("@l", lang), ("@c", cid), ("@t", title));
@@ -235,8 +241,7 @@ public class ContentTests
     {
         string Group(int lang, string name)
         {
-            Site.Sql("INSERT INTO TCatg (ShopID, Lang, Type, CategoryName, Status) VALUES (1, @l, 104, @c, 1)", ("@l", lang), ("@c", name));
-            var g = Site.Sql("SELECT MAX(Id) FROM TCatg WHERE CategoryName = @c", ("@c", name));
+            var g = Catg(lang, 104, name);
             Site.Sql("INSERT INTO TGallery (ShopID, Lang, GroupId, PicName, SmallPic, LargePic, GName, ShowPlace, Priority) VALUES (1, @l, @g, @p, 's1.jpg', 'l1.jpg', @c, 1, 1000000), (1, @l, @g, 'second', 's2.jpg', 'l2.jpg', @c, 0, 1)",
                 ("@l", lang), ("@g", g), ("@c", name), ("@p", "cover " + name));
             return g;
