@@ -121,7 +121,10 @@ public class AdminCoreTests
         Assert.Equal(rootId, Site.Sql("SELECT ParentID FROM TMenu WHERE MenuID = @m", ("@m", childId)));
         var pic = Path.Combine(Site.Root, "web", "smallpic", Site.Sql("SELECT SmallPic FROM TMenu WHERE MenuID = @m", ("@m", childId)));
         Assert.True(File.Exists(pic));
-        File.Delete(pic);
+        s.Get(A + "menubuilder&Sel=" + childId);
+        s.PostBack("ctl00$ContentPlaceHolder15$ctl00$lb_DeletePic", "");
+        Assert.False(File.Exists(pic));
+        Assert.Equal("nopic.png", Site.Sql("SELECT SmallPic FROM TMenu WHERE MenuID = @m", ("@m", childId)));
         s.Get(A + "menubuilder");
         Assert.Contains("Sel=" + childId, s.Html);
         s.Get(A + "menubuilder&Sel=" + rootId);
