@@ -6,3 +6,6 @@ INSERT INTO TSettingCms (id, ShopID, Lang, CoName, CoTitle, PageTitle, Email, Lo
 INSERT INTO TSettingEshop (Id, ShopID, Lang) VALUES (1, 1, 0), (2, 1, 1) ON DUPLICATE KEY UPDATE Id = Id;
 INSERT INTO TAdmin (PID, ShopID, UserName, Password, Pin) VALUES (1, 1, 'admin', 'admin', '1234') ON DUPLICATE KEY UPDATE PID = PID;
 INSERT INTO TMerchants (Id, ShopID, Code, MID) VALUES (1, 1, '1', '') ON DUPLICATE KEY UPDATE Id = Id;
+-- the home menu item of each language (the product pages' breadcrumb starts from it)
+INSERT INTO TMenu (MenuID, ShopID, Lang, Type, Text, Status, Permission) VALUES (1, 1, 0, 101, 'Home', 1, ',-100,'), (2, 1, 1, 101, 'خانه', 1, ',-100,')
+  ON DUPLICATE KEY UPDATE MenuID = MenuID;
