@@ -15,6 +15,11 @@ public class AdminCoreTests
         s.Get(A + "settingcms");
         Assert.Contains("current=home", s.Url.Query);
         Assert.Contains("txb_UserName", s.Html);
+        // the redirect ends the page: none of the screen goes out with it
+        using var raw = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
+        var r = raw.GetAsync(Site.Base + A + "settingcms").Result;
+        Assert.Equal(System.Net.HttpStatusCode.Found, r.StatusCode);
+        Assert.DoesNotContain("HiddenField_GridMode", r.Content.ReadAsStringAsync().Result);
     }
 
     [Fact]

@@ -37,6 +37,7 @@ namespace RAD.BaseClass
                 messageHolder.SetMessage(m.Message, m.Type);
             };
             content.OnHideMessage += delegate { messageHolder.Visible = false; };
+            placeHolder.Load += delegate { StopIfRedirected(); };
             placeHolder.Controls.Add(content);
             base.OnInit(e);
         }
@@ -47,7 +48,29 @@ namespace RAD.BaseClass
         public override void ProcessRequest(HttpContext context)
         {
             typeof(HttpContext).GetMethod("EndTimeoutPossible", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.Invoke(context, null);
-            base.ProcessRequest(context);
+            try { base.ProcessRequest(context); }
+            catch (HttpUnhandledException ex) when (ex.InnerException is RedirectedException) { }
+        }
+
+        // so, as the abort did, a redirect (the master's login check, say) ends the page: the control neither loads,
+        // nor handles its events, nor renders
+        private class RedirectedException : Exception { }
+
+        private void StopIfRedirected()
+        {
+            if (Response.StatusCode == 302) throw new RedirectedException(); // Mono leaves IsRequestBeingRedirected false
+        }
+
+        protected override void RaisePostBackEvent(IPostBackEventHandler sourceControl, string eventArgument)
+        {
+            StopIfRedirected();
+            base.RaisePostBackEvent(sourceControl, eventArgument);
+        }
+
+        protected override void OnPreRender(EventArgs e)
+        {
+            StopIfRedirected();
+            base.OnPreRender(e);
         }
 
         // the site was written for a file system that ignores case ("/fa/Url/5" is url.ascx)
