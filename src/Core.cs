@@ -252,6 +252,7 @@ public class CoreObjects
         if (IfBoolen)
         {
             launcher.Multi(code);
+            IfBoolen = true;
         }
     }
 

@@ -142,10 +142,11 @@ public class RadiantTests : IDisposable
     public void IfElseWhileActionsConstructorsAndAssignmentsRun()
     {
         File.WriteAllText("point.tw", "type point{\n    public x = 0\n    public main = (a){\n        x = a\n    }\n}\n");
-        Assert.Equal(new[] { "15", "small", "five", "3", "7", "8", "http://x" },
+        Assert.Equal(new[] { "15", "small", "five", "zero", "3", "7", "8", "http://x" },
             Run("    public add = (a, b){ print(a + b) }\n    object p = null",
                 "// a comment line\nadd(5, 10)\nobject k = 0\nif(k > 2){\n    print(\"big\")\n}\nelse{\n    print(\"small\")\n}\n"
                 + "if (k < 0) { print(\"neg\") } else if (k == 0) { print(\"five\") } else { print(\"pos\") }\n"
+                + "if (k == 0) {\n    if (k > 5) { print(\"big\") }\n    print(\"zero\")\n} else { print(\"nonzero\") }\n"
                 + "while(k < 3){\n    k = k + 1\n}\nprint(k)\np = new point(7)\nprint(p.x)\np.x = 8\nprint(p.x)\n"
                 + "print(\"http://x\") // not part of the string"));
     }
