@@ -226,7 +226,7 @@ public class AdminCoreTests
         const string fields = "ctl00$ContentPlaceHolder15$ctl00$btn_SelectProperty0";
         s.PostBack(fields, "", (box, "on"));
         Assert.Contains(field, s.Html);
-        Assert.Contains("بلی", s.Html);
+        Assert.Equal("بلی", s.Text("lbl_Validator_0"));
         s.PostBack(Regex.Match(s.Html, "__doPostBack\\(&#39;([^&]*lb_Values)&#39;").Groups[1].Value, "");
         s.Click("btn_add", ("txb_subSpecial", value));
         Assert.Equal(value, Site.Sql("SELECT Value FROM TPropertyValues WHERE PropertyID = @p", ("@p", pid)));

@@ -70,6 +70,7 @@ public class CatalogueTests
         Assert.Equal("لطفا ابتدا عكس جدید را انتخاب نمائید", Msg(s));
         s.Upload("Btn_InsertGallery", "FileUpload4", "g.png", Png, ("txb_GallDesc", "side view"));
         Assert.Contains("side view", s.Html);
+        Assert.Equal(System.Net.HttpStatusCode.OK, s.Answer(Site.Sql("SELECT SmallPic FROM TProdGall WHERE ProductID = " + pid)));
         Assert.Equal("1", Site.Sql("SELECT COUNT(*) FROM TProdGall WHERE ProductID = " + pid));
         s.PostBack(Link(s, "lb_DelPic"), null);
         Assert.Equal("0", Site.Sql("SELECT COUNT(*) FROM TProdGall WHERE ProductID = " + pid));
@@ -131,7 +132,7 @@ public class CatalogueTests
         Assert.Equal("ثبت جدید با موفقیت انجام گردید", Msg(s));
         Assert.Contains("br" + t, s.Html);
         var id = Site.Sql("SELECT id FROM TBrands WHERE Name = @n", ("@n", "br" + t));
-        Assert.True(File.Exists(Path.Combine(Site.Root, "web", "eimg", Site.Sql("SELECT SmallPic FROM TBrands WHERE id = " + id))));
+        Assert.Equal(System.Net.HttpStatusCode.OK, s.Answer(Site.Sql("SELECT SmallPic FROM TBrands WHERE id = " + id)));
         s.Get("/Dalnetra/Default.aspx?current=Brands&adhgsfdid=" + id);
         s.Click("Btn_Update", ("txb_EName", "br2" + t));
         Assert.Equal("تغییرات با موفقیت انجام شد", Msg(s));

@@ -38,6 +38,7 @@ public class ContentAdminTests
         var id = Site.Sql($"SELECT NewsID FROM {table} WHERE Title = @t AND Category = @c AND Lang = 1", ("@t", "t" + u), ("@c", cat));
         Assert.NotNull(id);
         Assert.Contains("newshgfdid=" + id + "\">t" + u, s.Html);
+        var edit = s.Href("newshgfdid=" + id);
         if (current == "articles") Assert.EndsWith("_doc.txt", Site.Sql("SELECT AttachFile FROM TArticles WHERE NewsID = @i", ("@i", id)));
         else Assert.True(File.Exists(Path.Combine(Site.Root, "web", "eimg", Site.Sql($"SELECT SmallPic FROM {table} WHERE NewsID = @i", ("@i", id)))));
         if (current != "projects")
@@ -45,7 +46,7 @@ public class ContentAdminTests
             s.Get("/fa/" + current + "/" + id);
             Assert.Contains("b" + u, s.Html);
         }
-        s = Screen(current + "&newshgfdid=" + id);
+        s.Get(edit);
         Assert.Contains("value=\"t" + u + "\"", s.Html);
         s.Click("Btn_Update", ("txb_ETitle", "e" + u));
         Assert.Contains("تغییرات با موفقیت انجام شد", s.Html);
@@ -67,7 +68,7 @@ public class ContentAdminTests
         s.Click("Btn_Insert", ("txb_Title", "t" + u), ("RadEditor1", "x"), ("ch_statusNew", "on"));
         var id = Site.Sql("SELECT NewsID FROM TEventsPopup WHERE Title = @t AND Lang = 1 AND Status = 1", ("@t", "t" + u));
         Assert.Contains("newshgfdid=" + id + "\">t" + u, s.Html);
-        s = Screen("eventspopup&newshgfdid=" + id);
+        s.Get(s.Href("newshgfdid=" + id));
         s.Click("Btn_Update", ("txb_ETitle", "e" + u), ("RadEditor2", "popup " + u));
         Assert.Equal("popup " + u, Site.Sql("SELECT Comment FROM TEventsPopup WHERE NewsID = @i AND Title = @t", ("@i", id), ("@t", "e" + u)));
         // the row the fa master shows (EventsPopup op 12): the newest active one of the language (ours, or one another test added since)
@@ -89,7 +90,9 @@ public class ContentAdminTests
         var home = new Site(); home.Get("/fa/home");
         Assert.Contains("href='" + url + "'", home.Html);
         Assert.Contains(pic, home.Html);
-        s = Screen("ads&adhgsfdid=" + id);
+        s = Screen("ads");
+        Assert.Equal(System.Net.HttpStatusCode.OK, s.Answer(pic));
+        s.Get(s.Href("adhgsfdid=" + id));
         s.Click("Btn_Insert", ("txb_Tooltip", "edited"), ("txb_Priority", "7"));
         Assert.Equal("edited 7", Site.Sql("SELECT CONCAT(ToolTip, ' ', Priority) FROM TAdvertise WHERE Id = @i", ("@i", id)));
         var box = Regex.Match(s.Html, "name=\"([^\"]*Ch_Select)\"[^>]*>(?:(?!</tr>).)*adhgsfdid=" + id + "\"", RegexOptions.Singleline).Groups[1].Value;
@@ -107,7 +110,7 @@ public class ContentAdminTests
         s.Click("Btn_Insert", ("txb_Tooltip", "l"), ("txb_Url", url), ("Drp_Target", "_self"));
         var id = Site.Sql("SELECT Id FROM TLinks WHERE URL = @u AND Target = '_self'", ("@u", url));
         Assert.Contains("adhgsfdid=" + id + "\">l</a>", s.Html);
-        s = Screen("links&adhgsfdid=" + id);
+        s.Get(s.Href("adhgsfdid=" + id));
         s.Click("Btn_Insert", ("txb_Tooltip", "l2"));
         Assert.Contains("adhgsfdid=" + id + "\">l2</a>", s.Html);
         Link(s, "LB_Del");
@@ -167,10 +170,11 @@ public class ContentAdminTests
         var s = Screen("ticket");
         s.Click("btn_FindByDate");
         Assert.Contains("jhgfdretijhgd=" + id + "\">Help " + user, s.Html);
-        s = Screen("ticket&jhgfdretijhgd=" + id);
+        s.Get(s.Href("jhgfdretijhgd=" + id));
         Assert.Contains("late order", s.Html);
-        s.Click("Btn_Insert", ("txb_Comments2", "on its way"));
+        s.Upload("Btn_Insert", "FileUpload1", "bill.txt", "x"u8.ToArray(), ("txb_Comments2", "on its way"));
         Assert.Contains("پاسخ جدید با موفقیت ثبت شد", s.Html);
+        Assert.Equal(System.Net.HttpStatusCode.OK, s.Answer("_bill.txt"));
         Assert.Equal("Admin", Site.Sql("SELECT UserName FROM tjobanswer WHERE JobID = @i AND Comments = 'on its way'", ("@i", id)));
         s.Click("BTN_OKJob");
         Assert.Equal("1", Site.Sql("SELECT Status FROM tjobtitle WHERE ID = @i", ("@i", id)));

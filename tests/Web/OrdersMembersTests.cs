@@ -62,6 +62,7 @@ public class OrdersMembersTests
         var msg = "msg" + U();
         s.Click("Btn_InsertComm", ("txb_Comments", msg));
         Assert.Contains("پیغام جدید با موفقیت ثبت گردید", s.Text("lbl_msg"));
+        Assert.Equal("ملاحظه شد", s.Text("Btn_IsRead_0"));
         s.Get("/Dalnetra/Default.aspx?current=comments");
         Assert.Contains(msg, s.Html);
 
@@ -111,6 +112,7 @@ public class OrdersMembersTests
         var s = Admin();
         s.Get("/Dalnetra/Default.aspx?current=comments");
         Assert.Contains(first + " Test", s.Html);
+        Assert.Matches("Btn_IsRead[^>]*>ملاحظه شد</a>", Regex.Matches(s.Html, "<tr.*?</tr>", RegexOptions.Singleline).First(m => m.Value.Contains(msg)).Value);
         Link(s, "Btn_IsRead", msg);
         Assert.Equal("1", Site.Sql("SELECT IsRead FROM TComments WHERE Comment = @m", ("@m", msg)));
         s.PostBack("x", null, ("read", "Rb_Readed"));

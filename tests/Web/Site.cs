@@ -69,6 +69,22 @@ public class Site
         return this;
     }
 
+    /// <summary>The address of the page's link or picture whose address ends with 'part', resolved against the page as a browser does.</summary>
+    public string Href(string part)
+    {
+        var m = Regex.Match(Html, "(?:href|src)=[\"']([^\"']*" + Regex.Escape(part) + ")[\"']");
+        Assert.True(m.Success, "no link to " + part);
+        return new Uri(Url, WebUtility.HtmlDecode(m.Groups[1].Value)).PathAndQuery;
+    }
+
+    /// <summary>The status a browser gets for the page's link or picture whose address ends with 'part'.</summary>
+    public HttpStatusCode Answer(string part)
+    {
+        var other = new Site();
+        other.Get(Href(part));
+        return other.Status;
+    }
+
     /// <summary>The full name of the form control whose name is id or ends with $id.</summary>
     public string Name(string id)
     {

@@ -66,7 +66,7 @@ namespace RAD.Dalnetra.UC
             try
             {
                 LinkButton link = (LinkButton)sender;
-                if (link.Text == "0") { link.Text = "ملاحظه شد"; }
+                if (DataBinder.Eval(link.NamingContainer, "DataItem.IsRead").ToString() == "0") { link.Text = "ملاحظه شد"; }
                 else { link.Text = ""; }
             }
             catch { }

@@ -15,7 +15,7 @@
         <Columns>
             <asp:TemplateField HeaderText="فعال"><ItemTemplate><asp:Label ID="lbl_T1" runat="server" Text='<%# Eval("id") %>' Visible="false" />
                 <asp:CheckBox ID="Ch_Select" runat="server" Checked='<%# Convert.ToBoolean(Eval("Status")) %>' /></ItemTemplate></asp:TemplateField>
-            <asp:TemplateField HeaderText="لوگو"><ItemTemplate><asp:Image ID="Img_Logo" runat="server" ImageUrl='<%# "../eimg/" + Eval("SmallPic") %>' /></ItemTemplate></asp:TemplateField>
+            <asp:TemplateField HeaderText="لوگو"><ItemTemplate><asp:Image ID="Img_Logo" runat="server" ImageUrl='<%# "../../eimg/" + Eval("SmallPic") %>' /></ItemTemplate></asp:TemplateField>
             <asp:HyperLinkField DataTextField="Name" DataNavigateUrlFields="id" DataNavigateUrlFormatString="?current=Brands&amp;adhgsfdid={0}" HeaderText="نام" />
             <asp:TemplateField><ItemTemplate><asp:LinkButton ID="lb_Del" runat="server" Text="حذف" OnCommand="delnews" CommandArgument='<%# Eval("id") %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
         </Columns>

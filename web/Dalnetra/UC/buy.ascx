@@ -1,5 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="RAD.Dalnetra.UC.buy" %>
-<%-- Visible="true" on the controls whose OnDataBinding handler reads the bound Text: with it Mono wires the Text binding first --%>
+<%-- Mono wires the bindings and OnDataBinding in the hash order of the attributes: Visible="true" puts the bound Text first on the controls whose handler reads it --%>
 <asp:MultiView ID="MultiView1" runat="server" ActiveViewIndex="0">
 <asp:View ID="View1_Pendings" runat="server">
     <asp:LinkButton ID="LinkButton2" runat="server" Text="همه سفارش ها" OnClick="LinkButton2_Click" CausesValidation="false" />
@@ -90,7 +90,7 @@
                 <asp:BoundField DataField="Comment" HeaderText="پیغام" HtmlEncode="false" />
                 <asp:BoundField DataField="CDate" HeaderText="تاریخ" />
                 <asp:TemplateField><ItemTemplate>
-                    <asp:LinkButton ID="Btn_IsRead" runat="server" Text='<%# Eval("IsRead") %>' CommandArgument='<%# Eval("Id") %>' OnDataBinding="Btn_IsRead_DataBinding" OnCommand="SetReadcomm" CausesValidation="false" />
+                    <asp:LinkButton ID="Btn_IsRead" runat="server" CommandArgument='<%# Eval("Id") %>' OnDataBinding="Btn_IsRead_DataBinding" OnCommand="SetReadcomm" CausesValidation="false" />
                     <asp:LinkButton ID="btn_ReadComments" runat="server" Text="پاسخ" CommandArgument='<%# Eval("Id") %>' OnCommand="btn_ReadComments_Command" CausesValidation="false" />
                     <asp:LinkButton ID="btn_DelComm" runat="server" Text="حذف" CommandArgument='<%# Eval("Id") %>' OnCommand="delcomm" CausesValidation="false" />
                 </ItemTemplate></asp:TemplateField>

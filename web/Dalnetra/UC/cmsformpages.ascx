@@ -13,7 +13,7 @@
     <Columns>
         <asp:BoundField DataField="Special" HeaderText="فیلد" />
         <asp:TemplateField HeaderText="نوع"><ItemTemplate><asp:Label ID="lbl_TType" runat="server" Text='<%# Eval("Type") %>' /></ItemTemplate></asp:TemplateField>
-        <asp:TemplateField HeaderText="اجباری"><ItemTemplate><asp:Label ID="lbl_Validator" runat="server" Text='<%# Eval("Validator") %>' OnDataBinding="lbl_Validator_DataBinding" /></ItemTemplate></asp:TemplateField>
+        <asp:TemplateField HeaderText="اجباری"><ItemTemplate><asp:Label ID="lbl_Validator" runat="server" Visible="true" Text='<%# Eval("Validator") %>' OnDataBinding="lbl_Validator_DataBinding" /></ItemTemplate></asp:TemplateField>
         <asp:TemplateField><ItemTemplate>
             <asp:LinkButton ID="lb_Values" runat="server" Text="مقادیر" CommandArgument='<%# Eval("ID") %>' OnCommand="setdetail" CausesValidation="false" />
             <asp:LinkButton ID="btn_EditField" runat="server" Text="ویرایش" CommandArgument='<%# Eval("ID") %>' OnCommand="btn_EditField_Command" CausesValidation="false" />

@@ -1,5 +1,5 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="RAD.Dalnetra.UC.comments" %>
-<%-- Visible="true" on the controls whose OnDataBinding handler reads the bound Text: with it Mono wires the Text binding first --%>
+<%-- Mono wires the bindings and OnDataBinding in the hash order of the attributes: Visible="true" puts the bound Text first on the controls whose handler reads it --%>
 <asp:RadioButton ID="Rb_UnReaded" runat="server" GroupName="read" Text="خوانده نشده" Checked="true" AutoPostBack="true" OnCheckedChanged="Rb_UnReaded_CheckedChanged" />
 <asp:RadioButton ID="Rb_Readed" runat="server" GroupName="read" Text="خوانده شده" AutoPostBack="true" OnCheckedChanged="Rb_Readed_CheckedChanged" />
 <asp:GridView ID="Grid_Comment" runat="server" AutoGenerateColumns="false">
@@ -11,7 +11,7 @@
         <asp:BoundField DataField="Comment" HeaderText="پیغام" HtmlEncode="false" />
         <asp:BoundField DataField="CDate" HeaderText="تاریخ" />
         <asp:TemplateField><ItemTemplate>
-            <asp:LinkButton ID="Btn_IsRead" runat="server" Text='<%# Eval("IsRead") %>' CommandArgument='<%# Eval("Id") %>' OnDataBinding="Btn_IsRead_DataBinding" OnCommand="SetReadcomm" />
+            <asp:LinkButton ID="Btn_IsRead" runat="server" CommandArgument='<%# Eval("Id") %>' OnDataBinding="Btn_IsRead_DataBinding" OnCommand="SetReadcomm" />
             <asp:LinkButton ID="Btn_Del" runat="server" Text="حذف" CommandArgument='<%# Eval("Id") %>' OnCommand="delcomm" />
         </ItemTemplate></asp:TemplateField>
     </Columns>

@@ -14,7 +14,7 @@
 <asp:View ID="View2" runat="server">
     <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="false" OnRowCreated="GridView1_RowCreated">
         <Columns>
-            <asp:TemplateField HeaderText="عنوان"><ItemTemplate><asp:HyperLink ID="HL_Edit" runat="server" NavigateUrl='<%# "Default.aspx?current=eventspopup&newshgfdid=" + Eval("NewsID") %>' Text='<%# Eval("Title") %>' /></ItemTemplate></asp:TemplateField>
+            <asp:TemplateField HeaderText="عنوان"><ItemTemplate><asp:HyperLink ID="HL_Edit" runat="server" NavigateUrl='<%# "../default.aspx?current=eventspopup&newshgfdid=" + Eval("NewsID") %>' Text='<%# Eval("Title") %>' /></ItemTemplate></asp:TemplateField>
             <asp:BoundField DataField="PDate" HeaderText="تاریخ" />
             <asp:BoundField DataField="Status" HeaderText="فعال" />
             <asp:TemplateField><ItemTemplate><asp:LinkButton ID="LB_Del" runat="server" Text="حذف" OnCommand="delnews" CommandArgument='<%# Eval("NewsID") %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>

@@ -109,7 +109,7 @@
     <asp:Button ID="Btn_InsertGallery" runat="server" Text="افزودن" OnClick="Btn_InsertGallery_Click" ValidationGroup="gall" />
     <asp:Button ID="Btn_CancelGallery" runat="server" Text="بازگشت" OnClick="Btn_CancelGallery_Click" CausesValidation="false" /></p>
     <asp:DataList ID="DataList_Gall" runat="server" RepeatDirection="Horizontal"><ItemTemplate>
-        <asp:Image ID="Img_Gall" runat="server" ImageUrl='<%# "../smallpic/" + Eval("SmallPic") %>' /><br /><%# Eval("PicDesc") %>
+        <asp:Image ID="Img_Gall" runat="server" ImageUrl='<%# "../../smallpic/" + Eval("SmallPic") %>' /><br /><%# Eval("PicDesc") %>
         <asp:LinkButton ID="lb_DelPic" runat="server" Text="حذف" OnCommand="Delete_Pic" CommandArgument='<%# Eval("id") %>' CausesValidation="false" />
     </ItemTemplate></asp:DataList>
 </asp:View>

@@ -28,7 +28,7 @@
     <asp:GridView ID="Grid_News" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="20" OnPageIndexChanging="Grid_News_PageIndexChanging" OnRowCreated="GridView1_RowCreated">
         <Columns>
             <asp:TemplateField><ItemTemplate><asp:CheckBox ID="Ch_Select" runat="server" /><asp:Label ID="lbl_T1" runat="server" Text='<%# Eval("NewsID") %>' /></ItemTemplate></asp:TemplateField>
-            <asp:TemplateField HeaderText="عنوان"><ItemTemplate><asp:HyperLink ID="HL_Edit" runat="server" NavigateUrl='<%# "Default.aspx?current=projects&newshgfdid=" + Eval("NewsID") %>' Text='<%# Eval("Title") %>' /></ItemTemplate></asp:TemplateField>
+            <asp:TemplateField HeaderText="عنوان"><ItemTemplate><asp:HyperLink ID="HL_Edit" runat="server" NavigateUrl='<%# "../default.aspx?current=projects&newshgfdid=" + Eval("NewsID") %>' Text='<%# Eval("Title") %>' /></ItemTemplate></asp:TemplateField>
             <asp:TemplateField HeaderText="اولویت"><ItemTemplate><asp:TextBox ID="txb_Priority" runat="server" Text='<%# Eval("Priority") %>' /></ItemTemplate></asp:TemplateField>
             <asp:BoundField DataField="PDate" HeaderText="تاریخ" />
             <asp:TemplateField><ItemTemplate><asp:LinkButton ID="LB_Del" runat="server" Text="حذف" OnCommand="delnews" CommandArgument='<%# Eval("NewsID") %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>

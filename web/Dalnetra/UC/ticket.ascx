@@ -19,7 +19,7 @@
     <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="20" OnPageIndexChanging="GridView1_PageIndexChanging">
         <Columns>
             <asp:BoundField DataField="ID" HeaderText="شماره" />
-            <asp:TemplateField HeaderText="عنوان"><ItemTemplate><asp:HyperLink ID="HL_View" runat="server" NavigateUrl='<%# "Default.aspx?current=ticket&jhgfdretijhgd=" + Eval("ID") %>' Text='<%# Eval("JobTitle") %>' /></ItemTemplate></asp:TemplateField>
+            <asp:TemplateField HeaderText="عنوان"><ItemTemplate><asp:HyperLink ID="HL_View" runat="server" NavigateUrl='<%# "../default.aspx?current=ticket&jhgfdretijhgd=" + Eval("ID") %>' Text='<%# Eval("JobTitle") %>' /></ItemTemplate></asp:TemplateField>
             <asp:BoundField DataField="JobCreator" HeaderText="کاربر" />
             <asp:BoundField DataField="PDate" HeaderText="تاریخ" />
             <asp:TemplateField><ItemTemplate><asp:LinkButton ID="LB_Del" runat="server" Text="حذف" OnCommand="DelCat" CommandArgument='<%# Eval("ID") %>' CausesValidation="false" /></ItemTemplate></asp:TemplateField>
@@ -37,7 +37,7 @@
             <asp:BoundField DataField="UserName" HeaderText="پاسخ دهنده" />
             <asp:BoundField DataField="Comments" HeaderText="پاسخ" />
             <asp:BoundField DataField="PDate" HeaderText="تاریخ" />
-            <asp:HyperLinkField DataTextField="AttachFile" DataNavigateUrlFields="AttachFile" DataNavigateUrlFormatString="../files/{0}" HeaderText="پیوست" />
+            <asp:HyperLinkField DataTextField="AttachFile" DataNavigateUrlFields="AttachFile" DataNavigateUrlFormatString="../../files/{0}" HeaderText="پیوست" />
         </Columns>
     </asp:GridView>
     <asp:SqlDataSource ID="SqlDataSource4" runat="server" ConnectionString="<%$ ConnectionStrings:RadeShopConnectionString %>" ProviderName="MySqlConnector"

@@ -360,7 +360,7 @@ public class buy : RAD.BaseClass.UnSecureForm
         try
         {
             LinkButton btn = (LinkButton)sender;
-            if (btn.Text == "0")            
+            if (DataBinder.Eval(btn.NamingContainer, "DataItem.IsRead").ToString() == "0")            
                 btn.Text = "ملاحظه شد";            
             else
                 btn.Text = "";
