@@ -80,8 +80,8 @@ public class ContentTests
         m.Get("/en/view/" + closed);
         Assert.Contains("body closed", m.Html);
         var fa = Page(1, "fa " + U(), ",3,");
-        s.Get("/fa/view/" + fa); // the en class behind fa's view sends to the en sign-in
-        Assert.Equal("/en/vlogin/view/" + fa, s.Url.AbsolutePath);
+        s.Get("/fa/view/" + fa);
+        Assert.Equal("/fa/vlogin/view/" + fa, s.Url.AbsolutePath);
     }
 
     [Fact]
@@ -91,7 +91,7 @@ public class ContentTests
         var id = Page(1, text, ",-100,");
         Site.Sql("INSERT INTO TProperties (ShopID, Lang, GroupID, Special, Type, Validator) VALUES (1, 1, @g, 'Your name', 4, 1), (1, 1, @g, 'Agree', 3, 0)", ("@g", id));
         var s = new Site();
-        s.Get("/fa/viewform/" + id);
+        s.Get("/fa/view/" + id);
         Assert.Contains("body " + text, s.Html);
         var since = DateTime.UtcNow.AddSeconds(-1);
         var name = "name" + U();
