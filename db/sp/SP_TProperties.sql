@@ -13,12 +13,16 @@ CREATE TABLE IF NOT EXISTS TProductProperty (
 DELIMITER ;;
 CREATE OR REPLACE PROCEDURE SP_TProperties(
   OperationType INT, ShopID INT, ID INT, GroupID INT, Lang INT, Value TEXT, ProductID BIGINT, ValueID INT,
-  Special NVARCHAR(200), GroupName NVARCHAR(200), Type INT, SpecialTooltip NVARCHAR(200), SpecialDetailLink NVARCHAR(200))
+  Special NVARCHAR(200), GroupName NVARCHAR(200), Type INT, SpecialTooltip NVARCHAR(200), SpecialDetailLink NVARCHAR(200), Validator BOOLEAN)
 BEGIN
   IF OperationType = 1 THEN
-    INSERT INTO TProperties (ShopID, Lang, GroupID, GroupName, Special, Type, SpecialTooltip, SpecialDetailLink)
-      VALUES (ShopID, Lang, GroupID, GroupName, Special, Type, SpecialTooltip, SpecialDetailLink);
+    INSERT INTO TProperties (ShopID, Lang, GroupID, GroupName, Special, Type, SpecialTooltip, SpecialDetailLink, Validator)
+      VALUES (ShopID, Lang, GroupID, GroupName, Special, Type, SpecialTooltip, SpecialDetailLink, COALESCE(Validator, 0));
     SELECT LAST_INSERT_ID() AS ID;
+  ELSEIF OperationType = 4 THEN
+    UPDATE TProperties p SET p.Special = Special, p.Type = Type, p.Validator = Validator, p.SpecialTooltip = SpecialTooltip,
+      p.SpecialDetailLink = SpecialDetailLink WHERE p.ID = ID;
+    SELECT ID;
   ELSEIF OperationType = 2 THEN
     DELETE p FROM TProperties p WHERE p.ID = ID;
   ELSEIF OperationType = 3 THEN

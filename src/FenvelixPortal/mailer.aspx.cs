@@ -382,6 +382,7 @@ namespace RAD
                     try
                     {
                         Message.To.Add(email);
+                        if (attachment.HasFile) attachment.FileContent.Position = 0; // each mail reads the file from its start
                         SmtpMail.Send(Message);
                     }
                     catch { }

@@ -213,24 +213,32 @@ public class AdminCoreTests
         Assert.Contains("بازه انتخاب شده درست نمی باشد", s.Html);
     }
     [Fact]
-    public void FormFieldsOfACmsPageGetValuesAndAreDeleted()
+    public void FormFieldsOfACmsPageAreAddedEditedGetValuesAndAreDeleted()
     {
         string page = "form " + U(), field = "field " + U(), value = "value " + U();
         Site.Sql("INSERT INTO TMenu (ShopID, Lang, Type, Text, Permission) VALUES (1, 1, 119, @t, ',-100,')", ("@t", page));
         var id = Site.Sql("SELECT MAX(MenuID) FROM TMenu WHERE Text = @t", ("@t", page));
-        Site.Sql("INSERT INTO TProperties (ShopID, Lang, GroupID, GroupName, Special, Type, Validator) VALUES (1, 1, @g, @t, @f, 1, 1)", ("@g", id), ("@t", page), ("@f", field));
-        var pid = Site.Sql("SELECT MAX(ID) FROM TProperties WHERE Special = @f", ("@f", field));
         var s = new Site().Admin();
         s.Get(A + "cmsformpages");
         var box = Regex.Match(s.Html, "name=\"([^\"]*TreeView1_cs_\\d+)\" type=\"checkbox\" /><a [^>]*Sel=" + id + "\"").Groups[1].Value;
         const string fields = "ctl00$ContentPlaceHolder15$ctl00$btn_SelectProperty0";
-        s.PostBack(fields, "", (box, "on"));
+        s.PostBack("ctl00$ContentPlaceHolder15$ctl00$btn_NewProperty0", "", (box, "on"));
+        s.Click("btn_submit0", ("txbSpeciality", field), ("drp_type", "1"), ("drp_Validator", "1"));
+        var pid = Site.Sql("SELECT ID FROM TProperties WHERE GroupID = @g AND Special = @f AND Type = 1 AND Validator = 1", ("@g", id), ("@f", field));
+        Assert.NotNull(pid);
+        s.PostBack(fields, "");
         Assert.Contains(field, s.Html);
         Assert.Equal("بلی", s.Text("lbl_Validator_0"));
         s.PostBack(Regex.Match(s.Html, "__doPostBack\\(&#39;([^&]*lb_Values)&#39;").Groups[1].Value, "");
         s.Click("btn_add", ("txb_subSpecial", value));
         Assert.Equal(value, Site.Sql("SELECT Value FROM TPropertyValues WHERE PropertyID = @p", ("@p", pid)));
         Assert.Contains("value=\"" + value + "\"", s.Html);
+        Assert.Contains(">" + value + "</option>", new Site().Get("/fa/view/" + id));
+        s.PostBack(fields, "");
+        s.PostBack(Regex.Match(s.Html, "__doPostBack\\(&#39;([^&]*btn_EditField)&#39;").Groups[1].Value, "");
+        s.Click("btn_submit0", ("txbSpeciality", field + "e"), ("drp_Validator", "0"));
+        Assert.Equal("1 0", Site.Sql("SELECT CONCAT(Type, ' ', Validator) FROM TProperties WHERE ID = @p AND Special = @f", ("@p", pid), ("@f", field + "e")));
+        Assert.Contains(field + "e", new Site().Get("/fa/view/" + id));
         s.PostBack(fields, "");
         s.Click("Img_Del");
         Assert.Contains("اطلاعات با موفقیت حذف شد", s.Html);

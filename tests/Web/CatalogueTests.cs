@@ -152,9 +152,16 @@ public class CatalogueTests
         Assert.Equal(Added, Msg(s));
         Assert.Contains("vat" + t, s.Html);
         Assert.Equal("9", Site.Sql("SELECT Status FROM TCatg WHERE Type = 201 AND CategoryName = @n", ("@n", "vat" + t)));
+        var row = Regex.Matches(s.Html, "<tr.*?</tr>", RegexOptions.Singleline).First(m => m.Value.Contains("vat" + t)).Value;
+        s.PostBack(Regex.Match(row, "__doPostBack\\(&#39;([^&]*\\$lb_Edit)&#39;").Groups[1].Value, null);
+        Assert.Equal("9", s.Fields()[s.Name("Txb_Percentage")]);
+        s.Click("Btn_InsertCatg", ("Txb_CatgName", "tax" + t));
+        Assert.Equal("9", Site.Sql("SELECT Status FROM TCatg WHERE Type = 201 AND CategoryName = @n", ("@n", "tax" + t)));
+        s.Click("Btn_InsertCatg", ("Txb_CatgName", "x"), ("Txb_Percentage", ""));
+        Assert.Equal("", Msg(s));   // refused: no message, not the edit's again
         s.Get("/Dalnetra/Default.aspx?current=prodmanager");
         s.Click("ImageBtn_New");
-        Assert.Contains(">vat" + t + "<", s.Html);
+        Assert.Contains(">tax" + t + "<", s.Html);
     }
 
     [Fact]

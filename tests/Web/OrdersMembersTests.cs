@@ -209,9 +209,10 @@ public class OrdersMembersTests
         s.Get("/Dalnetra/Default.aspx?current=email");
         var box = Regex.Match(s.Html, "name=\"([^\"]*chGroups\\$\\d+)\"[^>]*/><label[^>]*>" + name).Groups[1].Value;
         var subject = "subject" + U();
-        s.Click("Btn_Send", (box, group), ("Txb_Subject", subject), ("RadEditor2", "<p>news</p>"));
+        var file = System.Text.Encoding.ASCII.GetBytes("price list " + U());
+        s.Upload("Btn_Send", "FileUpload1", "prices.txt", file, (box, group), ("Txb_Subject", subject), ("RadEditor2", "<p>news</p>"));
         Assert.Contains("تعداد 2 ایمیل ارسال شد", s.Text("lbl_msg"));
         var mails = Site.Mails(since).Where(m => m.Contains(subject)).ToArray();
-        Assert.All(emails, e => Assert.Single(mails, m => m.Contains(e)));
+        Assert.All(emails, e => Assert.Contains(Convert.ToBase64String(file), Assert.Single(mails, m => m.Contains(e))));
     }
 }

@@ -92,7 +92,7 @@ namespace RAD.Dalnetra.UC
                 }
                 else if (HiddenField_Catg.Value == "edit")
                 {
-                    CatgClass.UpdateNameById(Convert.ToInt32(HiddenField_CatId.Value), Txb_CatgName.Text, 0);
+                    CatgClass.UpdateNameById(Convert.ToInt32(HiddenField_CatId.Value), Txb_CatgName.Text, Convert.ToInt32(Txb_Percentage.Text));
                     BindCatg();
                     ShowMessage("تغییرات با موفقیت انجام شد", BaseClass.MessageType.FinalAction);
                 }
@@ -114,7 +114,9 @@ namespace RAD.Dalnetra.UC
         {
             try
             {
-                Txb_CatgName.Text = CatgClass.SelectById(Convert.ToInt32(e.CommandArgument)).Rows[0]["CategoryName"].ToString();
+                DataRow catg = CatgClass.SelectById(Convert.ToInt32(e.CommandArgument)).Rows[0];
+                Txb_CatgName.Text = catg["CategoryName"].ToString();
+                Txb_Percentage.Text = catg["Status"].ToString();
                 HiddenField_Catg.Value = "edit";
                 HiddenField_CatId.Value = e.CommandArgument.ToString();
             }

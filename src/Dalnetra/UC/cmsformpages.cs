@@ -303,6 +303,8 @@ namespace RAD.Dalnetra.UC
                         int params_type = Convert.ToInt32(MenuClass.GetTypeByID(Convert.ToInt32(node.Value)).Rows[0][0]);
                         int editID = 0;
                         if (hf_EditID.Value != string.Empty) editID = Convert.ToInt32(hf_EditID.Value);
+                        if (editID == 0) dtd = propertyClass.Insert_GroupTProperties(txbSpeciality.Text, node.Text, Convert.ToInt32(node.Value), Convert.ToInt32(CurrentLangAdmin), get_type(), txb_tooltip.Text, txb_url.Text, drp_Validator.SelectedValue == "1");
+                        else dtd = propertyClass.Update_TProperties(editID, txbSpeciality.Text, get_type(), drp_Validator.SelectedValue == "1", txb_tooltip.Text, txb_url.Text);
 
                         a = dtd.Rows[0][0].ToString();
                         gridbind("clear");

@@ -30,7 +30,6 @@ namespace RAD.BaseClass
 
         protected override void OnInit(EventArgs e)
         {
-            messageHolder.Visible = false;
             content.OnShowMessage += delegate(object sender, MessageEventArgs m)
             {
                 messageHolder.Visible = true;
@@ -40,6 +39,13 @@ namespace RAD.BaseClass
             placeHolder.Load += delegate { StopIfRedirected(); };
             placeHolder.Controls.Add(content);
             base.OnInit(e);
+        }
+
+        // hidden after view state has loaded, which brings back the last request's message
+        protected override void OnPreLoad(EventArgs e)
+        {
+            messageHolder.Visible = false;
+            base.OnPreLoad(e);
         }
 
         // Mono: Response.End (and Response.Redirect) aborts the thread while a timeout is possible; the site's code catches

@@ -24,9 +24,9 @@ namespace RAD
             return dal.ExecSpDt("SP_TProperties", Params);
         }
 
-        public DataTable Insert_GroupTProperties(string Special, string GroupName, int GroupID, int Lang, int Type, string ShowInTable, string ShowInSearch)
+        public DataTable Insert_GroupTProperties(string Special, string GroupName, int GroupID, int Lang, int Type, string ShowInTable, string ShowInSearch, bool Validator = false)
         {
-            SqlParameter[] Params = new SqlParameter[9];
+            SqlParameter[] Params = new SqlParameter[10];
             Params[0] = dal.MakeParam("@OperationType", SqlDbType.Int, 1, null);
             Params[1] = dal.MakeParam("@ShopID", SqlDbType.Int, GeneralFunc.GetShopID(), null);
             Params[2] = dal.MakeParam("@Special", SqlDbType.NVarChar, Special, null);
@@ -36,6 +36,21 @@ namespace RAD
             Params[6] = dal.MakeParam("@Type", SqlDbType.Int, Type, null);
             Params[7] = dal.MakeParam("@SpecialTooltip", SqlDbType.NVarChar, ShowInTable, null);
             Params[8] = dal.MakeParam("@SpecialDetailLink", SqlDbType.NVarChar, ShowInSearch, null);
+            Params[9] = dal.MakeParam("@Validator", SqlDbType.Bit, Validator, null);
+            return dal.ExecSpDt("SP_TProperties", Params);
+        }
+
+        /// <summary>changes a field of a form page; returns its ID</summary>
+        public DataTable Update_TProperties(int ID, string Special, int Type, bool Validator, string SpecialTooltip, string SpecialDetailLink)
+        {
+            SqlParameter[] Params = new SqlParameter[7];
+            Params[0] = dal.MakeParam("@OperationType", SqlDbType.Int, 4, null);
+            Params[1] = dal.MakeParam("@ID", SqlDbType.Int, ID, null);
+            Params[2] = dal.MakeParam("@Special", SqlDbType.NVarChar, Special, null);
+            Params[3] = dal.MakeParam("@Type", SqlDbType.Int, Type, null);
+            Params[4] = dal.MakeParam("@Validator", SqlDbType.Bit, Validator, null);
+            Params[5] = dal.MakeParam("@SpecialTooltip", SqlDbType.NVarChar, SpecialTooltip, null);
+            Params[6] = dal.MakeParam("@SpecialDetailLink", SqlDbType.NVarChar, SpecialDetailLink, null);
             return dal.ExecSpDt("SP_TProperties", Params);
         }
 
