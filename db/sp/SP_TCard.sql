@@ -19,7 +19,7 @@ BEGIN
     ELSEIF EXISTS (SELECT 1 FROM TCard c WHERE c.AccountID = AccountID AND c.ProductID = ProductID AND c.Status = 0 AND c.ShopID = ShopID) THEN
       UPDATE TCard c SET c.Qty = c.Qty + Qty WHERE c.AccountID = AccountID AND c.ProductID = ProductID AND c.Status = 0 AND c.ShopID = ShopID;
     ELSE
-      SELECT MAX(c.OrderGID) INTO gid FROM TCard c WHERE c.AccountID = AccountID AND c.Status = 0 AND c.ShopID = ShopID;
+      SELECT MAX(c.OrderGID) INTO gid FROM TCard c WHERE c.AccountID = AccountID AND c.Status = 0 AND c.Lang = Lang AND c.ShopID = ShopID;
       INSERT INTO TCard (ShopID, Lang, AccountID, OrderGID, ProductID, ProductName, SmallPic, PPrice, PTax, Qty, Status, PaymentType, IsRead, CardDate, PCardDate)
       VALUES (ShopID, Lang, AccountID, gid, ProductID, ProductName, SmallPic, PPrice, PTax, Qty, Status, PaymentType, IsRead, CardDate, PCardDate);
       UPDATE TCard c SET c.OrderGID = c.CardID WHERE c.CardID = LAST_INSERT_ID() AND c.OrderGID IS NULL;
@@ -27,7 +27,7 @@ BEGIN
   ELSEIF OperationType = 2 THEN
     DELETE c FROM TCard c WHERE c.CardID = CardID AND c.ShopID = ShopID;
   ELSEIF OperationType = 23 THEN
-    SELECT c.* FROM TCard c WHERE c.AccountID = AccountID AND c.Status = 0 AND c.ShopID = ShopID ORDER BY c.CardID;
+    SELECT c.* FROM TCard c WHERE c.AccountID = AccountID AND c.Status = 0 AND c.Lang = Lang AND c.ShopID = ShopID ORDER BY c.CardID;
   ELSEIF OperationType = 33 THEN
     SELECT c.* FROM TCard c WHERE c.OrderGID = OrderGID AND c.ShopID = ShopID ORDER BY c.CardID;
   ELSEIF OperationType = 24 THEN
@@ -38,7 +38,7 @@ BEGIN
     UPDATE TCard c SET c.Qty = Qty WHERE c.CardID = CardID AND c.ShopID = ShopID;
   ELSEIF OperationType = 26 THEN
     UPDATE TCard c SET c.Status = 1, c.PaymentType = PaymentType, c.OrderGID = OrderGID, c.IsRead = 0
-      WHERE c.AccountID = AccountID AND c.Status = 0 AND c.ShopID = ShopID;
+      WHERE c.AccountID = AccountID AND c.Status = 0 AND c.Lang = Lang AND c.ShopID = ShopID;
   ELSEIF OperationType = 15 THEN
     UPDATE TCard c SET c.Status = 2 WHERE c.OrderGID = OrderGID AND c.AccountID = AccountID AND c.ShopID = ShopID;
     UPDATE TFishPaid f SET f.Status = 1 WHERE f.OrderGID = OrderGID AND f.AccountID = AccountID AND f.ShopID = ShopID;

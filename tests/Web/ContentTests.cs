@@ -130,6 +130,9 @@ public class ContentTests
         Assert.Contains("Your resume has been sent", s.Html);
         var mail = Assert.Single(Mails(since, "cv of " + name));
         Assert.Contains("filename=cv.pdf", mail);
+        using var browser = new HttpClient();   // a browser gets the validators' script: the Persian form checks the e-mail pattern on the e-mail box
+        browser.DefaultRequestHeaders.UserAgent.ParseAdd("Mozilla/5.0 (X11; Linux x86_64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/120.0 Safari/537.36");
+        Assert.Matches("RegularExpressionValidator1.controltovalidate = \"\\w*_txb_Email\"", browser.GetStringAsync(Site.Base + "/fa/join").Result);
     }
 
     [Fact]
@@ -239,11 +242,13 @@ public class ContentTests
     [Fact]
     public void GalleryGroupsAreBrowsed()
     {
+        var small = "s" + U() + ".png";
+        File.WriteAllBytes(Path.Combine(Site.Root, "web", "files", small), Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8DwHwAFBQIAX8jx0gAAAABJRU5ErkJggg=="));
         string Group(int lang, string name)
         {
             var g = Catg(lang, 104, name);
-            Site.Sql("INSERT INTO TGallery (ShopID, Lang, GroupId, PicName, SmallPic, LargePic, GName, ShowPlace, Priority) VALUES (1, @l, @g, @p, 's1.jpg', 'l1.jpg', @c, 1, 1000000), (1, @l, @g, 'second', 's2.jpg', 'l2.jpg', @c, 0, 1)",
-                ("@l", lang), ("@g", g), ("@c", name), ("@p", "cover " + name));
+            Site.Sql("INSERT INTO TGallery (ShopID, Lang, GroupId, PicName, SmallPic, LargePic, GName, ShowPlace, Priority) VALUES (1, @l, @g, @p, 's1.jpg', 'l1.jpg', @c, 1, 1000000), (1, @l, @g, 'second', @s, 'l2.jpg', @c, 0, 1)",
+                ("@l", lang), ("@g", g), ("@c", name), ("@p", "cover " + name), ("@s", small));
             return g;
         }
         var fa = "fa group " + U();
@@ -263,6 +268,7 @@ public class ContentTests
             s.PostBack("Drp_Groups", null, ("Drp_Groups", g));
             Assert.Contains("cover " + en, s.Html);
             Assert.Contains("/files/l2.jpg", s.Html);
+            if (page == "/en/gallery") Assert.Equal(System.Net.HttpStatusCode.OK, s.Answer(small + "&size=160"));
         }
     }
 

@@ -59,9 +59,11 @@ public class MembersTests
         var (s, user) = Register("en");
         s.Get("/en/profile/edit");
         Assert.Equal("Ann", s.Fields()[s.Name("txb_Name")]);
-        s.Click("ImgBtn_Register", ("txb_Name", "Anna"), ("txb_Tel", "555"));
+        s.Click("ImgBtn_Register", ("txb_Name", "Anna"), ("txb_Tel", "555"), ("txb_Address", "Main st 5"));
         Assert.Contains("Updated Successfully", s.Text("lbl_msg"));
-        Assert.Equal("Anna 555", Site.Sql("SELECT CONCAT(FirstName, ' ', HomeTel) FROM TAccount WHERE UserName = @u", ("@u", user)));
+        s.Get("/en/profile/edit");
+        s.Click("ImgBtn_Register");                                       // saved again unchanged, as a browser posts it
+        Assert.Equal("Anna 555 Main st 5", Site.Sql("SELECT CONCAT(FirstName, ' ', HomeTel, ' ', Address) FROM TAccount WHERE UserName = @u", ("@u", user)));
         s.Get("/en/logout");
         Assert.EndsWith("/en/vlogin", s.Url.AbsolutePath);
         s.Get("/en/profile");
@@ -77,11 +79,29 @@ public class MembersTests
         s.Click("ImgBtn_Login", ("txb_User", user), ("txb_Pass", "wrong"));
         Assert.Contains("Invalid Username or Password", s.Text("lbl_msg"));
         s.Click("ImgBtn_Login", ("txb_User", user), ("txb_Pass", "pass1234"));
-        Assert.EndsWith("/en/profile", s.Url.AbsolutePath);
+        Assert.EndsWith("/fa/profile", s.Url.AbsolutePath);
         s.Get("/fa/profile/edit");
         s.Click("ImgBtn_Register", ("txb_LastName", "Karimi"));
         Assert.Contains("تغییرات با موفقیت انجام شد", s.Text("lbl_msg"));
         Assert.Equal("Karimi", Site.Sql("SELECT LastName FROM TAccount WHERE UserName = @u", ("@u", user)));
+    }
+
+    [Theory]
+    [InlineData("en")]
+    [InlineData("fa")]
+    public void SigningInOnTheWayToCheckoutKeepsTheBasket(string lang)
+    {
+        var (_, user) = Register(lang);
+        var name = NewName();
+        var pid = Site.Sql("INSERT INTO TProduct (ShopID, Lang, Name, PPrice, CurrentCount, CheckCount) VALUES (1, @l, @n, 1000, 5, 1); SELECT LAST_INSERT_ID()", ("@l", lang == "en" ? 0 : 1), ("@n", name));
+        var s = new Site();
+        s.Get($"/{lang}/pdetails/{pid}");
+        s.Click("Btn_AddToCart", ("txb_Qty", "1"));
+        s.Get($"/{lang}/vlogin/4");
+        s.Click("ImgBtn_Login", ("txb_User", user), ("txb_Pass", "pass1234"));
+        Assert.Equal($"/{lang}/checkout", s.Url.AbsolutePath);
+        Assert.Contains(name, s.Html);
+        Assert.Equal(Site.Sql("SELECT AccountID FROM TAccount WHERE UserName = @u", ("@u", user)), Site.Sql("SELECT AccountID FROM TCard WHERE ProductID = @p", ("@p", pid)));
     }
 
     [Theory]
@@ -131,7 +151,7 @@ public class MembersTests
         Assert.EndsWith("/" + lang + "/vlogin/3", g.Url.AbsolutePath);
         var (s, user) = Register(lang, "/3");
         s.Click("ImageButton_Next");
-        Assert.EndsWith("/en/ticket", s.Url.AbsolutePath);
+        Assert.EndsWith("/" + lang + "/ticket", s.Url.AbsolutePath);
         s.Get("/" + lang + "/ticket");
         Link(s, "Lb_New");
         s.Click("Btn_SubmitJob", ("txb_Title", "Lamp " + user), ("txb_Comments", "It is dark"), ("Drp_Priority", "2"));

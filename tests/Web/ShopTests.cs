@@ -10,7 +10,7 @@ public class ShopTests
 
     static string Id(string insert, params (string, object)[] a) => Site.Sql(insert + "; SELECT LAST_INSERT_ID()", a);
 
-    // a group (menu type 108) with 7 products of one brand (stock 5, price i*1000), a delivery method with one destination
+    // a group (menu type 108) with 7 products of one brand (stock 5, price i*1000), a delivery method with two destinations
     record Shop(int Lang, string L, string T, string G, string B, string[] P);
     static Shop Catalogue(int lang)
     {
@@ -22,7 +22,8 @@ public class ShopTests
         var p = Enumerable.Range(1, 7).Select(i => Id("INSERT INTO TProduct (ShopID, Lang, ProductGuID, Name, Brand, PPrice, CurrentCount, CheckCount, SmallPic, ShowSelected) " +
             "VALUES (1, @l, @g, @n, @b, @p, 5, 1, 'p.jpg', @s)", ("@l", lang), ("@g", g), ("@n", $"p{i}{t}"), ("@b", b), ("@p", i * 1000), ("@s", i == 1 ? 1 : 0))).ToArray();
         Site.Sql("INSERT INTO TCatg (ShopID, Lang, Type, CategoryName, Status) VALUES (1, @l, 200, @n, 0); " +
-            "INSERT INTO TDelivery (ShopID, Lang, DeliveryName, DeliveryPrice, DeliveryAddress) VALUES (1, @l, @n, 700, 'city')", ("@l", lang), ("@n", "post" + t));
+            "INSERT INTO TDelivery (ShopID, Lang, DeliveryName, DeliveryPrice, DeliveryAddress, Description) VALUES (1, @l, @n, 700, 'city', 'to city'), (1, @l, @n, 900, 'town', 'to town')",
+            ("@l", lang), ("@n", "post" + t));
         return new Shop(lang, lang == 0 ? "en" : "fa", t, g, b, p);
     }
 
@@ -55,6 +56,7 @@ public class ShopTests
         s.Click("Btn_Add");                                               // p7
         s.Get($"/{l}/pdetails/{c.P[1]}");
         Assert.Equal("p2" + c.T, s.Text("lbl_ProductName"));
+        Assert.Contains($"href='/{l}/Url/", s.Text("lbl_nav"));
         Assert.Equal("1", s.Text("lbl_Visit"));
         Assert.Contains("12 kg", s.Html);
         Assert.Contains("p3" + c.T, s.Text("DataList2"));                 // suggestions of the group
@@ -64,7 +66,12 @@ public class ShopTests
         Assert.Contains("lbl_PName\">p2" + c.T, s.Html);
         if (lang == 1) { s.Get("/fa/home"); Assert.Contains($"/fa/pdetails/{c.P[0]}'", s.Text("lbl_scroll")); } // selected products
 
+        var other = Id("INSERT INTO TProduct (ShopID, Lang, Name, PPrice, CurrentCount, CheckCount) VALUES (1, @l, @n, 500, 5, 1)", ("@l", 1 - lang), ("@n", "other" + c.T));
+        s.Get($"/{(lang == 0 ? "fa" : "en")}/pdetails/{other}");
+        s.Click("Btn_AddToCart", ("txb_Qty", "1"));                       // a basket of the other language
+        Assert.Contains("other" + c.T, s.Get($"/{(lang == 0 ? "fa" : "en")}/card"));
         s.Get($"/{l}/card");
+        Assert.DoesNotContain("other" + c.T, s.Html);
         Assert.Equal("۱۱,۰۰۰", s.Text("lbl_TotalCardPrice"));
         s.Get($"/{l}/checkout");
         var gid = s.Text("lbl_OrderNo");
@@ -77,6 +84,7 @@ public class ShopTests
         s.Click(null, ("RB_delivType", "post" + c.T));
         s.Click(null, ("DRP_DelivDetails", "700"));
         Assert.Equal("۷۰۰", s.Text("lbl_DelivPrice"));
+        Assert.Equal("to city", s.Text("lbl_Description"));
         Assert.Equal("۱۳,۷۰۰", s.Text("lbl_TotalCardPrice"));
         var buyer = $"b{c.T}@example.com"; var start = DateTime.UtcNow.AddSeconds(-2);
         var rec = new[] { ("txb_BName", "Ali"), ("Txb_BTel", "0912"), ("Txb_BeMail", buyer), ("Txb_BAddr", "Street 1") };
@@ -92,6 +100,7 @@ public class ShopTests
         if (bySlip) Assert.Contains(gid, s.Text("lbl_msg"));
         Assert.Equal(bySlip ? "3" : "2", Site.Sql("SELECT GROUP_CONCAT(DISTINCT PaymentType) FROM TCard WHERE OrderGID = @g AND Status = 1", ("@g", gid)));
         Assert.Equal("4", Site.Sql("SELECT SUM(Qty) FROM TCard WHERE OrderGID = @g", ("@g", gid)));
+        Assert.Equal("0", Site.Sql("SELECT Status FROM TCard WHERE ProductID = @p", ("@p", other)));
         Assert.Equal("700", Site.Sql("SELECT Price FROM TRecInfo WHERE OrderGID = @g AND eMail = @m", ("@g", gid), ("@m", buyer)));
         Assert.Equal(bySlip ? "1" : "0", Site.Sql("SELECT COUNT(*) FROM TFishPaid WHERE OrderGID = @g AND FishNo = @f", ("@g", gid), ("@f", "77" + c.T)));
         var mails = Mails(start, buyer);

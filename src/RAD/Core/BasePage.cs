@@ -48,6 +48,12 @@ namespace RAD.BaseClass
             base.OnPreLoad(e);
         }
 
+        // Mono writes a multi-line TextBox's value after the indentation of the tables around it, which a browser keeps
+        protected override HtmlTextWriter CreateHtmlTextWriter(TextWriter tw)
+        {
+            return new HtmlTextWriter(tw, string.Empty);
+        }
+
         // Mono: Response.End (and Response.Redirect) aborts the thread while a timeout is possible; the site's code catches
         // that abort (try { Redirect } catch { }), after which Mono now and then fails the request. Without the timeout flag
         // End completes the request instead of aborting, as it does in Mono for asynchronous handlers

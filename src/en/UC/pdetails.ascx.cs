@@ -77,7 +77,7 @@ namespace RAD.en.UC
                         Int64 PID = Convert.ToInt64(this.Page.RouteData.Values["Sel"]);
                         setdetail_Prod(PID);
                     }
-                    else Response.Redirect("/en/home");
+                    else Response.Redirect("/" + getLanguage() + "/home");
                 }
 
             }
@@ -278,7 +278,7 @@ namespace RAD.en.UC
             }
             catch 
             {
-                Response.Redirect("/en/home");
+                Response.Redirect("/" + getLanguage() + "/home");
             }
         }
 
@@ -406,12 +406,12 @@ namespace RAD.en.UC
         private void addHomeNavItem()
         {
             dt = MenuClass.GetAllItemsByType(getLanguageID(), 101).Tables[0];
-            this.lbl_nav.Text = string.Format("<a href='/en/Url/{0}'>{1}</a>", dt.Rows[0]["MenuID"].ToString(), dt.Rows[0]["Text"].ToString()) + this.lbl_nav.Text;
+            this.lbl_nav.Text = string.Format("<a href='/" + getLanguage() + "/Url/{0}'>{1}</a>", dt.Rows[0]["MenuID"].ToString(), dt.Rows[0]["Text"].ToString()) + this.lbl_nav.Text;
         }
 
         private void addOtherItem(string PageName)
         {
-            this.lbl_nav.Text = string.Format(" > <a href='/en/{0}'>{1}</a>", Page.RouteData.Values ["current"].ToString(), PageName) + lbl_nav.Text;
+            this.lbl_nav.Text = string.Format(" > <a href='/" + getLanguage() + "/{0}'>{1}</a>", Page.RouteData.Values ["current"].ToString(), PageName) + lbl_nav.Text;
         }
 
         private int addNavItem(int SelID)
@@ -420,7 +420,7 @@ namespace RAD.en.UC
             {
                 dt = MenuClass.GetMenuByID(getLanguageID(), SelID);
                 if (dt.Rows[0]["type"].ToString() != "101")
-                    this.lbl_nav.Text = string.Format(" > <a href='/en/Url/{0}'>{1}</a>", dt.Rows[0]["MenuID"].ToString(), dt.Rows[0]["Text"].ToString()) + this.lbl_nav.Text;
+                    this.lbl_nav.Text = string.Format(" > <a href='/" + getLanguage() + "/Url/{0}'>{1}</a>", dt.Rows[0]["MenuID"].ToString(), dt.Rows[0]["Text"].ToString()) + this.lbl_nav.Text;
                 return Convert.ToInt32(dt.Rows[0]["ParentID"]);
             }
             catch

@@ -84,26 +84,26 @@ namespace RAD.en.UC
                 if (this.Page.RouteData.Values["Sel"] != null)
                 {
                     if (Convert.ToInt32(this.Page.RouteData.Values["Sel"]) == 0)
-                        Response.Redirect("/en/vbuy");
+                        Response.Redirect("/" + getLanguage() + "/vbuy");
                     else if (Convert.ToInt32(this.Page.RouteData.Values["Sel"]) == 1)
-                        Response.Redirect("/en/home");
+                        Response.Redirect("/" + getLanguage() + "/home");
                     else if (Convert.ToInt32(this.Page.RouteData.Values["Sel"]) == 2)
-                        Response.Redirect("/en/invoice");
+                        Response.Redirect("/" + getLanguage() + "/invoice");
                     else if (Convert.ToInt32(this.Page.RouteData.Values["Sel"]) == 3)
-                        Response.Redirect("/en/ticket");
+                        Response.Redirect("/" + getLanguage() + "/ticket");
                     else if (Convert.ToInt32(this.Page.RouteData.Values["Sel"]) == 4)
                     {
                         cardClass.Update_UserAccountId(CurrentUnknownUID, CurrentUserID, getLanguageID());
-                        Response.Redirect("/en/checkout");
+                        Response.Redirect("/" + getLanguage() + "/checkout");
                     }
                     else if (Convert.ToInt32(this.Page.RouteData.Values["Sel"]) == 5)
-                        Response.Redirect("/en/buy");
+                        Response.Redirect("/" + getLanguage() + "/buy");
                     else if (Convert.ToInt32(this.Page.RouteData.Values["Sel"]) == 6)
                         Response.Redirect("/en/enform");
                 }
                 else
                 {
-                    Response.Redirect("/en/profile");
+                    Response.Redirect("/" + getLanguage() + "/profile");
                 }
             }
             catch { }

@@ -3,7 +3,7 @@
 <asp:MultiView ID="MultiView3" runat="server">
 <asp:View ID="View8" runat="server">
 <table>
-    <tr><td>نام</td><td><asp:TextBox ID="txb_Name" runat="server" /><asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txb_Name" /><asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txb_Name" ValidationExpression="\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*" /><asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="txb_Name" /></td></tr>
+    <tr><td>نام</td><td><asp:TextBox ID="txb_Name" runat="server" /><asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txb_Name" /><asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="txb_Email" ValidationExpression="\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*" /><asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="txb_Email" /></td></tr>
     <tr><td>ایمیل</td><td><asp:TextBox ID="txb_Email" runat="server" /><asp:RequiredFieldValidator ID="RequiredFieldValidator5" runat="server" ControlToValidate="txb_Email" /></td></tr>
     <tr><td>تلفن</td><td><asp:TextBox ID="txb_phone" runat="server" /></td></tr>
     <tr><td>مدرک تحصیلی</td><td><asp:DropDownList ID="Drp_Madrak" runat="server"><asp:ListItem>دیپلم</asp:ListItem><asp:ListItem>فوق دیپلم</asp:ListItem><asp:ListItem>لیسانس</asp:ListItem><asp:ListItem>فوق لیسانس</asp:ListItem><asp:ListItem>دکترا</asp:ListItem></asp:DropDownList></td></tr>

@@ -31,6 +31,7 @@ namespace RAD.BaseClass
             {
                 Response.Cookies["Current_EUser"].Value = value;
                 Response.Cookies["Current_EUser"].Expires = System.DateTime.Now.AddYears(30);
+                Request.Cookies.Set(Response.Cookies["Current_EUser"]); // IIS shows the request a cookie set on the response; Mono does not
             }
         }
 
@@ -52,6 +53,7 @@ namespace RAD.BaseClass
             {
                 Response.Cookies["Current_UnknownUser"].Value = value;
                 Response.Cookies["Current_UnknownUser"].Expires = System.DateTime.Now.AddYears(30);
+                Request.Cookies.Set(Response.Cookies["Current_UnknownUser"]);
             }
         }
 
@@ -96,6 +98,7 @@ namespace RAD.BaseClass
             {
                 Response.Cookies["Current_EUserRole"].Value = value;
                 Response.Cookies["Current_EUserRole"].Expires = System.DateTime.Now.AddYears(30);
+                Request.Cookies.Set(Response.Cookies["Current_EUserRole"]);
             }
         }
 
@@ -133,6 +136,7 @@ namespace RAD.BaseClass
             {
                 Response.Cookies["MyUser_EsName"].Value = value;
                 Response.Cookies["MyUser_EsName"].Expires = System.DateTime.Now.AddYears(30);
+                Request.Cookies.Set(Response.Cookies["MyUser_EsName"]);
             }
         }
         public string CurrentLangAdmin
@@ -153,6 +157,7 @@ namespace RAD.BaseClass
             {
                 Response.Cookies["Current_LaAdmin"].Value = value;
                 Response.Cookies["Current_LaAdmin"].Expires = System.DateTime.Now.AddYears(30);
+                Request.Cookies.Set(Response.Cookies["Current_LaAdmin"]);
             }
         }
 

@@ -324,7 +324,7 @@ namespace RAD.en.UC
                 lbl_DelivPrice.Text = CDate.ChangeStringToMoneyFa("0");
                 if (DRP_DelivDetails.SelectedIndex != 0)
                 {
-                    lbl_Description.Text = delivClass.GetAllDeliveryTypes(getLanguageID()).Rows[DRP_DelivDetails.SelectedIndex - 1]["Description"].ToString();
+                    lbl_Description.Text = delivClass.GetDeliveryTypes_ByName(getLanguageID(), RB_delivType.SelectedValue).Rows[DRP_DelivDetails.SelectedIndex - 1]["Description"].ToString();
                     lbl_DelivPrice.Text = CDate.ChangeStringToMoneyFa(DRP_DelivDetails.SelectedValue);
                 }
                 bindCardGrid();
