@@ -115,7 +115,8 @@ namespace RAD.Dalnetra.UC
 
         }
 
-        private static bool IsImageFileName(string fileName)
+        // the uploads of every screen are kept to these types: pictures, and for attachments the documents and archives below
+        public static bool IsImageFileName(string fileName)
         {
             string ext = Path.GetExtension(fileName);
             if (string.IsNullOrEmpty(ext))
@@ -129,6 +130,12 @@ namespace RAD.Dalnetra.UC
                 }
             }
             return false;
+        }
+
+        public static bool IsAttachmentFileName(string fileName)
+        {
+            string ext = Path.GetExtension(fileName).ToLower();
+            return IsImageFileName(fileName) || Array.IndexOf(new string[] { ".pdf", ".doc", ".docx", ".xls", ".xlsx", ".ppt", ".pptx", ".txt", ".rtf", ".zip", ".rar", ".7z", ".mp3", ".mp4", ".wmv", ".flv", ".swf" }, ext) >= 0;
         }
     }
 }
