@@ -176,69 +176,69 @@ public class CoreObjects
     #region "Integer"
     public static void Integer8Action(string mode, Engine.Launcher launcher)
     {
-        launcher.Drop(sbyte.Parse(mode));
+        launcher.Drop(sbyte.Parse(mode, System.Globalization.CultureInfo.InvariantCulture));
     }
     
     public static void Integer16Action(string mode, Engine.Launcher launcher)
     {
-        launcher.Drop(short.Parse(mode));
+        launcher.Drop(short.Parse(mode, System.Globalization.CultureInfo.InvariantCulture));
     }
     
     public static void Integer32Action(string mode, Engine.Launcher launcher)
     {
-        launcher.Drop(int.Parse(mode));
+        launcher.Drop(int.Parse(mode, System.Globalization.CultureInfo.InvariantCulture));
     }
     
     public static void Integer64Action(string mode, Engine.Launcher launcher)
     {
-        launcher.Drop(long.Parse(mode));
+        launcher.Drop(long.Parse(mode, System.Globalization.CultureInfo.InvariantCulture));
     }
     
     public static void IntegerAutoAction(string mode, Engine.Launcher launcher)
     {
-        launcher.Drop(IntPtr.Parse(mode));
+        launcher.Drop(IntPtr.Parse(mode, System.Globalization.CultureInfo.InvariantCulture));
     }
     
     public static void IntegerB8Action(string mode, Engine.Launcher launcher)
     {
-        launcher.Drop(byte.Parse(mode));
+        launcher.Drop(byte.Parse(mode, System.Globalization.CultureInfo.InvariantCulture));
     }
     
     public static void IntegerB16Action(string mode, Engine.Launcher launcher)
     {
-        launcher.Drop(ushort.Parse(mode));
+        launcher.Drop(ushort.Parse(mode, System.Globalization.CultureInfo.InvariantCulture));
     }
     
     public static void IntegerB32Action(string mode, Engine.Launcher launcher)
     {
-        launcher.Drop(uint.Parse(mode));
+        launcher.Drop(uint.Parse(mode, System.Globalization.CultureInfo.InvariantCulture));
     }
     
     public static void IntegerB64Action(string mode, Engine.Launcher launcher)
     {
-        launcher.Drop(ulong.Parse(mode));
+        launcher.Drop(ulong.Parse(mode, System.Globalization.CultureInfo.InvariantCulture));
     }
     
     public static void IntegerBAutoAction(string mode, Engine.Launcher launcher)
     {
-        launcher.Drop(UIntPtr.Parse(mode));
+        launcher.Drop(UIntPtr.Parse(mode, System.Globalization.CultureInfo.InvariantCulture));
     }
     #endregion
     
     #region "Float"
     public static void Decimal4Action(string mode, Engine.Launcher launcher)
     {
-        launcher.Drop(float.Parse(mode));
+        launcher.Drop(float.Parse(mode, System.Globalization.CultureInfo.InvariantCulture));
     }
     
     public static void Decimal8Action(string mode, Engine.Launcher launcher)
     {
-        launcher.Drop(double.Parse(mode));
+        launcher.Drop(double.Parse(mode, System.Globalization.CultureInfo.InvariantCulture));
     }
     
     public static void Decimal16Action(string mode, Engine.Launcher launcher)
     {
-        launcher.Drop(decimal.Parse(mode));
+        launcher.Drop(decimal.Parse(mode, System.Globalization.CultureInfo.InvariantCulture));
     }
     #endregion
     

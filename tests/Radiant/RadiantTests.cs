@@ -138,6 +138,23 @@ public class RadiantTests : IDisposable
                 + "    \"a\" == \"a\", 2 != 2, !(2 < 1) && 1 >= 1 || false, 1.5, \"x\\ey\\sz\")"));
     }
 
+    [Theory]
+    [InlineData("de-DE")]
+    [InlineData("fa-IR")]
+    public void NumberLiteralsReadTheSameInACultureWithOtherSeparatorsAndSigns(string culture)
+    {
+        System.Globalization.CultureInfo current = System.Globalization.CultureInfo.CurrentCulture;
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo(culture);
+        try
+        {
+            Assert.Equal(new[] { "3", "3" }, Run("", "print(1.5 * 2, -2 + 5)"));
+        }
+        finally
+        {
+            System.Globalization.CultureInfo.CurrentCulture = current;
+        }
+    }
+
     [Fact]
     public void IfElseWhileActionsConstructorsAndAssignmentsRun()
     {
