@@ -242,7 +242,7 @@ public class SubVariables: Addon
 
     public object? Get(string key)
     {
-        foreach (var v in Variables)
+        foreach (var v in Enumerable.Reverse(Variables))
         {
             if (v.TryGetValue(key, out var i))
                 return i;
@@ -253,7 +253,7 @@ public class SubVariables: Addon
     
     public void Set(string key, object value)
     {
-        foreach (var v in Variables)
+        foreach (var v in Enumerable.Reverse(Variables))
             if (v.ContainsKey(key))
             {
                 v[key] = value;
@@ -265,7 +265,7 @@ public class SubVariables: Addon
 
     public void Soa(string key, object value)
     {
-        foreach (var v in Variables)
+        foreach (var v in Enumerable.Reverse(Variables))
             if (v.ContainsKey(key))
             {
                 v[key] = value;

@@ -168,6 +168,13 @@ public class RadiantTests : IDisposable
                 + "print(\"http://x\") // not part of the string"));
     }
 
+    [Fact]
+    public void AnActionsParameterHidesTheCallersLocalOfTheSameName()
+    {
+        Assert.Equal(new[] { "6", "1" },
+            Run("    public show = (a){\n        a = a + 1\n        print(a)\n    }", "object a = 1\nshow(5)\nprint(a)"));
+    }
+
     [Theory]
     [InlineData("print(out:)", "[TW0011]")]
     [InlineData("print(:x)", "[TW0012]")]
