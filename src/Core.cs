@@ -270,7 +270,7 @@ public class CoreObjects
     
     public static void BoolAction(string mode, Engine.Launcher launcher)
     {
-        launcher.Drop(string.IsNullOrEmpty(mode));
+        launcher.Drop(string.IsNullOrEmpty(mode) || mode == "true");
     }
     
     public static void uObjectAction(string mode, Engine.Launcher launcher)

@@ -175,6 +175,22 @@ public class RadiantTests : IDisposable
             Run("    public show = (a){\n        a = a + 1\n        print(a)\n    }", "object a = 1\nshow(5)\nprint(a)"));
     }
 
+    // runs a hand-written Build/hand.rad whose main runs the given commands
+    static string RunRad(string main)
+    {
+        Directory.CreateDirectory("Build");
+        File.WriteAllText(Path.Combine("Build", "hand.rad"), "open:type program\ndrop:string open:frame \\n" + main.Replace("\n", "\\n")
+            + "\\nclose:frame \ndrop:action \nengine:[U]obj main\nclose:type ");
+        return Rad("run", "hand.rad").Replace("Running: " + Path.Combine(Directory.GetCurrentDirectory(), "Build", "hand.rad") + "\n", "");
+    }
+
+    [Fact]
+    public void BoolLiteralsOfARadFileRun()
+    {
+        Assert.Equal("True\nTrue\nFalse\n", RunRad("drop:bool true\nengine:[O]get print\ntask:invoke \ndrop:bool \nengine:[O]get print\ntask:invoke \n"
+            + "drop:bool false\nengine:[O]get print\ntask:invoke "));
+    }
+
     [Theory]
     [InlineData("print(out:)", "[TW0011]")]
     [InlineData("print(:x)", "[TW0012]")]
