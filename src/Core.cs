@@ -518,7 +518,7 @@ public class CoreObjects
     {
         foreach (var r in replaces)
         {
-            mode = mode.Replace(r.Key, r.Value);
+            mode = mode.Replace("\\"+r.Key, r.Value);
         }
         launcher.Drop(mode);
     }

@@ -191,6 +191,13 @@ public class RadiantTests : IDisposable
             + "drop:bool false\nengine:[O]get print\ntask:invoke "));
     }
 
+    [Fact]
+    public void CharLiteralsOfARadFileKeepTheirLetterAndReadTheirEscapes()
+    {
+        Assert.Equal("n\ne\n,\n", RunRad("drop:char n\nengine:[O]get print\ntask:invoke \ndrop:char e\nengine:[O]get print\ntask:invoke \n"
+            + "drop:char \\s\nengine:[O]get print\ntask:invoke "));
+    }
+
     [Theory]
     [InlineData("print(out:)", "[TW0011]")]
     [InlineData("print(:x)", "[TW0012]")]
