@@ -89,9 +89,10 @@ public class ListPackage
 
     public static void RandSort(Engine.Launcher launcher)
     {
-        List<object> target = (List<object>)((Dictionary<string, object>)launcher.Target(1))["content"]!;
+        var list = (Dictionary<string, object>)launcher.Target(1);
+        List<object> target = (List<object>)list["content"]!;
         target = target.OrderBy(x => random.Next()).ToList();
-        ((Dictionary<string, object>)launcher.Target(1))["content"] = target;
+        list["content"] = target;
     }
 
     public static void RandItem(Engine.Launcher launcher)

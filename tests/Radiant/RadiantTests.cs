@@ -130,6 +130,14 @@ public class RadiantTests : IDisposable
     }
 
     [Fact]
+    public void RandSortShufflesTheListItIsCalledOn()
+    {
+        string[] lines = Run("    object l = new list()",
+            "l.add>(1)\nl.add>(2)\nl.add>(3)\nl.add>(4)\nl.rand_sort>()\nforeach(l<:i){\n    print(i)\n}\nprint(\"done\")");
+        Assert.Equal(new[] { "1", "2", "3", "4", "done" }, lines.Order());
+    }
+
+    [Fact]
     public void ArithmeticKeepsPrecedenceAssociativityAndValueComparison()
     {
         Assert.Equal(new[] { "5", "7", "9", "-6", "3", "3", "a1", "True", "False", "True", "1.5", "x;y,z" },
