@@ -101,6 +101,11 @@ public class RadiantTests : IDisposable
         Assert.Contains("Build successful!", Rad("build"));
         Assert.Equal("open:type hello\ndrop:string open:frame \\n\\nclose:frame \ndrop:action \nengine:[U]obj main\nclose:type ",
             File.ReadAllText(Path.Combine("Build", "prog.rad")));
+        // an existing file keeps its code
+        File.AppendAllText("hello.tw", "// mine\n");
+        Assert.Contains("File 'hello.tw' already exists.", Rad("code", "hello"));
+        Assert.Contains("File 'hello.tw' already exists.", Rad("code", "hello.tw"));
+        Assert.EndsWith("}\r\n// mine\n", File.ReadAllText("hello.tw"));
     }
 
     [Fact]

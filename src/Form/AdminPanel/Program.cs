@@ -195,6 +195,11 @@ namespace Radiant
         public static void Code(string fileName)
         {
             string filePath = Path.Combine(Directory.GetCurrentDirectory(), fileName + (fileName.EndsWith(".tw") ? "" : ".tw"));
+            if (File.Exists(filePath))
+            {
+                Console.WriteLine($"File '{Path.GetFileName(filePath)}' already exists.");
+                return;
+            }
             File.Create(filePath).Close();
             string shortName = fileName;
             if (shortName.EndsWith(".tw"))
