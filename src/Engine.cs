@@ -126,7 +126,7 @@ public class Engine : Dictionary<string, System.Action<string,Engine.Launcher>>
             }
         }
 
-        public async void Multi(string codes)
+        public void Multi(string codes)
         {
             if (Commands.Count > 0)
                 WaitCommands = Commands;

@@ -228,6 +228,15 @@ public class RadiantTests : IDisposable
     }
 
     [Fact]
+    public void AnErrorWhileRunningIsReportedAndStopsTheProgram()
+    {
+        string[] lines = Run("    object l = new list()", "print(\"a\")\nprint(l.get>(5))\nprint(\"b\")");
+        Assert.Equal(2, lines.Length);
+        Assert.Equal("a", lines[0]);
+        Assert.StartsWith("Error during execution: Index was out of range.", lines[1]);
+    }
+
+    [Fact]
     public void ATypeWithoutANameIsAnError()
     {
         Rad("code", "");
