@@ -162,7 +162,9 @@ public class ContentAdminTests
     {
         var m = new Site();
         var user = "member" + U();
-        m.Cookie("Current_EUser", "1"); m.Cookie("MyUser_EsName", user); m.Cookie("Current_EUserRole", "3");
+        Site.Sql("INSERT INTO TAccount (ShopID, Lang, UserName, Password, Role) VALUES (1, 1, @u, 'pass1234', '3')", ("@u", user));
+        m.Get("/fa/vlogin");
+        m.Click("ImgBtn_Login", ("txb_User", user), ("txb_Pass", "pass1234"));
         m.Get("/fa/ticket");
         Link(m, "Lb_New");
         m.Click("Btn_SubmitJob", ("txb_Title", "Help " + user), ("txb_Comments", "late order"), ("Drp_Priority", "1"));

@@ -29,11 +29,14 @@ public class ContentTests
             .Select(x => Encoding.UTF8.GetString(Convert.FromBase64String(x.Groups[1].Value)))))
         .Where(m => m.Contains(marker)).ToArray();
 
-    // a signed-in member of group 3 (the front end keeps the sign-in in plain cookies)
+    // a member of group 3, signed in on the sign-in page
     static Site Member()
     {
+        var user = "member" + U();
+        Site.Sql("INSERT INTO TAccount (ShopID, Lang, UserName, Password, Role) VALUES (1, 0, @u, 'pass1234', '3')", ("@u", user));
         var s = new Site();
-        s.Cookie("Current_EUser", "1"); s.Cookie("MyUser_EsName", "member"); s.Cookie("Current_EUserRole", "3");
+        s.Get("/en/vlogin");
+        s.Click("ImgBtn_Login", ("txb_User", user), ("txb_Pass", "pass1234"));
         return s;
     }
 

@@ -12,6 +12,17 @@ namespace RAD.BaseClass
 {
     public class UnSecureForm : ContentBase
     {
+        // the member's cookies (id, role, user name) carry their value signed and encrypted with the machine key, for the cookie's
+        // name alone: a value the site did not write there reads as no value (signed out)
+        static string Protect(string cookieName, string value)
+        {
+            return HttpServerUtility.UrlTokenEncode(MachineKey.Protect(System.Text.Encoding.UTF8.GetBytes(value), cookieName));
+        }
+
+        static string Unprotect(string cookieName, string value)
+        {
+            return System.Text.Encoding.UTF8.GetString(MachineKey.Unprotect(HttpServerUtility.UrlTokenDecode(value), cookieName));
+        }
 
         public string CurrentUserID
         {
@@ -19,7 +30,7 @@ namespace RAD.BaseClass
             {
                 try
                 {
-                    return  Request.Cookies["Current_EUser"].Value;
+                    return Unprotect("Current_EUser", Request.Cookies["Current_EUser"].Value);
                 }
                 catch
                 {
@@ -29,7 +40,7 @@ namespace RAD.BaseClass
 
             set
             {
-                Response.Cookies["Current_EUser"].Value = value;
+                Response.Cookies["Current_EUser"].Value = Protect("Current_EUser", value);
                 Response.Cookies["Current_EUser"].Expires = System.DateTime.Now.AddYears(30);
                 Request.Cookies.Set(Response.Cookies["Current_EUser"]); // IIS shows the request a cookie set on the response; Mono does not
             }
@@ -86,7 +97,7 @@ namespace RAD.BaseClass
             {
                 try
                 {
-                    return Request.Cookies["Current_EUserRole"].Value;
+                    return Unprotect("Current_EUserRole", Request.Cookies["Current_EUserRole"].Value);
                 }
                 catch
                 {
@@ -96,7 +107,7 @@ namespace RAD.BaseClass
 
             set
             {
-                Response.Cookies["Current_EUserRole"].Value = value;
+                Response.Cookies["Current_EUserRole"].Value = Protect("Current_EUserRole", value);
                 Response.Cookies["Current_EUserRole"].Expires = System.DateTime.Now.AddYears(30);
                 Request.Cookies.Set(Response.Cookies["Current_EUserRole"]);
             }
@@ -124,7 +135,7 @@ namespace RAD.BaseClass
             {
                 try
                 {
-                    return Request.Cookies["MyUser_EsName"].Value;
+                    return Unprotect("MyUser_EsName", Request.Cookies["MyUser_EsName"].Value);
                 }
                 catch
                 {
@@ -134,7 +145,7 @@ namespace RAD.BaseClass
 
             set
             {
-                Response.Cookies["MyUser_EsName"].Value = value;
+                Response.Cookies["MyUser_EsName"].Value = Protect("MyUser_EsName", value);
                 Response.Cookies["MyUser_EsName"].Expires = System.DateTime.Now.AddYears(30);
                 Request.Cookies.Set(Response.Cookies["MyUser_EsName"]);
             }
