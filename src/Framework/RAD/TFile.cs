@@ -51,6 +51,8 @@ namespace RAD
 
         public void Insert_Items(FileUpload fu1, string path, string Version, string FileTitle, string OS,string Type, long ProductID)
         {
+            if (!RAD.Dalnetra.UC.settingcms.IsAttachmentFileName(fu1.PostedFile.FileName))
+                throw new ArgumentException("This file type is not allowed: " + fu1.PostedFile.FileName);
             string filename = Guid.NewGuid().ToString().Substring(0, 7) + Path.GetExtension(fu1.PostedFile.FileName);
             string fileSize = (fu1.PostedFile.ContentLength / 1000).ToString() + " KB";
 
