@@ -36,6 +36,10 @@ BEGIN
       AND p.DateFrom <= DateTo AND DATE_ADD(p.DateTo, INTERVAL 1 DAY) > DateTo ORDER BY p.PollID DESC LIMIT 1;
   ELSEIF OperationType = 8 THEN
     SELECT p.* FROM TPoll p WHERE p.Lang = Lang AND p.ShopID = ShopID ORDER BY p.PollID DESC;
+  ELSEIF OperationType = 9 THEN
+    UPDATE TPoll p SET p.CountAnswer1 = CountAnswer1, p.CountAnswer2 = CountAnswer2, p.CountAnswer3 = CountAnswer3, p.CountAnswer4 = CountAnswer4, p.CountAnswer5 = CountAnswer5,
+      p.CountAnswer6 = CountAnswer6, p.CountAnswer7 = CountAnswer7, p.CountAnswer8 = CountAnswer8, p.CountAnswer9 = CountAnswer9, p.CountAnswer10 = CountAnswer10
+    WHERE p.PollID = PollID;
   END IF;
 END;;
 DELIMITER ;

@@ -82,7 +82,7 @@ namespace RAD
         public void Update_PollVoting(int id, int CountAnswer1, int CountAnswer2, int CountAnswer3, int CountAnswer4, int CountAnswer5, int CountAnswer6, int CountAnswer7, int CountAnswer8, int CountAnswer9, int CountAnswer10)
         {
             SqlParameter[] Param = new SqlParameter[12];
-            Param[0] = dal.MakeParam("@OperationType", SqlDbType.Int, 8, null);
+            Param[0] = dal.MakeParam("@OperationType", SqlDbType.Int, 9, null);
             Param[1] = dal.MakeParam("@PollID", SqlDbType.Int, id, null);
             Param[2] = dal.MakeParam("@CountAnswer1", SqlDbType.Int, CountAnswer1, null);
             Param[3] = dal.MakeParam("@CountAnswer2", SqlDbType.Int, CountAnswer2, null);
