@@ -20,6 +20,10 @@ BEGIN
       INSERT INTO TRecInfo (ShopID, Lang, OrderGID, RecInfo, eMail, Tel, Address, Name, Price)
       VALUES (ShopID, Lang, OrderGID, RecInfo, eMail, Tel, Address, Name, Price);
     END IF;
+  ELSEIF OperationType = 2 THEN
+    DELETE r FROM TRecInfo r WHERE r.Id = Id;
+  ELSEIF OperationType = 3 THEN
+    SELECT r.* FROM TRecInfo r WHERE r.Id = Id;
   ELSEIF OperationType = 7 THEN
     -- read only: opening an order shows its recipient and keeps it
     SELECT r.* FROM TRecInfo r WHERE r.OrderGID = OrderGID AND r.ShopID = ShopID ORDER BY r.Id DESC;

@@ -63,7 +63,7 @@ namespace RAD
             SqlParameter[] parms = new SqlParameter[2];
             parms[0] = dal.MakeParam("@OperationType", SqlDbType.Int, 2, null);
             parms[1] = dal.MakeParam("@Id", SqlDbType.Int, Id, null);
-            dal.ExecSp("SP_TCatg", parms);	
+            dal.ExecSp("SP_TRecInfo", parms);	
         }
 
         public DataTable SelectById(int Id)
@@ -71,7 +71,7 @@ namespace RAD
             SqlParameter[] parms = new SqlParameter[2];
             parms[0] = dal.MakeParam("@OperationType", SqlDbType.Int, 3, null);
             parms[1] = dal.MakeParam("@Id", SqlDbType.Int, Id, null);
-            return dal.ExecSpDt("SP_TCatg", parms);
+            return dal.ExecSpDt("SP_TRecInfo", parms);
         }
 
         public void UpdateNameById(int Id, String OrderGID, String RecInfo, String eMail, String Tel, String Address, Int32 Lang, String Name, Int64 Price)
