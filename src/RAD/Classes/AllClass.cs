@@ -37,7 +37,7 @@ namespace RAD
             if (months == 1)
             {
                 a = days;
-                if (years == 2005 || years == 2009 || years == 2013 || years == 2017 || years == 2021)
+                if (DateTime.IsLeapYear(years - 1))
                 {
                     a = a + 1;
 
@@ -46,7 +46,7 @@ namespace RAD
             else if (months == 2)
             {
                 a = 31 + days;
-                if (years == 2005 || years == 2009 || years == 2013 || years == 2017 || years == 2021)
+                if (DateTime.IsLeapYear(years - 1))
                 {
                     a = a + 1;
 
@@ -55,7 +55,7 @@ namespace RAD
             else if (months == 3)
             {
                 a = 59 + days;
-                if ((years == 2005 || years == 2009 || years == 2013 || years == 2017 || years == 2021)
+                if (DateTime.IsLeapYear(years - 1)
                     && a < 80)
                 {
                     a = a + 1;
@@ -67,7 +67,7 @@ namespace RAD
                         a = -1;
                     }
                 }
-                if (years == 2004 || years == 2008 || years == 2012 || years == 2016 || years == 2020)
+                if (DateTime.IsLeapYear(years))
                 {
                     a = a + 1;
                 }
@@ -75,7 +75,7 @@ namespace RAD
             else if (months == 4)
             {
                 a = 90 + days;
-                if (years == 2004 || years == 2008 || years == 2012 || years == 2016 || years == 2020)
+                if (DateTime.IsLeapYear(years))
                 {
                     a = a + 1;
 
@@ -84,7 +84,7 @@ namespace RAD
             else if (months == 5)
             {
                 a = 120 + days;
-                if (years == 2004 || years == 2008 || years == 2012 || years == 2016 || years == 2020)
+                if (DateTime.IsLeapYear(years))
                 {
                     a = a + 1;
 
@@ -93,7 +93,7 @@ namespace RAD
             else if (months == 6)
             {
                 a = 151 + days;
-                if (years == 2004 || years == 2008 || years == 2012 || years == 2016 || years == 2020)
+                if (DateTime.IsLeapYear(years))
                 {
                     a = a + 1;
 
@@ -102,7 +102,7 @@ namespace RAD
             else if (months == 7)
             {
                 a = 181 + days;
-                if (years == 2004 || years == 2008 || years == 2012 || years == 2016 || years == 2020)
+                if (DateTime.IsLeapYear(years))
                 {
                     a = a + 1;
 
@@ -111,7 +111,7 @@ namespace RAD
             else if (months == 8)
             {
                 a = 212 + days;
-                if (years == 2004 || years == 2008 || years == 2012 || years == 2016 || years == 2020)
+                if (DateTime.IsLeapYear(years))
                 {
                     a = a + 1;
 
@@ -120,7 +120,7 @@ namespace RAD
             else if (months == 9)
             {
                 a = 243 + days;
-                if (years == 2004 || years == 2008 || years == 2012 || years == 2016 || years == 2020)
+                if (DateTime.IsLeapYear(years))
                 {
                     a = a + 1;
 
@@ -129,7 +129,7 @@ namespace RAD
             else if (months == 10)
             {
                 a = 273 + days;
-                if (years == 2004 || years == 2008 || years == 2012 || years == 2016 || years == 2020)
+                if (DateTime.IsLeapYear(years))
                 {
                     a = a + 1;
 
@@ -138,7 +138,7 @@ namespace RAD
             else if (months == 11)
             {
                 a = 304 + days;
-                if (years == 2004 || years == 2008 || years == 2012 || years == 2016 || years == 2020)
+                if (DateTime.IsLeapYear(years))
                 {
                     a = a + 1;
 
@@ -147,7 +147,7 @@ namespace RAD
             else if (months == 12)
             {
                 a = 334 + days;
-                if (years == 2004 || years == 2008 || years == 2012 || years == 2016 || years == 2020)
+                if (DateTime.IsLeapYear(years))
                 {
                     a = a + 1;
 
@@ -208,7 +208,7 @@ namespace RAD
                     months = months + 1;
                 }
             }
-            strDate = PersianNumber(days.ToString()) + " / " + PersianNumber(months.ToString()) + " / " + PersianNumber(years.ToString());
+            strDate = years.ToString() + "/" + months.ToString() + "/" + days.ToString();
             return strDate;
         }
         public string Year()
