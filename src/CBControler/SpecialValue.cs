@@ -25,7 +25,8 @@ namespace RAD
             Param[0] = dal.MakeParam("@OperationType", SqlDbType.Int, 3, null);
             Param[1] = dal.MakeParam("@SpecialID", SqlDbType.Int, SpecialID, null);
             Param[2] = dal.MakeParam("@ItemID", SqlDbType.Int, ItemID, null);
-            return dal.ExecSpDt("SP_TSpecialValue", Param).Rows[0]["Value"].ToString();
+            DataTable values = dal.ExecSpDt("SP_TSpecialValue", Param);
+            return values.Rows.Count == 0 ? "" : values.Rows[0]["Value"].ToString();
 
         }
         public void Update_Value(int SpecialID, int ItemID, string Value)
