@@ -21,7 +21,7 @@ namespace RAD
                 for (int c = 0; c < table.Columns.Count; c++)
                 {
                     object value = table.Rows[r][c];
-                    if (value is string || value == System.DBNull.Value)
+                    if (value is string || value is System.DateTime || value == System.DBNull.Value)
                         row.CreateCell(c).SetCellValue(value.ToString());
                     else
                         row.CreateCell(c).SetCellValue(System.Convert.ToDouble(value));
