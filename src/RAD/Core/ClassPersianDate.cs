@@ -10,7 +10,8 @@ namespace RAD
         public string persianCal()
         {
             PersianCalendar pc = new PersianCalendar();
-            return pc.GetYear(DateTime.Now) + "/" + pc.GetMonth(DateTime.Now) + "/" + pc.GetDayOfMonth(DateTime.Now);
+            DateTime now = DateTime.Now;
+            return pc.GetYear(now) + "/" + pc.GetMonth(now) + "/" + pc.GetDayOfMonth(now);
         }
     }
 }
