@@ -175,7 +175,7 @@ public class Site
         return Send(new HttpRequestMessage(HttpMethod.Post, new Uri(Url, action)) { Content = content });
     }
 
-    /// <summary>Sets a cookie in this browser (the front end keeps a member's sign-in in plain cookies: Current_EUser, MyUser_EsName, Current_EUserRole).</summary>
+    /// <summary>Sets a cookie in this browser (the admin's language, Current_LaAdmin; a member's cookies are written protected by the site, so members sign in on vlogin).</summary>
     public void Cookie(string name, string value) =>
         ((HttpClientHandler)typeof(HttpMessageInvoker).GetField("_handler", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)!.GetValue(http)!)
             .CookieContainer.Add(new Uri(Base), new System.Net.Cookie(name, value));
