@@ -8,6 +8,9 @@ public class CatalogueTests
     const string Added = "ثبت با موفقیت انجام شد", Saved = "تغییرات با موفقیت انجام گردید", NoneChosen = "موردی انتخاب نشده است";
     static readonly byte[] Png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAQAAAACCAIAAADwyuo0AAAAEElEQVR4nGM4wcUFRwzIHABfagbhiIfHegAAAABJRU5ErkJggg==");
 
+    static readonly byte[] Txt = "plain notes"u8.ToArray();
+    static bool Stored(string folder, string end) => Directory.GetFiles(Path.Combine(Site.Root, "web", folder), "*" + end).Length > 0;
+
     static string T() => Guid.NewGuid().ToString("N")[..8];
     static string Id(string insert, params (string, object)[] a) => Site.Sql(insert + "; SELECT LAST_INSERT_ID()", a);
     static string Group(string t, int type = 108) =>
@@ -68,6 +71,8 @@ public class CatalogueTests
         Assert.StartsWith("p" + t, s.Text("lbl_GallProdName"));
         s.Click("Btn_InsertGallery");
         Assert.Equal("لطفا ابتدا عكس جدید را انتخاب نمائید", Msg(s));
+        s.Upload("Btn_InsertGallery", "FileUpload4", "g" + t + ".txt", Txt);   // a gallery holds pictures
+        Assert.False(Stored("smallpic", "g" + t + ".txt"));
         s.Upload("Btn_InsertGallery", "FileUpload4", "g.png", Png, ("txb_GallDesc", "side view"));
         Assert.Contains("side view", s.Html);
         Assert.Equal(System.Net.HttpStatusCode.OK, s.Answer(Site.Sql("SELECT SmallPic FROM TProdGall WHERE ProductID = " + pid)));
@@ -133,6 +138,12 @@ public class CatalogueTests
         Assert.Contains("br" + t, s.Html);
         var id = Site.Sql("SELECT id FROM TBrands WHERE Name = @n", ("@n", "br" + t));
         Assert.Equal(System.Net.HttpStatusCode.OK, s.Answer(Site.Sql("SELECT SmallPic FROM TBrands WHERE id = " + id)));
+        s.PostBack(Link(s, "LinkButton1"), null);
+        s.Upload("Btn_Insert", "FileUpload1", "logo.txt", Txt, ("txb_Name", "brt" + t));   // a logo is a picture
+        Assert.Equal("0", Site.Sql("SELECT COUNT(*) FROM TBrands WHERE Name = @n", ("@n", "brt" + t)));
+        s.Get("/Dalnetra/Default.aspx?current=Brands&adhgsfdid=" + id);
+        s.Upload("Btn_Update", "FileUpload2", "logo.txt", Txt);
+        Assert.EndsWith("logo.png", Site.Sql("SELECT SmallPic FROM TBrands WHERE id = " + id));
         s.Get("/Dalnetra/Default.aspx?current=Brands&adhgsfdid=" + id);
         s.Click("Btn_Update", ("txb_EName", "br2" + t));
         Assert.Equal("تغییرات با موفقیت انجام شد", Msg(s));
@@ -200,6 +211,8 @@ public class CatalogueTests
         Assert.True(at > 0);
         now.CopyTo(xls, at);
         s.PostBack(Link(s, "Lb_View_Upload"), null);
+        s.Upload("Btn_Update", "FileUpload1", "prices" + t + ".txt", Txt);   // the import reads .xls only
+        Assert.False(Stored("files", "prices" + t + ".txt"));
         s.Upload("Btn_Update", "FileUpload1", name, xls);
         Assert.Contains("تعداد موفق : 1 مورد", Msg(s));
         Assert.Equal("7654321", Site.Sql("SELECT PPrice FROM TProduct WHERE ProductID = " + pid));
@@ -227,6 +240,8 @@ public class CatalogueTests
         s.Click("ImgBtn_NewProdHere");
         s.Upload("Btn_Insert", "FileUpload1", "p.png", Png, ("txb_PName", "x" + t), ("txb_NewImgW", ""));
         Assert.Equal("عرض عکس جهت تغییر سایز ، نا معتبر می باشد", Msg(s));
+        s.Upload("Btn_Insert", "FileUpload1", "p" + t + ".txt", Txt, ("txb_PName", "x" + t), ("txb_NewImgW", "100"));   // a product picture is a picture
+        Assert.False(Stored("smallpic", "p" + t + ".txt"));
         s.Get("/Dalnetra/Default.aspx?current=Brands&adhgsfdid=0");
         Assert.Equal("Invalid Input", Msg(s));
         s.Get("/Dalnetra/Default.aspx?current=DelivType");

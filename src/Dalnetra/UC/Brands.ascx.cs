@@ -76,7 +76,12 @@ namespace RAD.Dalnetra.UC
                 string Filename = "nopic_brands.jpg";
                 if (FileUpload1.HasFile)
                 {
-                    Filename = "Br_" + System.DateTime.Now.DayOfYear.ToString() + System.DateTime.Now.Millisecond.ToString() + System.DateTime.Now.Minute.ToString() + FileUpload1.FileName;
+                    Filename = "Br_" + System.DateTime.Now.DayOfYear.ToString() + System.DateTime.Now.Millisecond.ToString() + System.DateTime.Now.Minute.ToString() + System.IO.Path.GetFileName(FileUpload1.FileName);
+                    if (!settingcms.IsImageFileName(Filename))
+                    {
+                        ShowMessage("بروز خطا", MessageType.Error);
+                        return;
+                    }
                     FileUpload1.SaveAs(Server.MapPath("../eimg/") + Filename);
                 } 
                 AdsClass.Insert_NewBrands(Filename,txb_Name.Text, Convert.ToInt32(CurrentLangAdmin),Convert.ToInt32(Ch_Status.Checked));             
@@ -93,7 +98,12 @@ namespace RAD.Dalnetra.UC
                 string Filename = lbl_HidImgUrl.Text;
                 if (FileUpload2.HasFile)
                 {
-                    Filename = "Br_" + System.DateTime.Now.DayOfYear.ToString() + System.DateTime.Now.Millisecond.ToString() + System.DateTime.Now.Minute.ToString() + FileUpload2.FileName;
+                    Filename = "Br_" + System.DateTime.Now.DayOfYear.ToString() + System.DateTime.Now.Millisecond.ToString() + System.DateTime.Now.Minute.ToString() + System.IO.Path.GetFileName(FileUpload2.FileName);
+                    if (!settingcms.IsImageFileName(Filename))
+                    {
+                        ShowMessage("بروز خطا", MessageType.Error);
+                        return;
+                    }
                     FileUpload2.SaveAs(Server.MapPath("../eimg/") + Filename);
                 }
                 AdsClass.Update_Brand_Items(Filename,txb_EName.Text, Convert.ToInt32(lbl_HidID.Text), Convert.ToInt32(CurrentLangAdmin), Convert.ToInt32(Ch_StatusE.Checked));               

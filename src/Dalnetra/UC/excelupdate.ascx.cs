@@ -115,7 +115,12 @@ namespace RAD.Dalnetra.UC
             try
             {
                 string PathUpLoad = Server.MapPath("~/files/");
-                string fname = "Up_" + FileUpload1.FileName;
+                string fname = "Up_" + System.IO.Path.GetFileName(FileUpload1.FileName);
+                if (System.IO.Path.GetExtension(fname).ToLower() != ".xls")
+                {
+                    ShowMessage("بروز خطا", MessageType.Error);
+                    return;
+                }
                 FileUpload1.SaveAs(PathUpLoad + fname);
                 DataTable myTable = GetTable(fname, PathUpLoad);
                 int cntE = 0;

@@ -779,10 +779,21 @@ namespace RAD.Dalnetra.UC
 
                     string SaveLocation = Server.MapPath("../smallpic/");
 
+                    if (FileUpload3.HasFile && !settingcms.IsAttachmentFileName(FileUpload3.FileName))
+                    {
+                        ShowMessage("بروز خطا", MessageType.Error);
+                        return;
+                    }
+
                     if (FileUpload1.HasFile)
                     {
                         SmallPic = "P_" + DateTime.Now.DayOfYear.ToString() + DateTime.Now.Millisecond.ToString() +
-                            DateTime.Now.Minute.ToString() + FileUpload1.FileName;
+                            DateTime.Now.Minute.ToString() + System.IO.Path.GetFileName(FileUpload1.FileName);
+                        if (!settingcms.IsImageFileName(SmallPic))
+                        {
+                            ShowMessage("بروز خطا", MessageType.Error);
+                            return;
+                        }
 
                         if (Ch_Resize.Checked == true)
                         {
@@ -813,7 +824,7 @@ namespace RAD.Dalnetra.UC
                     {
                         FileAttached = DateTime.Now.DayOfYear.ToString() +
                             DateTime.Now.Millisecond.ToString() + DateTime.Now.Minute.ToString() +
-                            "_" + FileUpload3.FileName;
+                            "_" + System.IO.Path.GetFileName(FileUpload3.FileName);
                         FileUpload3.SaveAs(Server.MapPath("../files/") + FileAttached);
                     }
 
@@ -865,10 +876,21 @@ namespace RAD.Dalnetra.UC
 
                     string SaveLocation = Server.MapPath("../smallpic/");
 
+                    if (FileUpload3.HasFile && !settingcms.IsAttachmentFileName(FileUpload3.FileName))
+                    {
+                        ShowMessage("بروز خطا", MessageType.Error);
+                        return;
+                    }
+
                     if (FileUpload1.HasFile)
                     {
                         SmallPic = "P_" + DateTime.Now.DayOfYear.ToString() + DateTime.Now.Millisecond.ToString() +
-                            DateTime.Now.Minute.ToString() + FileUpload1.FileName;
+                            DateTime.Now.Minute.ToString() + System.IO.Path.GetFileName(FileUpload1.FileName);
+                        if (!settingcms.IsImageFileName(SmallPic))
+                        {
+                            ShowMessage("بروز خطا", MessageType.Error);
+                            return;
+                        }
 
                         if (Ch_Resize.Checked == true)
                         {
@@ -899,7 +921,7 @@ namespace RAD.Dalnetra.UC
                     {
                         FileAttached = DateTime.Now.DayOfYear.ToString() +
                             DateTime.Now.Millisecond.ToString() + DateTime.Now.Minute.ToString() +
-                            "_" + FileUpload3.FileName;
+                            "_" + System.IO.Path.GetFileName(FileUpload3.FileName);
                         FileUpload3.SaveAs(Server.MapPath("../files/") + FileAttached);
                     }
 
@@ -1177,7 +1199,12 @@ namespace RAD.Dalnetra.UC
                     }
 
                     BigPic = DateTime.Now.DayOfYear.ToString() + DateTime.Now.Millisecond.ToString() +
-                        DateTime.Now.Minute.ToString() + FileUpload4.FileName;
+                        DateTime.Now.Minute.ToString() + System.IO.Path.GetFileName(FileUpload4.FileName);
+                    if (!settingcms.IsImageFileName(BigPic))
+                    {
+                        ShowMessage("بروز خطا", MessageType.Error);
+                        return;
+                    }
 
                     String SmallPic = "LG_" + BigPic;
                     String SmallLocation = "SG_" + BigPic;
