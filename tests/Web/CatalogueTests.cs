@@ -100,6 +100,9 @@ public class CatalogueTests
         s.PostBack(Link(s, "btn_NewProperty"), null, (Node(s, "grp" + t), "on"));
         s.Click("btn_submit0", ("txbSpeciality", "color" + t), ("drp_type", "1"));
         Assert.Contains("با موفقیت به گروهای grp" + t, Msg(s));
+        Assert.Contains("btn_AddAnswers", s.Html);   // type 1: the default-values view, for the new property
+        s.Click("btn_AddAnswers");
+        Assert.Equal(System.Net.HttpStatusCode.OK, s.Status);
         s.PostBack(Link(s, "btn_SelectProperty"), null);
         Assert.Contains("color" + t, s.Html);
         s.PostBack(Link(s, "lb_Values"), null);
@@ -234,6 +237,9 @@ public class CatalogueTests
         s.Get("/Dalnetra/Default.aspx?current=Property");
         s.PostBack(Link(s, "btn_NewProperty"), null);
         Assert.Equal("ابتدا گروه كالا را انتخاب نمائید", Msg(s));
+        s.PostBack(Link(s, "btn_NewProperty"), null, (Node(s, "grp" + t), "on"));
+        s.Click("btn_submit0", ("txbSpeciality", new string('w', 250)), ("drp_type", "2"));   // longer than a name holds
+        Assert.Equal("هیچ ویژگی ثبت نگردید", Msg(s));
         s.Get("/Dalnetra/Default.aspx?current=prodmanager&Sel=" + g);
         s.Click("ImageBtn_DelAll");
         Assert.Equal(NoneChosen, Msg(s));

@@ -249,14 +249,13 @@ namespace RAD.Dalnetra.UC
                         id = dt.Rows[0][0].ToString();
                         x = x + node.Text + " , ";
                         lblSpecialID.Text += id+",";
-
+                        count++;
                     }
                     catch (Exception ex)
                     {
                         ShowMessage(ex.Message, RAD.BaseClass.MessageType.Error);
 
                     }
-                    count++;
 
                 }
 
@@ -265,8 +264,11 @@ namespace RAD.Dalnetra.UC
                     ShowMessage("ویژگی " + txbSpeciality.Text + " با موفقیت به گروهای " + x + " اضافه شد"
                         , RAD.BaseClass.MessageType.FinalAction);
                     this.lblHiddenType.Text = drp_type.SelectedValue;
+                    this.Lbl_HiddenCode.Text = id;
+                    formCleaner();
                     if(drp_type.SelectedValue=="1")
                     this.MultiView1.SetActiveView(View3);// ارزشهای فرض
+                    return;
 
                     
                     
