@@ -171,6 +171,8 @@ public class CatalogueTests
         Assert.Equal("9", s.Fields()[s.Name("Txb_Percentage")]);
         s.Click("Btn_InsertCatg", ("Txb_CatgName", "tax" + t));
         Assert.Equal("9", Site.Sql("SELECT Status FROM TCatg WHERE Type = 201 AND CategoryName = @n", ("@n", "tax" + t)));
+        s.Click("Btn_InsertCatg", ("Txb_CatgName", "new" + t), ("Txb_Percentage", "5"));   // after the edit, a new rate
+        Assert.Equal("9,5", Site.Sql("SELECT GROUP_CONCAT(Status ORDER BY Id) FROM TCatg WHERE Type = 201 AND CategoryName IN (@a, @b)", ("@a", "tax" + t), ("@b", "new" + t)));
         s.Click("Btn_InsertCatg", ("Txb_CatgName", "x"), ("Txb_Percentage", ""));
         Assert.Equal("", Msg(s));   // refused: no message, not the edit's again
         s.Get("/Dalnetra/Default.aspx?current=prodmanager");

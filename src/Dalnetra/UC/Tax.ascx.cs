@@ -30,6 +30,7 @@ namespace RAD.Dalnetra.UC
             Txb_CatgName.Text =
                 Txb_Percentage.Text =
                 string.Empty;
+            HiddenField_Catg.Value = "new";
         }
         protected void GridView1_RowCreated(object sender, GridViewRowEventArgs e)
         {
