@@ -145,6 +145,7 @@ namespace RAD.Dalnetra.UC
                     }
                     #endregion
                 }
+                ShowMessage("اطلاعات ثبت شد", RAD.BaseClass.MessageType.FinalAction);
             }
             catch (Exception ex) { ShowMessage(ex.Message, RAD.BaseClass.MessageType.Error); }
         }
@@ -152,7 +153,6 @@ namespace RAD.Dalnetra.UC
         protected void btn_Submit_Click(object sender, EventArgs e)
         {
             submitDynamicTable();
-            ShowMessage("اطلاعات ثبت شد", RAD.BaseClass.MessageType.FinalAction);
         }
     }
 }

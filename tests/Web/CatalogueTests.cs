@@ -127,6 +127,10 @@ public class CatalogueTests
         f.Get("/fa/pdetails/" + pid);
         Assert.Contains("blue", f.Html);
         Assert.Contains("hand made", f.Html);
+        var g2 = Group(t + "e"); Prop(g2, "size", 1); Prop(g2, "note", 2);   // a list with no values yet
+        s.Get($"/Dalnetra/Default.aspx?current=addProperty&g={g2}&p={pid}");
+        s.Click("btn_Submit", ("1_Special", "hand made"));
+        Assert.NotEqual("اطلاعات ثبت شد", Msg(s));
     }
 
     [Fact]
