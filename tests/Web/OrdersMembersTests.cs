@@ -23,11 +23,11 @@ public class OrdersMembersTests
         Site.Sql("INSERT INTO TCatg (ShopID, Lang, Type, CategoryName, Status) VALUES (1, 1, 103, @n, 1); SELECT LAST_INSERT_ID()", ("@n", name));
 
     // an order placed as the checkout places it: basket row, recipient, bank slip, submit; returns (AccountID, OrderGID, ProductID)
-    static (string acc, string gid, string prod) Order(string first)
+    static (string acc, string gid, string prod) Order(string first, long price = 1000)
     {
         var acc = Member(first);
-        var prod = Site.Sql("INSERT INTO TProduct (ShopID, Lang, Name, PPrice, CurrentCount) VALUES (1, 1, @n, 1000, 10); SELECT LAST_INSERT_ID()", ("@n", "p" + first));
-        Site.Sql("CALL SP_TCard(1, -1, 1, 1, @a, NULL, @p, @n, 'nopic.png', 1000, 10, 2, 0, 0, 0, NOW(), '1405/09/19', NULL)", ("@a", acc), ("@p", prod), ("@n", "p" + first));
+        var prod = Site.Sql("INSERT INTO TProduct (ShopID, Lang, Name, PPrice, CurrentCount) VALUES (1, 1, @n, @r, 10); SELECT LAST_INSERT_ID()", ("@n", "p" + first), ("@r", price));
+        Site.Sql("CALL SP_TCard(1, -1, 1, 1, @a, NULL, @p, @n, 'nopic.png', @r, 10, 2, 0, 0, 0, NOW(), '1405/09/19', NULL)", ("@a", acc), ("@p", prod), ("@n", "p" + first), ("@r", price));
         var gid = Site.Sql("SELECT MAX(OrderGID) FROM TCard WHERE AccountID = @a", ("@a", acc));
         Site.Sql("CALL SP_TRecInfo(1, NULL, 1, 1, @g, 'Post;Tehran', 'r@x.test', '021', 'street 1', @r, 5000)", ("@g", gid), ("@r", "rec" + first));
         Site.Sql("CALL SP_TFishPaid(1, NULL, 1, 1, @a, @g, 'Melli', NULL, 'Branch', @f, 'payer', NULL, NOW(), '1405/09/19', 0, 0, 0, '')", ("@a", acc), ("@g", gid), ("@f", "F" + first));
@@ -89,6 +89,9 @@ public class OrdersMembersTests
         Assert.NotEqual("0", s.Text("lbl_TotalCardItems"));
         s.Get("/Dalnetra/Default.aspx?current=buy&OrderPendID=" + gid);
         Assert.Contains("۷,۲۰۰", s.Text("lbl_TotalPrice"));   // 2 x 1000 + 10% tax + 5000 delivery
+        s.Get("/Dalnetra/Default.aspx?current=buy&OrderPendID=" + Order("big" + U(), 3000000000).gid);
+        Assert.Contains("۶,۶۰۰,۰۰۵,۰۰۰", s.Text("lbl_TotalPrice"));   // rial prices: 2 x 3,000,000,000 + 10% tax + 5000
+        s.Get("/Dalnetra/Default.aspx?current=buy&OrderPendID=" + gid);
         Link(s, "LinkButton3", null, ("txb_BankName", "Mellat"), ("txb_FishNo", "F2"));
         Assert.Contains("اطلاعات فیش با موفقیت تغییر یافت", s.Text("lbl_msg"));
         Assert.Equal("Mellat", Site.Sql("SELECT BankName FROM TFishPaid WHERE OrderGID = @g", ("@g", gid)));

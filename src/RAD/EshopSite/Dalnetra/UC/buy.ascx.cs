@@ -466,11 +466,11 @@ public class buy : RAD.BaseClass.UnSecureForm
                 lbl_OrderNo.Text=lbl_HidOrderGID.Text = DTable.Rows[0]["OrderGID"].ToString();                
                 long tempPrice=0;
                 
-                int ptax;
+                long ptax;
                 for (int i = 0; i < DTable.Rows.Count; i++)
                 {
                     ptax = System.Convert.ToInt32(DTable.Rows[i]["PTax"]);
-                    ptax = (System.Convert.ToInt32(System.Convert.ToInt32(DTable.Rows[i]["Qty"]) * System.Convert.ToInt64(DTable.Rows[i]["PPrice"])) * ptax) / 100;
+                    ptax = (System.Convert.ToInt64(System.Convert.ToInt32(DTable.Rows[i]["Qty"]) * System.Convert.ToInt64(DTable.Rows[i]["PPrice"])) * ptax) / 100;
                     if (ptax > 0)                        
                         tempPrice += System.Convert.ToInt32(DTable.Rows[i]["Qty"]) * System.Convert.ToInt64(DTable.Rows[i]["PPrice"]) + ptax;
                     else
