@@ -59,11 +59,12 @@ public class MembersTests
         var (s, user) = Register("en");
         s.Get("/en/profile/edit");
         Assert.Equal("Ann", s.Fields()[s.Name("txb_Name")]);
+        Assert.Equal("", s.Fields()[s.Name("txb_Pass")]);                  // the stored password is not sent back
         s.Click("ImgBtn_Register", ("txb_Name", "Anna"), ("txb_Tel", "555"), ("txb_Address", "Main st 5"));
         Assert.Contains("Updated Successfully", s.Text("lbl_msg"));
         s.Get("/en/profile/edit");
         s.Click("ImgBtn_Register");                                       // saved again unchanged, as a browser posts it
-        Assert.Equal("Anna 555 Main st 5", Site.Sql("SELECT CONCAT(FirstName, ' ', HomeTel, ' ', Address) FROM TAccount WHERE UserName = @u", ("@u", user)));
+        Assert.Equal("Anna 555 Main st 5 pass1234", Site.Sql("SELECT CONCAT(FirstName, ' ', HomeTel, ' ', Address, ' ', Password) FROM TAccount WHERE UserName = @u", ("@u", user)));
         s.Get("/en/logout");
         Assert.EndsWith("/en/vlogin", s.Url.AbsolutePath);
         s.Get("/en/profile");
@@ -81,9 +82,12 @@ public class MembersTests
         s.Click("ImgBtn_Login", ("txb_User", user), ("txb_Pass", "pass1234"));
         Assert.EndsWith("/fa/profile", s.Url.AbsolutePath);
         s.Get("/fa/profile/edit");
+        Assert.Equal("", s.Fields()[s.Name("txb_Pass")]);
         s.Click("ImgBtn_Register", ("txb_LastName", "Karimi"));
         Assert.Contains("تغییرات با موفقیت انجام شد", s.Text("lbl_msg"));
-        Assert.Equal("Karimi", Site.Sql("SELECT LastName FROM TAccount WHERE UserName = @u", ("@u", user)));
+        Assert.Equal("Karimi pass1234", Site.Sql("SELECT CONCAT(LastName, ' ', Password) FROM TAccount WHERE UserName = @u", ("@u", user)));
+        s.Click("ImgBtn_Register", ("txb_Pass", "pass5678"));             // a filled box sets the new password
+        Assert.Equal("pass5678", Site.Sql("SELECT Password FROM TAccount WHERE UserName = @u", ("@u", user)));
     }
 
     [Theory]

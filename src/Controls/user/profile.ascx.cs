@@ -89,7 +89,6 @@ namespace RAD.en.UC
                     this.txb_LastName.Text = DR["LastName"].ToString();
                     this.txb_Mobile.Text = DR["MobilTel"].ToString();
                     this.txb_Name.Text = DR["FirstName"].ToString();
-                    this.txb_Pass.Text = DR["Password"].ToString();
                     this.txb_Tel.Text = DR["HomeTel"].ToString();
                     this.txb_UserName.Text = DR["UserName"].ToString();
                     this.txb_PostalCode.Text = DR["PostalCode"].ToString();
@@ -112,7 +111,7 @@ namespace RAD.en.UC
         {
             try
             {
-                this.AccClass.UpdateSomeUserItems2(this.txb_Name.Text, this.txb_LastName.Text, this.txb_UserName.Text, this.txb_Pass.Text, this.txb_Tel.Text, this.txb_Mobile.Text, this.txb_Address.Text, this.txb_Email.Text, Convert.ToInt32(this.lbl_AccountID.Text), this.txb_PostalCode.Text);
+                this.AccClass.UpdateSomeUserItems2(this.txb_Name.Text, this.txb_LastName.Text, this.txb_UserName.Text, this.txb_Pass.Text == "" ? this.AccClass.GetUserByID(Convert.ToInt32(this.lbl_AccountID.Text)).Rows[0]["Password"].ToString() : this.txb_Pass.Text, this.txb_Tel.Text, this.txb_Mobile.Text, this.txb_Address.Text, this.txb_Email.Text, Convert.ToInt32(this.lbl_AccountID.Text), this.txb_PostalCode.Text);
                 this.ShowMessage("Yuor Information Updated Successfully",
                                  MessageType.FinalAction);
             }

@@ -118,7 +118,6 @@ namespace RAD.fa.UC
                     txb_LastName.Text = dr["LastName"].ToString();
                     txb_Mobile.Text = dr["MobilTel"].ToString();
                     txb_Name.Text = dr["FirstName"].ToString();
-                    txb_Pass.Text = dr["Password"].ToString();
                     txb_Tel.Text = dr["HomeTel"].ToString();
                     txb_UserName.Text = dr["UserName"].ToString();
                     txb_PostalCode.Text = dr["PostalCode"].ToString();
@@ -140,7 +139,7 @@ namespace RAD.fa.UC
         {
             try
             {
-                AccClass.UpdateSomeUserItems2(txb_Name.Text, txb_LastName.Text, txb_UserName.Text, txb_Pass.Text, txb_Tel.Text, txb_Mobile.Text, txb_Address.Text, txb_Email.Text, Convert.ToInt32(lbl_AccountID.Text), txb_PostalCode.Text);
+                AccClass.UpdateSomeUserItems2(txb_Name.Text, txb_LastName.Text, txb_UserName.Text, txb_Pass.Text == "" ? AccClass.GetUserByID(Convert.ToInt32(lbl_AccountID.Text)).Rows[0]["Password"].ToString() : txb_Pass.Text, txb_Tel.Text, txb_Mobile.Text, txb_Address.Text, txb_Email.Text, Convert.ToInt32(lbl_AccountID.Text), txb_PostalCode.Text);
                 ShowMessage("تغییرات با موفقیت انجام شد", BaseClass.MessageType.FinalAction);
             }
             catch

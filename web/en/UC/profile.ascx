@@ -23,7 +23,7 @@
         <tr><td>Username:</td><td><asp:TextBox ID="txb_UserName" runat="server" />
             <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txb_UserName" ErrorMessage="*" /></td></tr>
         <tr><td>Password:</td><td><asp:TextBox ID="txb_Pass" runat="server" />
-            <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="txb_Pass" ErrorMessage="*" /></td></tr>
+            <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="txb_Pass" ErrorMessage="*" Enabled="false" /></td></tr>
         <tr><td></td><td><asp:ImageButton ID="ImgBtn_Register" runat="server" AlternateText="Save" OnClick="ImgBtn_Register_Click" /></td></tr>
     </table>
     </asp:Panel>
