@@ -46,6 +46,8 @@ namespace RAD.en.UC
             try
             {
                 DataTable dt = JobClass.Get_JobsByID(Convert.ToInt32(this.Page.RouteData.Values["Sel"]));
+                if (dt.Rows[0]["UserName"].ToString() != MyUser_Name)
+                    return;
                 lbl_HidJobID.Text = dt.Rows[0]["ID"].ToString();
                 lbl_HidProjID.Text = dt.Rows[0]["ProjID"].ToString();
                 lbl_ProjName.Text = dt.Rows[0]["ProjName"].ToString();

@@ -175,6 +175,19 @@ public class MembersTests
         Assert.Contains("Lamp " + user, s.Html);
     }
 
+    [Theory]
+    [InlineData("en")]
+    [InlineData("fa")]
+    public void AMemberDoesNotSeeAnotherMembersTicket(string lang)
+    {
+        var (_, owner) = Register(lang);
+        var id = Site.Sql("INSERT INTO tjobtitle (ShopID, JobCreator, JobTitle, Status, Comments, Priority, PDate, UserName) VALUES (1, @u, 'Lamp', 0, 'It is dark', 1, '1405/9/19', @u); SELECT LAST_INSERT_ID()", ("@u", owner));
+        var (s, _) = Register(lang);
+        s.Get($"/{lang}/ticket/{id}");
+        Assert.DoesNotContain("It is dark", s.Html);
+        Assert.DoesNotContain("Btn_Insert", s.Html);
+    }
+
     /// <summary>An order of the member, as checkout leaves it: waiting (Status 1), paid by bank slip (3), with its recipient.</summary>
     static string Order(string user)
     {

@@ -79,6 +79,8 @@ namespace RAD.fa.UC
             try
             {
                 DataTable dtDetail = JobClass.Get_JobsByID(Convert.ToInt32(Page.RouteData.Values["Sel"]));
+                if (dtDetail.Rows[0]["UserName"].ToString() != MyUser_Name)
+                    return;
                 lbl_HidJobID.Text = dtDetail.Rows[0]["ID"].ToString();
                 lbl_HidProjID.Text = dtDetail.Rows[0]["ProjID"].ToString();
                 lbl_ProjName.Text = dtDetail.Rows[0]["ProjName"].ToString();
