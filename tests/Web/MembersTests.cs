@@ -189,11 +189,11 @@ public class MembersTests
     }
 
     /// <summary>An order of the member, as checkout leaves it: waiting (Status 1), paid by bank slip (3), with its recipient.</summary>
-    static string Order(string user)
+    static string Order(string user, long price = 1000)
     {
         var gid = Site.Sql("INSERT INTO TCard (ShopID, Lang, AccountID, ProductID, ProductName, PPrice, PTax, Qty, Status, PaymentType, CardDate, PCardDate) " +
-            "SELECT 1, 0, AccountID, 1, 'Desk lamp', 1000, 10, 2, 1, 3, CURDATE(), '1405/9/19' FROM TAccount WHERE UserName = @u; " +
-            "UPDATE TCard SET OrderGID = CardID WHERE CardID = LAST_INSERT_ID(); SELECT LAST_INSERT_ID()", ("@u", user));
+            "SELECT 1, 0, AccountID, 1, 'Desk lamp', @p, 10, 2, 1, 3, CURDATE(), '1405/9/19' FROM TAccount WHERE UserName = @u; " +
+            "UPDATE TCard SET OrderGID = CardID WHERE CardID = LAST_INSERT_ID(); SELECT LAST_INSERT_ID()", ("@u", user), ("@p", price));
         Site.Sql("INSERT INTO TRecInfo (ShopID, Lang, OrderGID, RecInfo, Name, Tel, Address, eMail, Price) VALUES (1, 0, @g, 'Post;Tehran', 'Ann Lee', '021', 'Main st', 'a@example.com', 500)", ("@g", gid));
         return gid;
     }
@@ -255,5 +255,18 @@ public class MembersTests
         s.Click("ImgBtn_PayAfter", ("txb_BankName", "Mellat"), ("txb_BranchName", "Central"), ("txb_FishNo", "4455"));
         Assert.EndsWith("/fa/success/do", s.Url.AbsolutePath);
         Assert.Equal("Mellat 4455", Site.Sql("SELECT CONCAT(BankName, ' ', FishNo) FROM TFishPaid WHERE OrderGID = @g", ("@g", gid)));
+    }
+
+    [Theory]
+    [InlineData("en")]
+    [InlineData("fa")]
+    public void AnOrderOfLargeRialPricesShowsItsTotalWithTax(string lang)
+    {
+        var (s, user) = Register(lang);
+        var gid = Order(user, 300000000);                                 // 2 x 300,000,000 rials + 10% tax + 500 delivery
+        s.Get($"/{lang}/buy");
+        s.Click("Btn_Find", ("Txb_Search", gid));
+        Link(s, "BtnViewDetails");
+        Assert.Equal("۶۶۰,۰۰۰,۵۰۰", s.Text("lbl_TotalPrice"));
     }
 }

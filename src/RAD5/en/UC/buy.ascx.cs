@@ -439,8 +439,8 @@ namespace RAD.en.UC
                     long tPrice = 0;
                     for (int i = 0; i < DTable.Rows.Count; i++)
                     {
-                        int w = Convert.ToInt32(DTable.Rows[i]["PTax"]);
-                        w = (Convert.ToInt32(Convert.ToInt32(DTable.Rows[i]["Qty"]) * Convert.ToInt64(DTable.Rows[i]["PPrice"])) * w) / 100; //tax in ADD
+                        long w = Convert.ToInt32(DTable.Rows[i]["PTax"]);
+                        w = (Convert.ToInt64(Convert.ToInt32(DTable.Rows[i]["Qty"]) * Convert.ToInt64(DTable.Rows[i]["PPrice"])) * w) / 100; //tax in ADD
                         if (w > 0)
                             tPrice = tPrice + (Convert.ToInt32(DTable.Rows[i]["Qty"]) * Convert.ToInt64(DTable.Rows[i]["PPrice"]) + w);
                         else

@@ -403,8 +403,8 @@ namespace RAD.fa.UC
                     long totalprice = 0;
                     for (int i = 0; i < CardTable.Rows.Count; i++)
                     {
-                        int ptax = Convert.ToInt32(CardTable.Rows[i]["PTax"]);
-                        ptax = Convert.ToInt32((Convert.ToInt32(CardTable.Rows[i]["Qty"]) * Convert.ToInt64(CardTable.Rows[i]["PPrice"])) * ptax) / 100;
+                        long ptax = Convert.ToInt32(CardTable.Rows[i]["PTax"]);
+                        ptax = Convert.ToInt64((Convert.ToInt32(CardTable.Rows[i]["Qty"]) * Convert.ToInt64(CardTable.Rows[i]["PPrice"])) * ptax) / 100;
                         if (ptax > 0)
                             totalprice += (Convert.ToInt32(CardTable.Rows[i]["Qty"]) * Convert.ToInt64(CardTable.Rows[i]["PPrice"]) + ptax);
                         else
