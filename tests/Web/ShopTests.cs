@@ -160,4 +160,18 @@ public class ShopTests
         s.PostBack("drp_Products", null, ("drp_Products", c.P[2]));
         Assert.Contains($"<a href='/files/m.zip'>manual{c.T}</a>", s.Html);
     }
+
+    [Theory]
+    [InlineData(0)]
+    [InlineData(1)]
+    public void ANewSortOrderIsAppliedOnAPageOfTheList(int lang)
+    {
+        var c = Catalogue(lang);
+        Site.Sql("UPDATE TProduct SET PPrice = 99000 WHERE ProductID = @p", ("@p", c.P[0]));   // p1, the oldest, is the dearest
+        var s = new Site();
+        s.Get($"/{c.L}/viewprod/{c.G}/2/0");                              // page 2, newest first: p1
+        Assert.Contains("p1" + c.T, s.Text("DataList_01"));
+        s.PostBack("DropDownList1", null, ("DropDownList1", "PPrice"));   // page 2 by price: p2, the cheapest
+        Assert.Contains("p2" + c.T, s.Text("DataList_01")); Assert.DoesNotContain("p1" + c.T, s.Text("DataList_01"));
+    }
 }

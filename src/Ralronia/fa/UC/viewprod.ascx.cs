@@ -165,7 +165,7 @@ namespace RAD.fa.UC
             {
                 string st = "";
                 string selValue = "";
-                if (Page.RouteData.Values["sindex"] != null) DropDownList1.SelectedIndex = Convert.ToInt32(Page.RouteData.Values["sindex"]);
+                if (!IsPostBack && Page.RouteData.Values["sindex"] != null) DropDownList1.SelectedIndex = Convert.ToInt32(Page.RouteData.Values["sindex"]);
 
                 string stOrderBy = DropDownList1.SelectedValue;
                 if (Page.RouteData.Values["sel"] != null)

@@ -164,7 +164,7 @@ namespace RAD.en.UC
             {
                 String sql = "";
                 String BrandID = null;
-                if(this.Page.RouteData.Values["sindex"]!=null)
+                if(!IsPostBack && this.Page.RouteData.Values["sindex"]!=null)
                     DropDownList1.SelectedIndex = Convert.ToInt32(this.Page.RouteData.Values["sindex"]);
                 String sortField = DropDownList1.SelectedValue;
                 if (this.Page.RouteData.Values["sel"] != null)
