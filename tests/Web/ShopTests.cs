@@ -174,4 +174,41 @@ public class ShopTests
         s.PostBack("DropDownList1", null, ("DropDownList1", "PPrice"));   // page 2 by price: p2, the cheapest
         Assert.Contains("p2" + c.T, s.Text("DataList_01")); Assert.DoesNotContain("p1" + c.T, s.Text("DataList_01"));
     }
+
+    // a basket of one product of the catalogue, at the checkout with the catalogue's delivery chosen
+    static Site Checkout(Shop c, long price)
+    {
+        var s = new Site();
+        s.Get($"/{c.L}/pdetails/{c.P[0]}");
+        s.Click("Btn_AddToCart", ("txb_Qty", "1"));
+        Site.Sql("UPDATE TCard SET PPrice = @p, PTax = 10 WHERE ProductID = @i", ("@p", price), ("@i", c.P[0]));
+        s.Get($"/{c.L}/checkout");
+        s.Click(null, ("RB_delivType", "post" + c.T));
+        s.Click(null, ("DRP_DelivDetails", "700"));
+        return s;
+    }
+
+    [Theory]
+    [InlineData(0)]
+    [InlineData(1)]
+    public void ALargeRialPriceIsTotalledWithItsTax(int lang)
+    {
+        var s = Checkout(Catalogue(lang), 300000000);
+        Assert.Equal("۳۳۰,۰۰۰,۷۰۰", s.Text("lbl_TotalCardPrice"));
+    }
+
+    [Theory]
+    [InlineData(0)]
+    [InlineData(1)]
+    public void ARecipientThatCannotBeSavedLeavesTheOrderInTheBasket(int lang)
+    {
+        var c = Catalogue(lang);
+        var s = Checkout(c, 1000);
+        var gid = s.Text("lbl_OrderNo");
+        var rec = new[] { ("txb_BName", "Ali"), ("Txb_BTel", "021 4455 6677 or 0912 345 6789, after five in the afternoon"), ("Txb_BeMail", "a@example.com"), ("Txb_BAddr", "Street 1") };
+        if (lang == 0) { s.Click(null, rec.Append(("pay", "Rb_After")).ToArray()); s.Click("ImgBtn_PayAfter", rec); }
+        else s.Click("ImgBtn_FishPaid", rec.Append(("txb_FishNo", "77" + c.T)).ToArray());
+        Assert.Equal($"/{c.L}/checkout", s.Url.AbsolutePath);
+        Assert.Equal("0", Site.Sql("SELECT MAX(Status) FROM TCard WHERE OrderGID = @g", ("@g", gid)));
+    }
 }

@@ -251,12 +251,12 @@ namespace RAD.en.UC
                     lbl_OrderNo.Text = lbl_HidOrderGID.Text = dt.Rows[0]["OrderGID"].ToString();
                     #region محاسبه قیمت کل
                     long tPrice = 0;
-                    int ptax = 0;
+                    long ptax = 0;
                     for (int j = 0; j < dt.Rows.Count; j++)
                     {
                         ptax = Convert.ToInt32(dt.Rows[j]["PTax"]);
                         //قیمت قابل پرداخت
-                        ptax = (Convert.ToInt32(((Convert.ToInt32(dt.Rows[j]["Qty"]) * Convert.ToInt64(dt.Rows[j]["PPrice"]))) * ptax)) / 100;
+                        ptax = (Convert.ToInt64(((Convert.ToInt32(dt.Rows[j]["Qty"]) * Convert.ToInt64(dt.Rows[j]["PPrice"]))) * ptax)) / 100;
                         if (ptax > 0)
                             tPrice += (Convert.ToInt32(dt.Rows[j]["Qty"]) * Convert.ToInt64(dt.Rows[j]["PPrice"])) + ptax;
                         else
@@ -369,7 +369,7 @@ namespace RAD.en.UC
                 {
                     if (CheckDRP_DelivDetails())
                     {
-                        SetRecInfo();
+                        if (!SetRecInfo()) return;
                         ClsDate dt = new ClsDate();
                         string TodayJalali = dt.GetPersianDate();
 
@@ -429,7 +429,7 @@ namespace RAD.en.UC
                 {
                     if (CheckDRP_DelivDetails())
                     {
-                        SetRecInfo();
+                        if (!SetRecInfo()) return;
                         ClsDate dt = new ClsDate();
                         string TodayJalali = dt.GetPersianDate();
                         FishClass.InsertNewFishPaid(GetCurrentUserID(), lbl_HidOrderGID.Text, txb_BankName.Text, null, txb_BranchName.Text,
@@ -461,7 +461,7 @@ namespace RAD.en.UC
                 }
             }
         }
-        private void SetRecInfo()
+        private bool SetRecInfo()
         {
             try
             {
@@ -492,10 +492,12 @@ namespace RAD.en.UC
                 }
 
                 RecInfoClass.InsertNew(OrderGuID, DeliveryInfo, BuyerMail, BuyerTel, BuyerAddress, getLanguageID(), BuyerName, DelPrice);
+                return true;
             }
             catch
             {
                 ShowMessage("بروز خطا", MessageType.Error);
+                return false;
             }
         }
 

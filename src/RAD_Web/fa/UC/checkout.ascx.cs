@@ -206,8 +206,8 @@ namespace RAD.fa.UC
                     long MyTotalPrice = 0;
                     for (int i = 0; i < DTable.Rows.Count; i++)
                     {
-                        int ptax = Convert.ToInt32(DTable.Rows[i]["PTax"]);
-                        ptax = Convert.ToInt32(Convert.ToInt32(Convert.ToInt32(DTable.Rows[i]["Qty"])) * Convert.ToInt64(DTable.Rows[i]["PPrice"])) * ptax / 100;
+                        long ptax = Convert.ToInt32(DTable.Rows[i]["PTax"]);
+                        ptax = Convert.ToInt64(Convert.ToInt32(Convert.ToInt32(DTable.Rows[i]["Qty"])) * Convert.ToInt64(DTable.Rows[i]["PPrice"])) * ptax / 100;
                         if (ptax > 0)
                             MyTotalPrice += Convert.ToInt32(DTable.Rows[i]["Qty"]) * Convert.ToInt64(DTable.Rows[i]["PPrice"]) + ptax;
                         else
@@ -308,7 +308,7 @@ namespace RAD.fa.UC
                 {
                     if (CheckDRP_DelivDetails())
                     {
-                        SetRecInfo();
+                        if (!SetRecInfo()) return;
 
                         ClsDate cd = new ClsDate();
                         string OrderDate = cd.GetPersianDate();
@@ -367,7 +367,7 @@ namespace RAD.fa.UC
                 {
                     if (CheckDRP_DelivDetails())
                     {
-                        SetRecInfo();
+                        if (!SetRecInfo()) return;
                         ClsDate cd = new ClsDate();
                         string OrderDate = cd.GetPersianDate();
                         FishClass.InsertNewFishPaid(GetCurrentUserID(), lbl_HidOrderGID.Text, txb_BankName.Text, null, txb_BranchName.Text, txb_FishNo.Text, txb_PersonName.Text, null, System.DateTime.Now, OrderDate, 0, 0, 0, getLanguageID(), txb_DescFish.Text);
@@ -393,7 +393,7 @@ namespace RAD.fa.UC
                 }
             }
         }
-        private void SetRecInfo()
+        private bool SetRecInfo()
         {
             try
             {
@@ -421,10 +421,12 @@ namespace RAD.fa.UC
                     MyDriID = 0;
                 }
                 RecInfoClass.InsertNew(OrderGID, DelTypeAndDetails, Email, MobileNo, Address, getLanguageID(), RecName, MyDriID);
+                return true;
             }
             catch
             {
                 ShowMessage("بروز خطا", RAD.BaseClass.MessageType.Error);
+                return false;
             }
         }
         protected void ImageBtn_QTYUpdate_Click(object sender, ImageClickEventArgs e)
