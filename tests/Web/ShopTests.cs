@@ -211,4 +211,15 @@ public class ShopTests
         Assert.Equal($"/{c.L}/checkout", s.Url.AbsolutePath);
         Assert.Equal("0", Site.Sql("SELECT MAX(Status) FROM TCard WHERE OrderGID = @g", ("@g", gid)));
     }
+
+    [Fact]
+    public void APrintedProductShowsAnOldPriceOverTwoBillionRials()
+    {
+        var c = Catalogue(1);
+        Site.Sql("UPDATE TProduct SET PPrice = 2500000000, OldPrice = '3000000000' WHERE ProductID = @p", ("@p", c.P[0]));
+        var s = new Site();
+        s.Get($"/fa/ProductPrint.aspx?ProdCode={c.P[0]}");
+        Assert.Contains("<strike class=OldPrice>۳,۰۰۰,۰۰۰,۰۰۰ ریال</strike>", s.Html);
+        Assert.Contains("۲,۵۰۰,۰۰۰,۰۰۰ ریال", s.Html);
+    }
 }

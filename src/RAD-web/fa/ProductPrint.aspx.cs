@@ -43,7 +43,7 @@ namespace RAD.fa
                     price = "<br/><span class=Price>" + d.ChangeStringToMoneyFa(pprice.ToString()) + " ریال</span><br/><br/>";
                     if (oldprice != "" && oldprice != null)
                     {
-                        if (Convert.ToInt32(oldprice) > 0)
+                        if (Convert.ToInt64(oldprice) > 0)
                         {
                             price = "<strike class=OldPrice>" + d.ChangeStringToMoneyFa(oldprice) + " ریال</strike>" + price;
                         }
