@@ -222,4 +222,14 @@ public class ShopTests
         Assert.Contains("<strike class=OldPrice>۳,۰۰۰,۰۰۰,۰۰۰ ریال</strike>", s.Html);
         Assert.Contains("۲,۵۰۰,۰۰۰,۰۰۰ ریال", s.Html);
     }
+
+    [Fact]
+    public void ASelectedProductsPictureIsTitledWithItsWholeName()
+    {
+        var name = "Ann's lamp " + Guid.NewGuid().ToString("N")[..8];
+        var p = Id("INSERT INTO TProduct (ShopID, Lang, Name, PPrice, SmallPic, ShowSelected) VALUES (1, 1, @n, 1000, 'p.jpg', 1)", ("@n", name));
+        var s = new Site();
+        s.Get("/fa/home");
+        Assert.Equal(name, System.Net.WebUtility.HtmlDecode(Regex.Match(s.Html, $"/fa/pdetails/{p}'><img [^>]*title='([^']*)'").Groups[1].Value));
+    }
 }

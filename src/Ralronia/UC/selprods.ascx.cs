@@ -30,10 +30,10 @@ namespace RAD.fa.UC
                         lbl_scroll.Text += "<li>";
                         lbl_scroll.Text += "<img src='/fa/images/bgprods2.png' border='0' /><br />" +
                                                                         "<a href='/fa/pdetails/" + dt.Rows[i]["ProductID"].ToString() + "'>" +
-                                                                        "<img src='/smallpic/" + dt.Rows[i]["smallpic"].ToString() + "' border='0' class='ImgPic' title='" + dt.Rows[i]["Name"].ToString() + "' /></a><br />" +
+                                                                        "<img src='/smallpic/" + HttpUtility.HtmlAttributeEncode(dt.Rows[i]["smallpic"].ToString()) + "' border='0' class='ImgPic' title='" + HttpUtility.HtmlAttributeEncode(dt.Rows[i]["Name"].ToString()) + "' /></a><br />" +
                                                                         "<img src='/fa/images/bgprods.png' border='0' /><br />" +
                                                                         "<a href='/fa/pdetails/" + dt.Rows[i]["ProductID"].ToString() + "'>" +
-                                                                        dt.Rows[i]["Name"].ToString() + "</a>";
+                                                                        HttpUtility.HtmlEncode(dt.Rows[i]["Name"].ToString()) + "</a>";
 
                         lbl_scroll.Text += "</li>";
                     }

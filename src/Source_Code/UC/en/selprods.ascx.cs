@@ -23,10 +23,10 @@ namespace RAD.en.UC
                         lbl_scroll.Text += "<li>";
                         lbl_scroll.Text += "<img src='/en/images/bgprods2.png' border='0' /><br />" +
                             "<a href='/en/pdetails/" + dt.Rows[i]["ProductID"].ToString() + "'>" +
-                            "<img src='/smallpic/" + dt.Rows[i]["smallpic"].ToString() + "' border='0' class='ImgPic' title='" + dt.Rows[i]["Name"].ToString() + "' /></a>"+
+                            "<img src='/smallpic/" + HttpUtility.HtmlAttributeEncode(dt.Rows[i]["smallpic"].ToString()) + "' border='0' class='ImgPic' title='" + HttpUtility.HtmlAttributeEncode(dt.Rows[i]["Name"].ToString()) + "' /></a>"+
                             "<br />"+
                             "<img src='/en/images/bgprods.png' border='0' /><br /><a href='/en/pdetails/" + 
-                            dt.Rows[i]["ProductID"].ToString() + "'>" + dt.Rows[i]["Name"].ToString() + "</a>";
+                            dt.Rows[i]["ProductID"].ToString() + "'>" + HttpUtility.HtmlEncode(dt.Rows[i]["Name"].ToString()) + "</a>";
                         lbl_scroll.Text += "</li>";
                     }
                     
