@@ -312,4 +312,16 @@ public class ContentTests
         s.Get("/en/ads");
         Assert.Contains($"alt='{ad}'", s.Html);
     }
+
+    [Fact]
+    public void AGalleryPictureIsTitledWithItsWholeName()
+    {
+        var g = Catg(0, 104, "garden " + U());
+        var pic = "Ann's garden " + U();
+        Site.Sql("INSERT INTO TGallery (ShopID, Lang, GroupId, PicName, SmallPic, LargePic, GName, ShowPlace, Priority) VALUES (1, 0, @g, @p, 's1.jpg', 'l1.jpg', 'garden', 1, 1)", ("@g", g), ("@p", pic));
+        var s = new Site();
+        s.Get("/en/gallery");
+        s.PostBack("Drp_Groups", null, ("Drp_Groups", g));
+        Assert.Equal(pic, System.Net.WebUtility.HtmlDecode(Regex.Match(s.Html, "/files/l1.jpg' class='group1 cboxElement' title='([^']*)'").Groups[1].Value));
+    }
 }

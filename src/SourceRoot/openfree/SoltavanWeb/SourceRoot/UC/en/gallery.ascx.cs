@@ -73,9 +73,9 @@ namespace RAD.en.UC
                         
 
                         lbl_List.Text += "<div class='percent-one-third"+ col  +"box fadeInDown'>";
-                        lbl_List.Text += "<a href='/files/" + Dt.Rows[i]["largepic"].ToString() + "' class='group1 cboxElement' title='"+ Dt.Rows[i]["picname"].ToString() +"'>";
+                        lbl_List.Text += "<a href='/files/" + HttpUtility.HtmlAttributeEncode(Dt.Rows[i]["largepic"].ToString()) + "' class='group1 cboxElement' title='"+ HttpUtility.HtmlAttributeEncode(Dt.Rows[i]["picname"].ToString()) +"'>";
                         lbl_List.Text += "<span class='item-on-hover'><span class='hover-image'><i class='fa fa-search'></i></span></span>";
-                        lbl_List.Text += "<img class='team-avatar' src='/MakeThumbnailH.aspx?file=/files/" + Dt.Rows[i]["smallpic"].ToString() + "&size=160' alt=' ' />";
+                        lbl_List.Text += "<img class='team-avatar' src='/MakeThumbnailH.aspx?file=/files/" + HttpUtility.HtmlAttributeEncode(Dt.Rows[i]["smallpic"].ToString()) + "&size=160' alt=' ' />";
                         lbl_List.Text += "</a>";
                         lbl_List.Text += "</div>";
                         lbl_List.Text += colclass;
