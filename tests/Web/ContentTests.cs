@@ -324,4 +324,16 @@ public class ContentTests
         s.PostBack("Drp_Groups", null, ("Drp_Groups", g));
         Assert.Equal(pic, System.Net.WebUtility.HtmlDecode(Regex.Match(s.Html, "/files/l1.jpg' class='group1 cboxElement' title='([^']*)'").Groups[1].Value));
     }
+
+    [Fact]
+    public void ThePollChartNamesAnswersWithAnApostropheOrAnAmpersand()
+    {
+        var q = "question " + U();
+        Site.Sql("INSERT INTO TPoll (ShopID, Lang, PollTitle, PollStatus, Question, Answer1, Answer2, CountAnswer1, CountAnswer2) VALUES (1, 1, 't', 0, @q, 'don''t know', 'R&D', 3, 2)", ("@q", q));
+        var s = new Site();
+        s.Get("/fa/pollResult.aspx?pollid=" + Site.Sql("SELECT PollID FROM TPoll WHERE Question = @q", ("@q", q)));
+        var vars = System.Net.WebUtility.HtmlDecode(Regex.Match(s.Html, "name=\"FlashVars\" value=\"([^\"]*)\"").Groups[1].Value);
+        var chart = System.Xml.Linq.XElement.Parse(vars["dataXML=".Length..vars.IndexOf("&chartWidth=")]);
+        Assert.Equal(new[] { "don't know", "R&D" }, chart.Elements("set").Select(e => (string)e.Attribute("name")));
+    }
 }
