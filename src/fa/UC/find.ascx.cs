@@ -105,7 +105,7 @@ namespace RAD.fa.UC
                     lbl_Result.Text = "موردی یافت نشد";
 
                 lbl_Result.Text = "کلمه جستجو شده : <b>" +
-                    txtSearch + "</b><br /><br />" + lbl_Result.Text;
+                    System.Web.HttpUtility.HtmlEncode(txtSearch) + "</b><br /><br />" + lbl_Result.Text;
 
                 lbl_Title.Text += " (" + AllCount.ToString() + " مورد)";
 

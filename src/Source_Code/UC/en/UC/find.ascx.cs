@@ -93,7 +93,7 @@ namespace RAD.en.UC
                     lbl_Result.Text = "No Items Found.";
 
                
-                    lbl_Result.Text = "Results For : <b>" + text2Find +"</b><br /><br />" +lbl_Result.Text;
+                    lbl_Result.Text = "Results For : <b>" + HttpUtility.HtmlEncode(text2Find) +"</b><br /><br />" +lbl_Result.Text;
 
 
                 lbl_Title.Text += " (" + totalCount.ToString() + " Items)";
