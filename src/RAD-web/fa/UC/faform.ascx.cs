@@ -101,7 +101,7 @@ namespace RAD.fa.UC
                 attach3 = new Attachment(Stream.Null, "Attachment");
             }
 
-            foreach (Control ctl in PersianForm.Controls)
+            foreach (Control ctl in new System.Collections.ArrayList(PersianForm.Controls))
             {
                 try
                 {

@@ -253,7 +253,7 @@ namespace RAD.fa.UC
                     T = (TextBox) TblProperty.FindControl(i + "_Special");
 
                     Label l = new Label();
-                    l.Text = T.Text;
+                    l.Text = System.Web.HttpUtility.HtmlEncode(T.Text);
                     c1.Controls.Add(l);
                 }
                 else if (dt.Rows[i]["Type"].ToString() == "3") // 'checkbox

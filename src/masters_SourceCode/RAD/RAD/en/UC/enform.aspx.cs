@@ -107,7 +107,7 @@ namespace RAD.en.UC
             else
                 att9 = new Attachment(System.IO.Stream.Null, "PromotionPrograms");
 
-            foreach (System.Web.UI.Control c in PersianForm.Controls)
+            foreach (System.Web.UI.Control c in new System.Collections.ArrayList(PersianForm.Controls))
             {
                 try
                 {
@@ -152,7 +152,7 @@ namespace RAD.en.UC
                         ctrl.Visible = false;
                         break;
                     case "TextBox":
-                        SwapControl(ctrl, GetPropertyValue(ctrl, "Text"));
+                        SwapControl(ctrl, HttpUtility.HtmlEncode(GetPropertyValue(ctrl, "Text")));
                         break;
                     case "RadioButton":
                         SwapControl(ctrl, GetPropertyValue(ctrl, "Text"));
