@@ -136,7 +136,7 @@ namespace RAD
                 Message.Subject = "Easy Shopping";
                 Message.IsBodyHtml = true;
 
-                Message.Body = "<font face='Tahoma' size='2'><strong>" + Comment + "</strong></font><br><br>";
+                Message.Body = "<font face='Tahoma' size='2'><strong>" + HttpUtility.HtmlEncode(Comment) + "</strong></font><br><br>";
                 Message.Body = Message.Body + CTable.Rows[0]["CoDomain"].ToString() + "<br>";
                 Message.BodyEncoding = System.Text.Encoding.UTF8;
                 SmtpMail.Send(Message);
