@@ -77,6 +77,7 @@ namespace RAD.fa.UC
             }
             catch (Exception)
             {
+                ShowMessage("عملیات ناموفق، مجدد تکرار کنید", BaseClass.MessageType.Error);
             }
         }
     }

@@ -177,7 +177,7 @@ namespace RAD.en.UC
                     ShowMessage("عملیات ناموفق، مجدد تکرار کنید", RAD.BaseClass.MessageType.Error);
                 }
             }
-            catch (Exception) { }
+            catch (Exception) { ShowMessage("عملیات ناموفق، مجدد تکرار کنید", RAD.BaseClass.MessageType.Error); }
         }
     }
 }
