@@ -15,20 +15,17 @@ namespace RAD.Dalnetra.Template
         {
             try
             {
-                if (!IsPostBack)
+                if (Session.Keys.Count == 0 || Session["AdminLLogin"].ToString() != "goodaction")
+                    Response.Redirect("default.aspx?current=home");
+                else if (!IsPostBack)
                 {
-                    if (Session.Keys.Count == 0 || Session["AdminLLogin"].ToString() != "goodaction")
-                        Response.Redirect("default.aspx?current=home");
-                    else
+                    try
                     {
-                        try
-                        {
-                            lbl_Content.Text = PageClass.SelByPName(1, "padmindo").Rows[0]["Body"].ToString();
-                        }
-                        catch { }
-                        FillReports();
-                        FillNewCommnets();
+                        lbl_Content.Text = PageClass.SelByPName(1, "padmindo").Rows[0]["Body"].ToString();
                     }
+                    catch { }
+                    FillReports();
+                    FillNewCommnets();
                 }
             }
             catch

@@ -23,6 +23,21 @@ public class AdminCoreTests
     }
 
     [Fact]
+    public void AScreenPostedAfterSigningOutGoesToTheLoginAndSavesNothing()
+    {
+        var s = new Site().Admin();
+        var url = "http://signout.test/" + U();
+        s.Get(A + "links");
+        s.PostBack(Regex.Match(s.Html, "__doPostBack\\(&#39;([^&]*LinkButton1)&#39;").Groups[1].Value, "");
+        var (form, at) = (s.Html, s.Url);
+        s.Get(A + "home");   // signs out
+        s.Html = form; s.Url = at;   // the form still open in another tab
+        s.Click("Btn_Insert", ("txb_Tooltip", "l"), ("txb_Url", url));
+        Assert.Contains("current=home", s.Url.Query);
+        Assert.Null(Site.Sql("SELECT Id FROM TLinks WHERE URL = @u", ("@u", url)));
+    }
+
+    [Fact]
     public void AdminLogsInSeesTheDashboardAndMenuAndSwitchesLanguage()
     {
         var s = new Site().Admin("0");
