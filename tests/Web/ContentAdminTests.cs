@@ -14,6 +14,14 @@ public class ContentAdminTests
 
     static Site Screen(string current) { var s = new Site().Admin(); s.Get("/Dalnetra/Default.aspx?current=" + current); return s; }
 
+    static readonly byte[] Txt = "plain notes"u8.ToArray();
+    static bool Stored(string folder, string end) => Directory.GetFiles(Path.Combine(Site.Root, "web", folder), "*" + end).Length > 0;
+    static string Msg(Site s) => s.Text("lbl_msg");
+
+    // the target of a link in the grid row whose box holds 'value'
+    static string RowLink(Site s, string value, string link) =>
+        Regex.Match(s.Html, "value=\"" + Regex.Escape(value) + "\"(?:(?!</tr>).)*?__doPostBack\\(&#39;([^&]*" + link + ")&#39;", RegexOptions.Singleline).Groups[1].Value;
+
     // a category made on the screen's category view; returns its id
     static string Category(Site s, string name)
     {
@@ -111,7 +119,10 @@ public class ContentAdminTests
         var id = Site.Sql("SELECT Id FROM TLinks WHERE URL = @u AND Target = '_self'", ("@u", url));
         Assert.Contains("adhgsfdid=" + id + "\">l</a>", s.Html);
         s.Get(s.Href("adhgsfdid=" + id));
-        s.Click("Btn_Insert", ("txb_Tooltip", "l2"));
+        s.Click("Btn_Insert", ("txb_Tooltip", "l2"), ("txb_Priority", "x"));   // a failed save says so
+        Assert.Equal("بروز خطا", Msg(s));
+        Assert.Equal("l", Site.Sql("SELECT ToolTip FROM TLinks WHERE Id = @i", ("@i", id)));
+        s.Click("Btn_Insert", ("txb_Tooltip", "l2"), ("txb_Priority", "1"));
         Assert.Contains("adhgsfdid=" + id + "\">l2</a>", s.Html);
         Link(s, "LB_Del");
         Assert.Null(Site.Sql("SELECT Id FROM TLinks WHERE Id = @i", ("@i", id)));

@@ -320,7 +320,10 @@ namespace RAD.Dalnetra.UC
                     MultiView1.ActiveViewIndex = 1;
                 }
             }
-            catch { }
+            catch
+            {
+                ShowMessage("بروز خطا", RAD.BaseClass.MessageType.Error);
+            }
         }
         #endregion
         #region ImageBtn_DelAll_Click

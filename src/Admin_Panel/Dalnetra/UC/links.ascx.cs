@@ -187,6 +187,7 @@ namespace RAD.Dalnetra.UC
             }
             catch
             {
+                ShowMessage("بروز خطا", RAD.BaseClass.MessageType.Error);
             }
         }
 

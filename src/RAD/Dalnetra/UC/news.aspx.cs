@@ -294,7 +294,7 @@ namespace RAD.Dalnetra.UC
             }
             catch
             {
-
+                ShowMessage("بروز خطا", RAD.BaseClass.MessageType.Error);
             }
         }
         protected void IB_New_Click(object sender, ImageClickEventArgs e)

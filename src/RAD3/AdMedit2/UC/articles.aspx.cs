@@ -234,7 +234,7 @@ namespace RAD.Dalnetra.UC
                 BindNewsList();
                 MultiView1.ActiveViewIndex = 1;
             }
-            catch { }
+            catch { ShowMessage("بروز خطا", MessageType.Error); }
         }
 
         protected void IB_New_Click(object sender, ImageClickEventArgs e)

@@ -256,6 +256,7 @@ namespace RAD.Dalnetra.UC
             }
             catch
             {
+                ShowMessage("بروز خطا", BaseClass.MessageType.Error);
             }
         }
 
