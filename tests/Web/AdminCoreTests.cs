@@ -162,6 +162,13 @@ public class AdminCoreTests
     {
         var s = new Site().Admin();
         var id = NewMenu(s, "self " + U());
+        var t = "text " + U();
+        s.Get(A + "menubuilder");
+        s.Click("ImageBtn_NewRootNode");
+        s.Upload("Btn_InsertMenu", "FileUpload1", t + ".txt", "plain notes"u8.ToArray(), ("Txb_Name", t));   // a menu's picture is a picture
+        Assert.Contains("خطا در انجام عملیات مورد نظر", s.Html);
+        Assert.Empty(Directory.GetFiles(Path.Combine(Site.Root, "web", "smallpic"), "*" + t + ".txt"));
+        Assert.Null(Site.Sql("SELECT MenuID FROM TMenu WHERE Text = @t", ("@t", t)));
         s.Get(A + "menubuilder&Sel=" + id);
         s.Click("Btn_InsertMenu", ("Drp_Parent", id));
         Assert.Contains("سرشاخه انتخاب شده نا معتبر میباشد", s.Html);

@@ -32,15 +32,22 @@ public class ContentAdminTests
     }
 
     [Theory]
-    [InlineData("news", "TNews", "FileUpload1")]
-    [InlineData("articles", "TArticles", "FileUpload3")]
-    [InlineData("projects", "TProjects", "FileUpload1")]
-    public void AnItemIsAddedEditedSearchedAndDeleted(string current, string table, string picture)
+    [InlineData("news", "TNews", "FileUpload1", "FileUpload2")]
+    [InlineData("articles", "TArticles", "FileUpload3", "FileUpload4")]
+    [InlineData("projects", "TProjects", "FileUpload1", "FileUpload2")]
+    public void AnItemIsAddedEditedSearchedAndDeleted(string current, string table, string picture, string pictureE)
     {
         var s = Screen(current);
         string u = U(), cat = Category(s, "g" + u);
         Link(s, "LinkButton1");
         var set = new List<(string, string)> { ("txb_Title", "t" + u), ("txb_SmallDesc", "d"), ("Drp_Category", cat), ("Ch_Resize", "on"), ("txb_NewImgW", "20"), ("RadEditor1", "<p>b" + u + "</p>") };
+        s.Upload("Btn_Insert", picture, "p" + u + ".txt", Txt, set.ToArray());   // the picture field takes pictures
+        Assert.Equal("بروز خطا", Msg(s));
+        Assert.False(Stored("eimg", "p" + u + ".txt"));
+        s.Click("Btn_Insert", set.Append(("txb_Priority", "x")).ToArray());   // a failed insert says so
+        Assert.Equal("بروز خطا", Msg(s));
+        Assert.Null(Site.Sql($"SELECT NewsID FROM {table} WHERE Title = @t", ("@t", "t" + u)));
+        set.Add(("txb_Priority", "1"));
         if (current == "articles") s.Upload("Btn_Insert", "FileUpload1", "doc.txt", "text/plain", "x"u8.ToArray(), set.ToArray());
         else s.Upload("Btn_Insert", picture, "p.png", Png, set.ToArray());
         var id = Site.Sql($"SELECT NewsID FROM {table} WHERE Title = @t AND Category = @c AND Lang = 1", ("@t", "t" + u), ("@c", cat));
@@ -56,6 +63,10 @@ public class ContentAdminTests
         }
         s.Get(edit);
         Assert.Contains("value=\"t" + u + "\"", s.Html);
+        var pic = Site.Sql($"SELECT SmallPic FROM {table} WHERE NewsID = @i", ("@i", id));
+        s.Upload("Btn_Update", pictureE, "e" + u + ".txt", Txt);
+        Assert.False(Stored("eimg", "e" + u + ".txt"));
+        Assert.Equal(pic, Site.Sql($"SELECT SmallPic FROM {table} WHERE NewsID = @i", ("@i", id)));
         s.Click("Btn_Update", ("txb_ETitle", "e" + u));
         Assert.Contains("تغییرات با موفقیت انجام شد", s.Html);
         Assert.Equal("e" + u, Site.Sql($"SELECT Title FROM {table} WHERE NewsID = @i", ("@i", id)));
@@ -91,7 +102,14 @@ public class ContentAdminTests
         var s = Screen("ads");
         var url = "http://ads.test/" + U();
         Link(s, "LinkButton1");
-        s.Upload("Btn_Insert", "FileUpload1", "ad.png", Png, ("txb_Tooltip", "ad"), ("txb_Url", url), ("Ch_Resize", "on"), ("txb_NewImgW", "30"));
+        var u = U();
+        s.Upload("Btn_Insert", "FileUpload1", "ad" + u + ".txt", Txt, ("txb_Tooltip", "ad"), ("txb_Url", url));   // an ad's picture is a picture
+        Assert.Equal("بروز خطا", Msg(s));
+        Assert.False(Stored("eimg", "ad" + u + ".txt"));
+        s.Click("Btn_Insert", ("txb_Priority", "x"));   // a failed save says so
+        Assert.Equal("بروز خطا", Msg(s));
+        Assert.Null(Site.Sql("SELECT Id FROM TAdvertise WHERE URL = @u", ("@u", url)));
+        s.Upload("Btn_Insert", "FileUpload1", "ad.png", Png, ("txb_Tooltip", "ad"), ("txb_Url", url), ("Ch_Resize", "on"), ("txb_NewImgW", "30"), ("txb_Priority", "1"));
         var id = Site.Sql("SELECT Id FROM TAdvertise WHERE URL = @u AND Status = 1 AND Lang = 1", ("@u", url));
         var pic = Site.Sql("SELECT SmallPic FROM TAdvertise WHERE Id = @i", ("@i", id));
         Assert.True(File.Exists(Path.Combine(Site.Root, "web", "eimg", pic)));
@@ -135,6 +153,8 @@ public class ContentAdminTests
         var u = U();
         var group = Category(s, "g" + u);
         Link(s, "LinkButton1");
+        s.Upload("btn_Insert", "FileUpload1", "p" + u + ".txt", Txt, ("Drp_Groups2", group), ("txb_FName", "p" + u), ("txb_GallImgW", "40"), ("txb_Priority", "1"));   // the gallery holds pictures
+        Assert.False(Stored("files", "p" + u + ".txt"));
         s.Upload("btn_Insert", "FileUpload1", "p.png", Png, ("Drp_Groups2", group), ("txb_FName", "p" + u), ("txb_GallImgW", "40"), ("txb_Priority", "1"));
         Assert.Contains("عکس جدید با موفقیت ثبت گردید", s.Html);
         var small = Site.Sql("SELECT SmallPic FROM TGallery WHERE PicName = @n AND GroupId = @g", ("@n", "p" + u), ("@g", group));

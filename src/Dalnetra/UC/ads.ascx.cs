@@ -253,7 +253,12 @@ namespace RAD.Dalnetra.UC
 
                     if (FileUpload1.HasFile)
                     {
-                        max = "Ads_" + DateTime.Now.DayOfYear + DateTime.Now.Millisecond + DateTime.Now.Minute + FileUpload1.FileName;
+                        max = "Ads_" + DateTime.Now.DayOfYear + DateTime.Now.Millisecond + DateTime.Now.Minute + System.IO.Path.GetFileName(FileUpload1.FileName);
+                        if (!settingcms.IsImageFileName(max))
+                        {
+                            ShowMessage("بروز خطا", RAD.BaseClass.MessageType.Error);
+                            return;
+                        }
                         if (Ch_Resize.Checked)
                         {
                             if (txb_NewImgW.Text == string.Empty)
@@ -291,7 +296,12 @@ namespace RAD.Dalnetra.UC
 
                     if (FileUpload1.HasFile)
                     {
-                        max = "Ads_" + DateTime.Now.DayOfYear + DateTime.Now.Millisecond + DateTime.Now.Minute + FileUpload1.FileName;
+                        max = "Ads_" + DateTime.Now.DayOfYear + DateTime.Now.Millisecond + DateTime.Now.Minute + System.IO.Path.GetFileName(FileUpload1.FileName);
+                        if (!settingcms.IsImageFileName(max))
+                        {
+                            ShowMessage("بروز خطا", RAD.BaseClass.MessageType.Error);
+                            return;
+                        }
                         if (Ch_Resize.Checked)
                         {
                             if (txb_NewImgW.Text == string.Empty)

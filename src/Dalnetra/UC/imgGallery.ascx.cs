@@ -267,7 +267,12 @@ namespace RAD.Dalnetra.UC
                 string ShPic = HiddenField_SPic.Value;
                 if (FileUpload1.HasFile)
                 {
-                    Filename = System.DateTime.Now.DayOfYear.ToString() + System.DateTime.Now.Millisecond.ToString() + System.DateTime.Now.Minute.ToString() + FileUpload1.FileName;
+                    Filename = System.DateTime.Now.DayOfYear.ToString() + System.DateTime.Now.Millisecond.ToString() + System.DateTime.Now.Minute.ToString() + Path.GetFileName(FileUpload1.FileName);
+                    if (!settingcms.IsImageFileName(Filename))
+                    {
+                        ShowMessage("خطا در انجام عملیات", MessageType.Error);
+                        return;
+                    }
                     GPic = "GL_" + Filename;
                     ShPic = "GS_" + Filename;
                     FileUpload1.SaveAs(pathaddr + GPic);

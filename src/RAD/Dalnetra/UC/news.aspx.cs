@@ -260,7 +260,12 @@ namespace RAD.Dalnetra.UC
                 if (FileUpload1.HasFile)
                 {
                     flname = "N_" + System.DateTime.Now.DayOfYear.ToString() + System.DateTime.Now.Millisecond.ToString()
-                             + System.DateTime.Now.Minute.ToString() + FileUpload1.FileName;
+                             + System.DateTime.Now.Minute.ToString() + System.IO.Path.GetFileName(FileUpload1.FileName);
+                    if (!settingcms.IsImageFileName(flname))
+                    {
+                        ShowMessage("بروز خطا", RAD.BaseClass.MessageType.Error);
+                        return;
+                    }
                     if (Ch_Resize.Checked)
                     {
                         if (txb_NewImgW.Text == string.Empty)
@@ -335,7 +340,12 @@ namespace RAD.Dalnetra.UC
                 if (FileUpload2.HasFile)
                 {
                     flname = "N_" + System.DateTime.Now.DayOfYear.ToString() + System.DateTime.Now.Millisecond.ToString()
-                   + System.DateTime.Now.Minute.ToString() + FileUpload2.FileName;
+                   + System.DateTime.Now.Minute.ToString() + System.IO.Path.GetFileName(FileUpload2.FileName);
+                    if (!settingcms.IsImageFileName(flname))
+                    {
+                        ShowMessage("بروز خطا", RAD.BaseClass.MessageType.Error);
+                        return;
+                    }
 
                     if (Ch_ResizeE.Checked)
                     {

@@ -194,12 +194,23 @@ namespace RAD.Dalnetra.UC
                 ClsDate PersianDate = new ClsDate();
                 string date = PersianDate.GetPersianDate();                
 
+                if (FileUpload1.HasFile && !settingcms.IsAttachmentFileName(FileUpload1.FileName))
+                {
+                    ShowMessage("بروز خطا", MessageType.Error);
+                    return;
+                }
+
                 //1. file Upload ---------------------
                 string sname = "nopic.png";
                 string g = Server.MapPath("../eimg/");
                 if (FileUpload3.HasFile == true)
                 {
-                    sname = "A_" + System.DateTime.Now.DayOfYear + System.DateTime.Now.Millisecond + System.DateTime.Now.Minute + FileUpload3.FileName;
+                    sname = "A_" + System.DateTime.Now.DayOfYear + System.DateTime.Now.Millisecond + System.DateTime.Now.Minute + Path.GetFileName(FileUpload3.FileName);
+                    if (!settingcms.IsImageFileName(sname))
+                    {
+                        ShowMessage("بروز خطا", MessageType.Error);
+                        return;
+                    }
                     if (Ch_Resize.Checked)
                     {
                         if (txb_NewImgW.Text == string.Empty)
@@ -224,7 +235,7 @@ namespace RAD.Dalnetra.UC
                 string attach = "nofile";
                 if (FileUpload1.HasFile == true)
                 {
-                    attach = DateTime.Now.DayOfYear.ToString() + System.DateTime.Now.Millisecond + System.DateTime.Now.Minute + "_" + FileUpload1.FileName;
+                    attach = DateTime.Now.DayOfYear.ToString() + System.DateTime.Now.Millisecond + System.DateTime.Now.Minute + "_" + Path.GetFileName(FileUpload1.FileName);
                     FileUpload1.SaveAs(Server.MapPath("../files/") + attach);
                 }
 
@@ -270,11 +281,21 @@ namespace RAD.Dalnetra.UC
         {
             try
             {
+                if (FileUpload2.HasFile && !settingcms.IsAttachmentFileName(FileUpload2.FileName))
+                {
+                    ShowMessage("بروز خطا", MessageType.Error);
+                    return;
+                }
                 string sname = lbl_HidImg.Text;
                 string g = Server.MapPath("../eimg/");
                 if (FileUpload4.HasFile == true)
                 {
-                    sname = "A_" + System.DateTime.Now.DayOfYear + System.DateTime.Now.Millisecond + System.DateTime.Now.Minute + FileUpload4.FileName;
+                    sname = "A_" + System.DateTime.Now.DayOfYear + System.DateTime.Now.Millisecond + System.DateTime.Now.Minute + Path.GetFileName(FileUpload4.FileName);
+                    if (!settingcms.IsImageFileName(sname))
+                    {
+                        ShowMessage("بروز خطا", MessageType.Error);
+                        return;
+                    }
                     if (Ch_ResizeE.Checked)
                     {
                         if (txb_NewImgWE.Text == string.Empty)
@@ -298,7 +319,7 @@ namespace RAD.Dalnetra.UC
                 string attach = lbl_HidAttach.Text;
                 if (FileUpload2.HasFile == true)
                 {
-                    attach = DateTime.Now.DayOfYear.ToString() + System.DateTime.Now.Millisecond + System.DateTime.Now.Minute + "_" + FileUpload2.FileName;
+                    attach = DateTime.Now.DayOfYear.ToString() + System.DateTime.Now.Millisecond + System.DateTime.Now.Minute + "_" + Path.GetFileName(FileUpload2.FileName);
                     FileUpload2.SaveAs(Server.MapPath("../files/") + attach);
                 }
                 NewsClass.Update_NewsItems(txb_ETitle.Text, txb_ESmallDesc.Text, Drp_CategoryE.SelectedValue, RadEditor2.Html,attach, Convert.ToInt32(ch_Status.Checked), Convert.ToInt32(CurrentLangAdmin), Convert.ToInt32(lbl_HidNewsID.Text), Convert.ToInt32(Ch_ShowPlaceE.Checked), Convert.ToInt32(txb_PriorityE.Text),Convert.ToInt32(txb_VisitE.Text), sname);

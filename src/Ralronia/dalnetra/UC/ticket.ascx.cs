@@ -253,7 +253,12 @@ namespace RAD.Dalnetra.UC
 
                 if (FileUpload1.HasFile)
                 {
-                    fileName = System.DateTime.Now.DayOfYear.ToString() + System.DateTime.Now.Millisecond.ToString() + System.DateTime.Now.Minute.ToString() + "_" + FileUpload1.FileName;
+                    fileName = System.DateTime.Now.DayOfYear.ToString() + System.DateTime.Now.Millisecond.ToString() + System.DateTime.Now.Minute.ToString() + "_" + System.IO.Path.GetFileName(FileUpload1.FileName);
+                    if (!settingcms.IsAttachmentFileName(fileName))
+                    {
+                        lbl_MSG.Text = "خطا در انجام عملیات";
+                        return;
+                    }
                     FileUpload1.SaveAs(Server.MapPath(@"../files/") + fileName);
                 }
 

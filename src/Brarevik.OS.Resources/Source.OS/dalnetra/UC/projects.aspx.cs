@@ -216,7 +216,12 @@ namespace RAD.Dalnetra.UC
                         string path = Server.MapPath("../eimg/");
                         if (FileUpload1.HasFile)
                         {
-                            rnd = "N_" + DateTime.Now.DayOfYear.ToString() + DateTime.Now.Millisecond.ToString() + DateTime.Now.Minute.ToString() + FileUpload1.FileName;
+                            rnd = "N_" + DateTime.Now.DayOfYear.ToString() + DateTime.Now.Millisecond.ToString() + DateTime.Now.Minute.ToString() + System.IO.Path.GetFileName(FileUpload1.FileName);
+                            if (!settingcms.IsImageFileName(rnd))
+                            {
+                                ShowMessage("بروز خطا", BaseClass.MessageType.Error);
+                                return;
+                            }
                             if (Ch_Resize.Checked)
                             {
                                 if (txb_NewImgW.Text == string.Empty)
@@ -302,7 +307,12 @@ namespace RAD.Dalnetra.UC
                 if (FileUpload2.HasFile)
                 {
 
-                    rnd = "N_" + DateTime.Now.DayOfYear.ToString() + DateTime.Now.Millisecond.ToString() + DateTime.Now.Minute.ToString() + FileUpload2.FileName;
+                    rnd = "N_" + DateTime.Now.DayOfYear.ToString() + DateTime.Now.Millisecond.ToString() + DateTime.Now.Minute.ToString() + System.IO.Path.GetFileName(FileUpload2.FileName);
+                    if (!settingcms.IsImageFileName(rnd))
+                    {
+                        ShowMessage("بروز خطا", BaseClass.MessageType.Error);
+                        return;
+                    }
                     if (Ch_ResizeE.Checked)
                     {
                         if (txb_NewImgWE.Text == string.Empty)

@@ -525,7 +525,12 @@ namespace RAD.Dalnetra.UC
                 string smallpic = HiddenFieldSmallPic.Value;
                 if (FileUpload1.HasFile)
                 {
-                    smallpic = "Catg_" + DateTime.Now.DayOfYear.ToString() + DateTime.Now.Millisecond.ToString () + DateTime.Now.Minute .ToString ()+ FileUpload1.FileName;
+                    smallpic = "Catg_" + DateTime.Now.DayOfYear.ToString() + DateTime.Now.Millisecond.ToString () + DateTime.Now.Minute .ToString ()+ System.IO.Path.GetFileName(FileUpload1.FileName);
+                    if (!settingcms.IsImageFileName(smallpic))
+                    {
+                        SetView("error");
+                        return;
+                    }
                     FileUpload1.SaveAs(Server.MapPath("../smallpic/") + smallpic);
                 }
                 if (HiddenField_Mode.Value == "new")
