@@ -52,9 +52,9 @@ namespace RAD.Dalnetra.UC
 
             if (HasChild)
             {
-                return string.Format("<li><a href='{0}' class='dir'>{1}</a>", url, dr["Text"].ToString());
+                return string.Format("<li><a href='{0}' class='dir'>{1}</a>", url, HttpUtility.HtmlEncode(dr["Text"].ToString()));
             }else
-                return string.Format("<li><a href='{0}'>{1}</a></li>", url, dr["Text"].ToString());
+                return string.Format("<li><a href='{0}'>{1}</a></li>", url, HttpUtility.HtmlEncode(dr["Text"].ToString()));
         }
 
         public void ChildNodesStatus(DataTable dt, int Status)
@@ -684,7 +684,7 @@ namespace RAD.Dalnetra.UC
                 MyCon.Close();
                 try
                 {
-                    System.IO.File.Delete(Server.MapPath("~/smallpic/" + HiddenFieldSmallPic.Value));
+                    System.IO.File.Delete(Server.MapPath("~/smallpic/" + System.IO.Path.GetFileName(HiddenFieldSmallPic.Value)));
                 }
                 catch
                 {
