@@ -155,7 +155,7 @@ namespace RAD.Dalnetra.UC
             int Cancer9 = Convert.ToInt32(txb_CAnswer9.Text);
 
 
-            int ShopID = Convert.ToInt32(HFShopID.Value);
+            int ShopID = new Generals().GetShopID();
             int UserID = Convert.ToInt32(HFUserID.Value);
             System.Globalization.PersianCalendar PDate = new System.Globalization.PersianCalendar();
             DateTime DateFrom = new DateTime(Convert.ToInt32(Drp_YearFrom.SelectedValue),
