@@ -164,9 +164,13 @@ public class OrdersMembersTests
         Assert.Contains(first, s.Html);
         s.Get("/Dalnetra/Default.aspx?current=users&usershgfdid=" + acc);
         Assert.Equal(first, s.Fields()[s.Name("txb_Name")]);
+        Assert.Equal("", s.Fields()[s.Name("txb_Pass")]);   // the stored password is not sent back
         s.Click("Btn_Update", ("txb_LastName", "Edited"), ("Drp_CategoryE", group), ("RadEditor1", "<b>vip</b>"));
         Assert.Contains("تغییرات با موفقیت انجام شد", s.Text("lbl_msg"));
-        Assert.Equal("Edited|" + group + "|<b>vip</b>", Site.Sql("SELECT CONCAT_WS('|', LastName, Role, AdminText) FROM TAccount WHERE AccountID = @a", ("@a", acc)));
+        Assert.Equal("Edited|" + group + "|<b>vip</b>|pw", Site.Sql("SELECT CONCAT_WS('|', LastName, Role, AdminText, Password) FROM TAccount WHERE AccountID = @a", ("@a", acc)));
+        s.Get("/Dalnetra/Default.aspx?current=users&usershgfdid=" + acc);
+        s.Click("Btn_Update", ("txb_Pass", "pw2"));
+        Assert.Equal("pw2", Site.Sql("SELECT Password FROM TAccount WHERE AccountID = @a", ("@a", acc)));
         Link(s, "Btn_Del", first);
         Assert.Equal("0", Site.Sql("SELECT COUNT(*) FROM TAccount WHERE AccountID = @a", ("@a", acc)));
     }

@@ -104,7 +104,6 @@ namespace RAD.Dalnetra.UC
                     txb_LastName.Text = myRow.Rows[0]["LastName"].ToString();
                     txb_Mobile.Text = myRow.Rows[0]["MobilTel"].ToString();
                     txb_Name.Text = myRow.Rows[0]["FirstName"].ToString();
-                    txb_Pass.Text = myRow.Rows[0]["Password"].ToString();
                     txb_Tel.Text = myRow.Rows[0]["HomeTel"].ToString();
                     txb_UserName.Text = myRow.Rows[0]["UserName"].ToString();
                     txb_PostalCode.Text = myRow.Rows[0]["PostalCode"].ToString();
@@ -129,7 +128,7 @@ namespace RAD.Dalnetra.UC
         {
             try
             {
-                AccClass.UpdateSomeUserItems(txb_Name.Text, txb_LastName.Text, txb_UserName.Text, txb_Pass.Text, txb_Tel.Text, txb_Mobile.Text, txb_Address.Text, txb_Email.Text, Convert.ToInt32(lbl_AccountID.Text), Drp_CategoryE.SelectedValue, txb_PostalCode.Text, RadEditor1.Html);
+                AccClass.UpdateSomeUserItems(txb_Name.Text, txb_LastName.Text, txb_UserName.Text, txb_Pass.Text == "" ? AccClass.GetUserByID(Convert.ToInt32(lbl_AccountID.Text)).Rows[0]["Password"].ToString() : txb_Pass.Text, txb_Tel.Text, txb_Mobile.Text, txb_Address.Text, txb_Email.Text, Convert.ToInt32(lbl_AccountID.Text), Drp_CategoryE.SelectedValue, txb_PostalCode.Text, RadEditor1.Html);
                 this.ShowMessage("تغییرات با موفقیت انجام شد", MessageType.FinalAction);
                 BindList();
                 MultiView1.ActiveViewIndex = 1;
