@@ -80,6 +80,8 @@ public class AdminCoreTests
             Assert.Contains("عملیات مورد نظر با موفقیت انجام شد", s.Html);
             Assert.True(File.Exists(Path.Combine(Site.Root, "web", "eimg", name)));
             Assert.Contains("/eimg/" + name, new Site().Get("/fa/faq"));
+            s.Click("Btn_Update");   // saved again without a file: the new logo stays
+            Assert.Equal(name, Site.Sql("SELECT Logo FROM TSettingCms WHERE ShopID = 1 AND Lang = 1 ORDER BY id LIMIT 1"));
         }
         finally
         {

@@ -104,6 +104,7 @@ namespace RAD.Dalnetra.UC
                     Convert.ToInt32(HiddenField_ID.Value), txb_Description.Text, txb_PageTitle.Text, Convert.ToInt32(txb_NewsImgW.Text),
                     Convert.ToInt32(txb_AdsImgW.Text), Convert.ToInt32(txb_HomeNewsCount.Text), Convert.ToInt32(Ch_RegEmail.Checked), txb_RegWelcomeText.Text.Replace("\r\n", "<br/>"),
                     Convert.ToInt32(txb_GallImgW.Text), Convert.ToInt32(txb_GallColCount.Text));
+                HiddenField_Img.Value = Img;
 
                 ShowMessage("عملیات مورد نظر با موفقیت انجام شد", RAD.BaseClass.MessageType.FinalAction);
             }
