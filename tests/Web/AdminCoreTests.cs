@@ -269,6 +269,22 @@ public class AdminCoreTests
         Assert.Equal("0", Site.Sql("SELECT COUNT(*) FROM TProperties WHERE ID = @p", ("@p", pid)));
     }
     [Fact]
+    public void AFieldOfAPageDeletedMeanwhileIsNotReportedAdded()
+    {
+        string page = "gone " + U(), field = "field " + U();
+        Site.Sql("INSERT INTO TMenu (ShopID, Lang, Type, Text, Permission) VALUES (1, 1, 119, @t, ',-100,')", ("@t", page));
+        var id = Site.Sql("SELECT MAX(MenuID) FROM TMenu WHERE Text = @t", ("@t", page));
+        var s = new Site().Admin();
+        s.Get(A + "cmsformpages");
+        var box = Regex.Match(s.Html, "name=\"([^\"]*TreeView1_cs_\\d+)\" type=\"checkbox\" /><a [^>]*Sel=" + id + "\"").Groups[1].Value;
+        s.PostBack("ctl00$ContentPlaceHolder15$ctl00$btn_NewProperty0", "", (box, "on"));
+        Site.Sql("DELETE FROM TMenu WHERE MenuID = @m", ("@m", id));   // another admin deletes the page
+        s.Click("btn_submit0", ("txbSpeciality", field), ("drp_type", "1"), ("drp_Validator", "1"));
+        Assert.DoesNotContain("با موفقیت", s.Text("lbl_msg"));
+        Assert.Null(Site.Sql("SELECT ID FROM TProperties WHERE Special = @f", ("@f", field)));
+    }
+
+    [Fact]
     public void FormFieldsWithoutAPageAskForOne()
     {
         var s = new Site().Admin();

@@ -310,12 +310,12 @@ namespace RAD.Dalnetra.UC
                         gridbind("clear");
                         GroupNameTextBox = GroupNameTextBox + node.Text + " , ";
                         lblSpecialID.Text = lblSpecialID.Text + a + ",";
+                        count++;
                     }
                     catch (Exception ex)
                     {
                         ShowMessage(ex.Message, MessageType.Error);
                     }
-                    count++;
                 }
                 if (count > 0)
                 {
