@@ -120,7 +120,7 @@ namespace RAD.Dalnetra.UC
 
                 string date = pcSystemDate.GetYear(System.DateTime.Now) + "/" + pcSystemDate.GetMonth(System.DateTime.Now) + "/" + pcSystemDate.GetDayOfMonth(System.DateTime.Now);
 
-                JobClass.InsertJobTitle(Session["MyUUser"].ToString(), "site", 0, 0, txb_Comments.Text, Convert.ToInt32(Drp_Priority.SelectedValue), System.DateTime.Now, date, Session["MyUUser"].ToString());
+                JobClass.InsertJobTitle(Session["MyUUser"].ToString(), txb_Title.Text, 0, 0, txb_Comments.Text, Convert.ToInt32(Drp_Priority.SelectedValue), System.DateTime.Now, date, Session["MyUUser"].ToString());
 
                 lbl_MSG.Text = "ثبت ، با موفقیت انجام شد";
                 clearForm();
