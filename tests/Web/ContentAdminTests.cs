@@ -78,6 +78,23 @@ public class ContentAdminTests
         Assert.Null(Site.Sql($"SELECT NewsID FROM {table} WHERE NewsID = @i", ("@i", id)));
     }
 
+    [Theory]
+    [InlineData("news", "LB_Edit")]
+    [InlineData("articles", "LB_Edit")]
+    [InlineData("projects", "LB_Edit")]
+    [InlineData("imgGallery", "LB_Edit")]
+    [InlineData("users", "Btn_EditCatg")]
+    public void AfterACategoryIsEditedInsertAddsANewOne(string current, string edit)
+    {
+        var s = Screen(current);
+        string u = U(), a = Category(s, "a" + u);
+        s.PostBack(RowLink(s, "a" + u, edit), "");
+        s.Click("Btn_InsertCatg", ("Txb_CatgName", "a2" + u));
+        s.Click("Btn_InsertCatg", ("Txb_CatgName", "b" + u));
+        Assert.Equal("a2" + u, Site.Sql("SELECT CategoryName FROM TCatg WHERE Id = @a", ("@a", a)));
+        Assert.NotNull(Site.Sql("SELECT Id FROM TCatg WHERE CategoryName = @n", ("@n", "b" + u)));
+    }
+
     [Fact]
     public void ThePopupIsAddedEditedAndShownOnTheFaHome()
     {

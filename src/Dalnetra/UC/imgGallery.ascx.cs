@@ -96,6 +96,7 @@ namespace RAD.Dalnetra.UC
                     CatgClass.UpdateNameById(Convert.ToInt32(HiddenField_CatId.Value), Txb_CatgName.Text, 0);
                     BindCatg();
                     ShowMessage("تغییرات با موفقیت انجام شد", MessageType.FinalAction);
+                    HiddenField_Catg.Value = "new";
                 }
                 Txb_CatgName.Text = "";
 

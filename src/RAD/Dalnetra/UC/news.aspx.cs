@@ -477,6 +477,7 @@ namespace RAD.Dalnetra.UC
                         CatgClass.UpdateNameById(Convert.ToInt32(HiddenField_CatId.Value), Txb_CatgName.Text, 0);
                         this.BindCatg();
                         ShowMessage("تغییرات با موفقیت انجام شد", RAD.BaseClass.MessageType.FinalAction);
+                        HiddenField_Catg.Value = "new";
                     }
                 Txb_CatgName.Text = "";
                 BindDrpCatg();

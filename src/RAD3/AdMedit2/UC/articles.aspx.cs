@@ -411,6 +411,7 @@ namespace RAD.Dalnetra.UC
                     CatgClass.UpdateNameById(Convert.ToInt32(HiddenField_CatId.Value), Txb_CatgName.Text, 0);
                     this.BindCatg();
                     this.ShowMessage("تغییرات با موفقیت انجام شد", MessageType.FinalAction);
+                    HiddenField_Catg.Value = "new";
                 }
                 Txb_CatgName.Text = "";
                 BindDrpCatg();

@@ -227,6 +227,7 @@ namespace RAD.Dalnetra.UC
                     CatgClass.UpdateNameById(Convert.ToInt32(HiddenField_CatId.Value), Txb_CatgName.Text, Convert.ToInt32(ch_StatusCatg.Checked));
                     BindCatg();
                     this.ShowMessage("تغییرات با موفقیت انجام شد", MessageType.FinalAction);
+                    HiddenField_Catg.Value = "new";
                 }
                 Txb_CatgName.Text = "";
                 ch_StatusCatg.Checked = false;
