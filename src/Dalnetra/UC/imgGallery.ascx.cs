@@ -150,9 +150,9 @@ namespace RAD.Dalnetra.UC
                     CatgClass.UpdateNameByIdInlinePriority(Convert.ToInt32(CatgId), CatgName, Priority);
 
                     ShowMessage("تغییرات با موفقیت انجام گردید", MessageType.FinalAction);
-                    BindDrpCatg();
-                    BindCatg();
                 }
+                BindDrpCatg();
+                BindCatg();
             }
             catch
             {

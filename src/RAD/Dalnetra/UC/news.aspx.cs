@@ -607,11 +607,11 @@ namespace RAD.Dalnetra.UC
                     newsid = ((Label)rw.Cells[0].FindControl("lbl_T1")).Text;
                     NewsClass.UpdatePriority(Convert.ToInt32(newsid), Convert.ToInt32(newpr));
                     ShowMessage("تغییرات با موفقیت انجام گردید", RAD.BaseClass.MessageType.FinalAction);
-                    if (HiddenField_GridMode.Value == "list")
-                        this.BindNewsList();
-                    else if (HiddenField_GridMode.Value == "search")
-                        this.BindNewsList_Search();
                 }
+                if (HiddenField_GridMode.Value == "list")
+                    this.BindNewsList();
+                else if (HiddenField_GridMode.Value == "search")
+                    this.BindNewsList_Search();
             }
             catch
             {
@@ -630,9 +630,9 @@ namespace RAD.Dalnetra.UC
                     pr = Convert.ToInt32(((TextBox)rw.Cells[1].FindControl("txb_Priority")).Text);
                     CatgClass.UpdateNameByIdInlinePriority(Convert.ToInt32(nid), val,pr);
                     ShowMessage("تغییرات با موفقیت انجام گردید", RAD.BaseClass.MessageType.FinalAction);
-                    BindDrpCatg();
-                    BindCatg();
                 }
+                BindDrpCatg();
+                BindCatg();
             }
             catch
             {

@@ -529,11 +529,11 @@ namespace RAD.Dalnetra.UC
                     SId = HidID.Text;
                     NewsClass.UpdatePriority(Convert.ToInt32(SId), Convert.ToInt32(PVal));
                     ShowMessage("تغییرات با موفقیت انجام گردید", MessageType.FinalAction);
-                    if (HiddenField_GridMode.Value == "list")
-                        this.BindNewsList();
-                    else if (HiddenField_GridMode.Value == "search")
-                        this.BindNewsList_Search();
                 }
+                if (HiddenField_GridMode.Value == "list")
+                    this.BindNewsList();
+                else if (HiddenField_GridMode.Value == "search")
+                    this.BindNewsList_Search();
             }
             catch {
                 ShowMessage("خطا در انجام عملیات", MessageType.Error);
@@ -553,9 +553,9 @@ namespace RAD.Dalnetra.UC
                     p = Convert.ToInt32(((TextBox)gvr.Cells[1].FindControl("txb_Priority")).Text);
                     CatgClass.UpdateNameByIdInlinePriority(Convert.ToInt32(Id), txt, p);
                     ShowMessage("تغییرات با موفقیت انجام گردید", MessageType.FinalAction);
-                    BindDrpCatg();
-                    BindCatg();
                 }
+                BindDrpCatg();
+                BindCatg();
             }
             catch {
                 ShowMessage("خطا در انجام عملیات", MessageType.Error);

@@ -353,9 +353,9 @@ namespace RAD.Dalnetra.UC
                     txb_Priority = Convert.ToInt32(((TextBox)item.Cells[2].FindControl("txb_Priority")).Text);
                     CatgClass.UpdateNameByIdInlineStatus(Convert.ToInt32(T12), T1, Convert.ToInt32(Ch_Status), txb_Priority);
                     this.ShowMessage("تغییرات با موفقیت انجام گردید", MessageType.FinalAction);
-                    BindDrpCatg();
-                    BindCatg();
                 }
+                BindDrpCatg();
+                BindCatg();
             }
             catch { this.ShowMessage("خطا در انجام عملیات", MessageType.Error); }
         }

@@ -602,11 +602,11 @@ namespace RAD.Dalnetra.UC
                     string PropId = ((Label)gRow.Cells[0].FindControl("lbl_T1")).Text;
                     NewsClass.UpdatePriority(Convert.ToInt32(PropId), Convert.ToInt32(PropTxb_Priority));
                     ShowMessage("تغییرات با موفقیت انجام گردید", BaseClass.MessageType.FinalAction);
-                    if (HiddenField_GridMode.Value == "list")
-                        BindNewsList();
-                    else if (HiddenField_GridMode.Value == "search")
-                        BindNewsList_Search();
                 }
+                if (HiddenField_GridMode.Value == "list")
+                    BindNewsList();
+                else if (HiddenField_GridMode.Value == "search")
+                    BindNewsList_Search();
             }
             catch
             {
@@ -627,9 +627,9 @@ namespace RAD.Dalnetra.UC
 
                     CatgClass.UpdateNameByIdInlinePriority(Convert.ToInt32(PropId), PropTxb_NewName, PropPriority);
                     ShowMessage("تغییرات با موفقیت انجام گردید", BaseClass.MessageType.FinalAction);
-                    BindDrpCatg();
-                    BindCatg();
                 }
+                BindDrpCatg();
+                BindCatg();
             }
             catch
             {
