@@ -190,7 +190,10 @@ public class OrdersMembersTests
         s.Get("/Dalnetra/Default.aspx?current=users");
         Link(s, "LinkButton1");
         s.Click("ImageBtn_Search", ("Drp_Groups", group));
-        var boxes = Regex.Matches(s.Html, "name=\"([^\"]*Ch_Select)\"").Select(m => (m.Groups[1].Value, "on")).ToArray();
+        // every row is a member of the group (the newest group is also the default of a Persian sign-up running alongside): tick ours
+        var rows = Regex.Matches(s.Html, "name=\"([^\"]*Ch_Select)\"[^>]*/><span[^>]*>(\\d+)</span>").Select(m => (box: m.Groups[1].Value, id: m.Groups[2].Value)).ToArray();
+        Assert.All(rows, r => Assert.Equal(group, Site.Sql("SELECT Role FROM TAccount WHERE AccountID = @i", ("@i", r.id))));
+        var boxes = rows.Where(r => r.id == a || r.id == b).Select(r => (r.box, "on")).ToArray();
         Assert.Equal(2, boxes.Length);
         s.Click("ImageBtn_DelAll", boxes);
         Assert.Equal("0", Site.Sql("SELECT COUNT(*) FROM TAccount WHERE AccountID IN (@a, @b)", ("@a", a), ("@b", b)));
