@@ -54,7 +54,7 @@ public class CatalogueTests
         Assert.Contains("۲,۵۰۰", f.Text("lbl_Price"));
         Assert.Contains("XL", f.Html);
         f.Click("Btn_AddToCart", ("txb_Qty", "1"));
-        Assert.Equal("9", Site.Sql("SELECT PTax FROM TCard WHERE ProductID = " + pid));
+        Assert.Equal("9", Site.Sql("SELECT PTax FROM TCard WHERE ProductID = @p AND ProductName = (SELECT Name FROM TProduct WHERE ProductID = @p)", ("@p", pid)));
         f.Get($"/fa/viewprod/br-{b}");
         Assert.Contains("p" + t, f.Html);
     }

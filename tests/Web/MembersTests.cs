@@ -105,7 +105,7 @@ public class MembersTests
         s.Click("ImgBtn_Login", ("txb_User", user), ("txb_Pass", "pass1234"));
         Assert.Equal($"/{lang}/checkout", s.Url.AbsolutePath);
         Assert.Contains(name, s.Html);
-        Assert.Equal(Site.Sql("SELECT AccountID FROM TAccount WHERE UserName = @u", ("@u", user)), Site.Sql("SELECT AccountID FROM TCard WHERE ProductID = @p", ("@p", pid)));
+        Assert.Equal(Site.Sql("SELECT AccountID FROM TAccount WHERE UserName = @u", ("@u", user)), Site.Sql("SELECT AccountID FROM TCard WHERE ProductID = @p AND ProductName = (SELECT Name FROM TProduct WHERE ProductID = @p)", ("@p", pid)));
     }
 
     [Theory]

@@ -100,7 +100,7 @@ public class ShopTests
         if (bySlip) Assert.Contains(gid, s.Text("lbl_msg"));
         Assert.Equal(bySlip ? "3" : "2", Site.Sql("SELECT GROUP_CONCAT(DISTINCT PaymentType) FROM TCard WHERE OrderGID = @g AND Status = 1", ("@g", gid)));
         Assert.Equal("4", Site.Sql("SELECT SUM(Qty) FROM TCard WHERE OrderGID = @g", ("@g", gid)));
-        Assert.Equal("0", Site.Sql("SELECT Status FROM TCard WHERE ProductID = @p", ("@p", other)));
+        Assert.Equal("0", Site.Sql("SELECT Status FROM TCard WHERE ProductID = @p AND ProductName = (SELECT Name FROM TProduct WHERE ProductID = @p)", ("@p", other)));
         Assert.Equal("700", Site.Sql("SELECT Price FROM TRecInfo WHERE OrderGID = @g AND eMail = @m", ("@g", gid), ("@m", buyer)));
         Assert.Equal(bySlip ? "1" : "0", Site.Sql("SELECT COUNT(*) FROM TFishPaid WHERE OrderGID = @g AND FishNo = @f", ("@g", gid), ("@f", "77" + c.T)));
         var mails = Mails(start, buyer);
@@ -181,7 +181,7 @@ public class ShopTests
         var s = new Site();
         s.Get($"/{c.L}/pdetails/{c.P[0]}");
         s.Click("Btn_AddToCart", ("txb_Qty", "1"));
-        Site.Sql("UPDATE TCard SET PPrice = @p, PTax = 10 WHERE ProductID = @i", ("@p", price), ("@i", c.P[0]));
+        Site.Sql("UPDATE TCard SET PPrice = @v, PTax = 10 WHERE ProductID = @p AND ProductName = (SELECT Name FROM TProduct WHERE ProductID = @p)", ("@v", price), ("@p", c.P[0]));
         s.Get($"/{c.L}/checkout");
         s.Click(null, ("RB_delivType", "post" + c.T));
         s.Click(null, ("DRP_DelivDetails", "700"));
