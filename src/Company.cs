@@ -7,7 +7,7 @@ namespace RAD{
         private BaseDAL dal = new BaseDAL();
         private DataTable dt = new DataTable();
         private Generals GeneralFunc = new Generals();
-        public DataTable Get_2142Items(int Lang)
+        public DataTable Get_ItemsForMail(int Lang)
         {
             DataTable dt;
             SqlParameter[] parm ={

@@ -99,7 +99,7 @@ namespace RAD
         {
             try
             {
-                CTable = CompClass.Get_2142Items(Lang);
+                CTable = CompClass.Get_ItemsForMail(Lang);
                 SmtpClient SmtpMail = new SmtpClient();
                 UsePickup(SmtpMail);
 
@@ -127,7 +127,7 @@ namespace RAD
         {
             try
             {
-                CTable = CompClass.Get_2142Items(Lang);
+                CTable = CompClass.Get_ItemsForMail(Lang);
                 SmtpClient SmtpMail = new SmtpClient();
                 UsePickup(SmtpMail);
 
@@ -331,7 +331,7 @@ namespace RAD
         {
             try
             {
-                CTable = CompClass.Get_2142Items(1);
+                CTable = CompClass.Get_ItemsForMail(1);
                 SmtpClient SmtpMail = new SmtpClient();
                 UsePickup(SmtpMail);
 

@@ -13,7 +13,7 @@ namespace RAD
         private Generals GeneralFunc = new Generals();
 
 
-        public DataTable Get_2142Items(int Lang)
+        public DataTable Get_ItemsForMail(int Lang)
         {
             DataTable tbl;
 
