@@ -20,8 +20,8 @@ namespace RAD
         {
             SqlParameter[] paras = new SqlParameter[3];
             paras[0] = dal.MakeParam("@OperationType", SqlDbType.Int, 5);
-            paras[1] = dal.MakeParam("@GroupId", SqlDbType.NVarChar, GroupId);//214215
-            paras[2] = dal.MakeParam("@ShopID", SqlDbType.Int, this.GeneralFunc.GetShopID());//214215
+            paras[1] = dal.MakeParam("@GroupId", SqlDbType.NVarChar, GroupId);
+            paras[2] = dal.MakeParam("@ShopID", SqlDbType.Int, this.GeneralFunc.GetShopID());
             dt = dal.ExecSpDt("SP_TGallery", paras);
 
             return dt;
@@ -54,8 +54,8 @@ namespace RAD
 
             SqlParameter[] paras = new SqlParameter[3];
             paras[0] = dal.MakeParam("@OperationType", SqlDbType.Int, 6);
-            paras[1] = dal.MakeParam("@GroupId", SqlDbType.NVarChar, GroupId);//214215
-            paras[2] = dal.MakeParam("@ShopID", SqlDbType.Int, this.GeneralFunc.GetShopID());//214215
+            paras[1] = dal.MakeParam("@GroupId", SqlDbType.NVarChar, GroupId);
+            paras[2] = dal.MakeParam("@ShopID", SqlDbType.Int, this.GeneralFunc.GetShopID());
 
             dal.ExecSp("SP_TGallery", paras);
         }
