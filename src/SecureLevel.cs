@@ -56,7 +56,7 @@ namespace RAD
             byte[] toEncryptArray = System.Text.Encoding.UTF8.GetBytes(toEncrypt);
             System.Configuration.AppSettingsReader settingsReader =
                                                 new AppSettingsReader();
-            string key = (string)set_Key;
+            string key = SecretKey;
             //If hashing use get hashcode regards to your key
             if (useHashing)
             {
@@ -100,7 +100,7 @@ namespace RAD
 
             System.Configuration.AppSettingsReader settingsReader =
                                                 new AppSettingsReader();
-            string key = (string)set_Key;
+            string key = SecretKey;
 
             if (useHashing)
             {
@@ -146,7 +146,7 @@ namespace RAD
 
             Byte[] toEncryptArray = System.Text.UTF8Encoding.UTF8.GetBytes(toEncrypt);
 
-            String key = (String)set_Key;
+            String key = SecretKey;
 
             if (useHashing)
             {
@@ -187,7 +187,7 @@ namespace RAD
             Byte[] toEncryptArray = Convert.FromBase64String(toDecrypt);
 
 
-            String key = (String)set_Key;
+            String key = SecretKey;
 
 
             if (useHashing)
@@ -219,7 +219,7 @@ namespace RAD
             return UTF8Encoding.UTF8.GetString(resultArray);
         }
 
-        private static string set_Key
+        private static string SecretKey
         {
             get { return "YOUR_SECRET_KEY"; }
         }
