@@ -422,7 +422,7 @@ namespace RAD.Dalnetra.UC
             try
             {
                 SetView("empty");
-                int ErrorCount = 0;
+                int DelCounter = 0;
                 foreach (TreeNode tn in TreeView1.CheckedNodes)
                 {
                     if (tn.Checked)
@@ -431,13 +431,13 @@ namespace RAD.Dalnetra.UC
                         {
                             MenuClass.DeleteMenuByID(Convert.ToInt32(CurrentLangAdmin), Convert.ToInt32(tn.NavigateUrl.Replace("../default.aspx?current=menubuilder&Sel=", "")));
                             SetView("finalaction");
-                            ErrorCount++;
+                            DelCounter++;
                         }
                     }
                 }
                 FillData();
                 FillData2();
-                if (ErrorCount == 0)
+                if (DelCounter == 0)
                 {
                     SetView("error-d");
                 }
