@@ -1186,7 +1186,7 @@ namespace RAD.Dalnetra.UC
         {
             try
             {
-                string BigPic = "nopic.png";
+                string PicName = "nopic.png";
 
                 string SaveLocation = Server.MapPath("../smallpic/");
 
@@ -1198,27 +1198,27 @@ namespace RAD.Dalnetra.UC
                         return;
                     }
 
-                    BigPic = DateTime.Now.DayOfYear.ToString() + DateTime.Now.Millisecond.ToString() +
+                    PicName = DateTime.Now.DayOfYear.ToString() + DateTime.Now.Millisecond.ToString() +
                         DateTime.Now.Minute.ToString() + System.IO.Path.GetFileName(FileUpload4.FileName);
-                    if (!settingcms.IsImageFileName(BigPic))
+                    if (!settingcms.IsImageFileName(PicName))
                     {
                         ShowMessage("بروز خطا", MessageType.Error);
                         return;
                     }
 
-                    String SmallPic = "LG_" + BigPic;
-                    String SmallLocation = "SG_" + BigPic;
+                    String LargePic = "LG_" + PicName;
+                    String SmallPic = "SG_" + PicName;
 
-                    FileUpload4.SaveAs(SaveLocation + SmallPic);
-                    System.Drawing.Image Img = System.Drawing.Image.FromFile(SaveLocation + SmallPic);
+                    FileUpload4.SaveAs(SaveLocation + LargePic);
+                    System.Drawing.Image Img = System.Drawing.Image.FromFile(SaveLocation + LargePic);
                     System.Drawing.Image newImage = null;
                     ImgResize IMGR = new ImgResize();
                     newImage = IMGR.ConstrainProportions(Img, Convert.ToInt32(txb_GallImgW.Text), Dimensions.Width);
-                    newImage.Save(SaveLocation + SmallLocation, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    newImage.Save(SaveLocation + SmallPic, System.Drawing.Imaging.ImageFormat.Jpeg);
                     newImage.Dispose();
 
-                    GallClass.Insert_NewProdGallery(SmallLocation, txb_GallDesc.Text,
-                        SmallPic, Convert.ToInt64(HiddenFieldPid_Gall.Value), 20);
+                    GallClass.Insert_NewProdGallery(SmallPic, txb_GallDesc.Text,
+                        LargePic, Convert.ToInt64(HiddenFieldPid_Gall.Value), 20);
 
                     ShowMessage("عكس جدید با موفقیت به آلبوم تصاویر كالا اضافه گردید", MessageType.FinalAction);
                     BindGalleryDatalist(Convert.ToInt64(HiddenFieldPid_Gall.Value));
