@@ -192,8 +192,8 @@ namespace RAD.Dalnetra.UC
                     GridView1.DataSource = DTcolorSelect;
                     GridView1.DataBind();
 
-                    int row = propertyClass.Select_TProperties(Convert.ToInt32(txb_Tree_Guid.Text), Convert.ToInt32(CurrentLangAdmin)).Columns.Count;
-                    if (row > 0)
+                    int count = propertyClass.Select_TProperties(Convert.ToInt32(txb_Tree_Guid.Text), Convert.ToInt32(CurrentLangAdmin)).Columns.Count;
+                    if (count > 0)
                         MultiView1.ActiveViewIndex = 0;
                     else
                     {
@@ -207,9 +207,9 @@ namespace RAD.Dalnetra.UC
         {
             try
             {
-                int row = Convert.ToInt32(GridView1.DataKeys[e.RowIndex].Values[0]);
-                propertyClass.Delete_ValueByGroupID(row);
-                propertyClass.Delete_TProperties(row);
+                int ID = Convert.ToInt32(GridView1.DataKeys[e.RowIndex].Values[0]);
+                propertyClass.Delete_ValueByGroupID(ID);
+                propertyClass.Delete_TProperties(ID);
                 gridbind("fill");
                 ShowMessage("اطلاعات با موفقیت حذف شد", MessageType.FinalAction);
             }
@@ -288,7 +288,7 @@ namespace RAD.Dalnetra.UC
       
         protected void btn_submit_Click(object sender, System.EventArgs e)
         {
-            string a = "";
+            string id = "";
             try
             {
                 int count = 0;
@@ -306,10 +306,10 @@ namespace RAD.Dalnetra.UC
                         if (editID == 0) dtd = propertyClass.Insert_GroupTProperties(txbSpeciality.Text, node.Text, Convert.ToInt32(node.Value), Convert.ToInt32(CurrentLangAdmin), get_type(), txb_tooltip.Text, txb_url.Text, drp_Validator.SelectedValue == "1");
                         else dtd = propertyClass.Update_TProperties(editID, txbSpeciality.Text, get_type(), drp_Validator.SelectedValue == "1", txb_tooltip.Text, txb_url.Text);
 
-                        a = dtd.Rows[0][0].ToString();
+                        id = dtd.Rows[0][0].ToString();
                         gridbind("clear");
                         GroupNameTextBox = GroupNameTextBox + node.Text + " , ";
-                        lblSpecialID.Text = lblSpecialID.Text + a + ",";
+                        lblSpecialID.Text = lblSpecialID.Text + id + ",";
                         count++;
                     }
                     catch (Exception ex)
@@ -447,9 +447,9 @@ namespace RAD.Dalnetra.UC
             {
                 foreach (GridViewRow row in GridView3.Rows)
                 {
-                    String txb_Value = ((TextBox)row.Cells[0].FindControl("TextBoxValue")).Text;
-                    int label = Convert.ToInt32(((Label)row.Cells[0].FindControl("LabelID")).Text);
-                    propertyClass.Update_Value(txb_Value, label);
+                    String value = ((TextBox)row.Cells[0].FindControl("TextBoxValue")).Text;
+                    int VID = Convert.ToInt32(((Label)row.Cells[0].FindControl("LabelID")).Text);
+                    propertyClass.Update_Value(value, VID);
                 }
                 ShowMessage("تغییرات با موفقیت انجام گردید", MessageType.FinalAction);
                 setvaluedetails(Lbl_HiddenCode.Text, "new");
