@@ -361,12 +361,12 @@ namespace RAD.Dalnetra.UC
 
         protected void btn_SelectProperty_Click(object sender, EventArgs e)
         {
-              SetData1(); 
+              ShowGroupProperties(); 
             
         }
 
 
-        private void SetData1()
+        private void ShowGroupProperties()
         {
             if (this.lbl_Path.Text != string.Empty)
             {
@@ -479,14 +479,14 @@ namespace RAD.Dalnetra.UC
                     string propname = ((TextBox)GR.Cells[3].FindControl("txb_Prop")).Text;
                     string proptype = ((DropDownList)GR.Cells[4].FindControl("drp_typeGrid")).SelectedValue;
                     string priority = ((TextBox)GR.Cells[5].FindControl("txb_Priority")).Text;
-                    string groupid=((Label)GR.Cells[3].FindControl("lbl_T1")).Text;
+                    string propid=((Label)GR.Cells[3].FindControl("lbl_T1")).Text;
 
                     string SQLquery = "update TProperties set special=@special,Type=@type,Priority=@priority where id=@id";
                     MySqlCommand cmd = new MySqlCommand(SQLquery, Sqlcon);
                     cmd.Parameters.AddWithValue("@special", propname);
                     cmd.Parameters.AddWithValue("@type", Convert.ToInt32(proptype));
                     cmd.Parameters.AddWithValue("@priority", Convert.ToInt32(priority));
-                    cmd.Parameters.AddWithValue("@id", Convert.ToInt32(groupid));
+                    cmd.Parameters.AddWithValue("@id", Convert.ToInt32(propid));
                     Sqlcon.Open();
                     cmd.ExecuteNonQuery();
                     Sqlcon.Close();
@@ -497,7 +497,7 @@ namespace RAD.Dalnetra.UC
 
 
                     ShowMessage("تغییرات با موفقیت انجام گردید", RAD.BaseClass.MessageType.FinalAction);
-                    SetData1();
+                    ShowGroupProperties();
                 }
             }
             catch
