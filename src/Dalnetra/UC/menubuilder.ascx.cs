@@ -279,7 +279,7 @@ namespace RAD.Dalnetra.UC
 
                 MenuClass.DeleteMenuByID(Convert.ToInt32(CurrentLangAdmin), Convert.ToInt32(e.CommandArgument));
                 FillData();
-                FillData2();
+                SaveMenuFile();
                 bindMenuGrid();
                 ShowMessage("حذف با موفقیت انجام شد", RAD.BaseClass.MessageType.FinalAction);
             }
@@ -436,7 +436,7 @@ namespace RAD.Dalnetra.UC
                     }
                 }
                 FillData();
-                FillData2();
+                SaveMenuFile();
                 if (DelCounter == 0)
                 {
                     SetView("error-d");
@@ -594,7 +594,7 @@ namespace RAD.Dalnetra.UC
                 }
                 bindMenuGrid();
                 FillData();
-                FillData2();
+                SaveMenuFile();
             }
             catch
             {
@@ -624,7 +624,7 @@ namespace RAD.Dalnetra.UC
                 return "";
             }
         }
-        private void FillData2()
+        private void SaveMenuFile()
         {
             try
             {
