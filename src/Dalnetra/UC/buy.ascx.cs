@@ -96,7 +96,6 @@ public class buy : RAD.BaseClass.UnSecureForm
 
     #region Events
 
-    /// TTask: Page Load Event
     protected void Page_Load(object sender, System.EventArgs e)
     {
         try
@@ -141,7 +140,6 @@ public class buy : RAD.BaseClass.UnSecureForm
         Drp_DayFrom.SelectedIndex = Drp_DayTo.SelectedIndex = pc.GetDayOfMonth(DateTime.Now) - 1;
     }
 
-    /// TTask: BuyCards
     /// <summary>
     /// Get Buy Archive
     /// </summary>
@@ -208,7 +206,6 @@ public class buy : RAD.BaseClass.UnSecureForm
     #endregion
 
     #region  data
-    /// TTask: Set Pending Order Details
     private void setPendOrderDetails(string oderGId)
     {
         try
