@@ -489,10 +489,7 @@ namespace RAD.Dalnetra.UC
         private void formCleaner()
         {
             #region Cleaning Data By setting Empty String
-            TextBox _dec = Txb_Desc; TextBox _Keyword = Txb_Keyword;
-            TextBox _Name = Txb_Name; TextBox _Title = Txb_Title;
-
-            RadEditor1.Html = _Title.Text = _Name.Text = _Keyword.Text = _dec.Text = "";
+            RadEditor1.Html = Txb_Title.Text = Txb_Name.Text = Txb_Keyword.Text = Txb_Desc.Text = "";
             #endregion
         }
 
