@@ -341,17 +341,17 @@ namespace RAD.Dalnetra.UC
         {
             try
             {
-                string T1;
+                string CatgName;
                 string T12;
                 bool Ch_Status;
                 int txb_Priority;
                 foreach (GridViewRow item in Grid_Catg.Rows)
                 {
-                    T1 = ((TextBox)item.Cells[0].FindControl("txb_CategoryName")).Text;
+                    CatgName = ((TextBox)item.Cells[0].FindControl("txb_CategoryName")).Text;
                     T12 = ((Label)item.Cells[0].FindControl("lbl_T12")).Text;
                     Ch_Status = ((CheckBox)item.Cells[1].FindControl("Ch_Status")).Checked;
                     txb_Priority = Convert.ToInt32(((TextBox)item.Cells[2].FindControl("txb_Priority")).Text);
-                    CatgClass.UpdateNameByIdInlineStatus(Convert.ToInt32(T12), T1, Convert.ToInt32(Ch_Status), txb_Priority);
+                    CatgClass.UpdateNameByIdInlineStatus(Convert.ToInt32(T12), CatgName, Convert.ToInt32(Ch_Status), txb_Priority);
                     this.ShowMessage("تغییرات با موفقیت انجام گردید", MessageType.FinalAction);
                 }
                 BindDrpCatg();
