@@ -40,7 +40,7 @@ namespace RAD.Dalnetra.UC
         {
             System.Globalization.PersianCalendar pcSystemDate = new System.Globalization.PersianCalendar();
 
-            int CurrentYear = (System.Convert.ToInt32(pcSystemDate.GetYear(System.DateTime.Now)));
+            int CurrentYear = pcSystemDate.GetYear(System.DateTime.Now);
 
             while (CurrentYear >= 1387)
             {
