@@ -248,13 +248,13 @@ namespace RAD.Dalnetra.UC
                     string StartDate = cd.GetPersianDate();
                     PersianCalendar shamsiDate = new PersianCalendar();
                     DateTime ToDate = new DateTime(Convert.ToInt32(Drp_YearTo.SelectedValue), Convert.ToInt32(Drp_MonthTo.SelectedValue), Convert.ToInt32(Drp_DayTo.SelectedValue), shamsiDate);
-                    string max = "nopic.png";
+                    string Filename = "nopic.png";
                     string basePath = Server.MapPath("../eimg/");
 
                     if (FileUpload1.HasFile)
                     {
-                        max = "Ads_" + DateTime.Now.DayOfYear + DateTime.Now.Millisecond + DateTime.Now.Minute + System.IO.Path.GetFileName(FileUpload1.FileName);
-                        if (!settingcms.IsImageFileName(max))
+                        Filename = "Ads_" + DateTime.Now.DayOfYear + DateTime.Now.Millisecond + DateTime.Now.Minute + System.IO.Path.GetFileName(FileUpload1.FileName);
+                        if (!settingcms.IsImageFileName(Filename))
                         {
                             ShowMessage("بروز خطا", RAD.BaseClass.MessageType.Error);
                             return;
@@ -267,22 +267,22 @@ namespace RAD.Dalnetra.UC
                                 return;
                             }
 
-                            string tmpImg = "ALP_" + max;
+                            string tmpImg = "ALP_" + Filename;
                             FileUpload1.SaveAs(Server.MapPath("../eimg/") + tmpImg);
                             System.Drawing.Image img = System.Drawing.Image.FromFile(basePath + tmpImg);
                             System.Drawing.Image bm = null;
                             ImgResize imgresize = new ImgResize();
                             bm = imgresize.ConstrainProportions(img, Convert.ToInt32(txb_NewImgW.Text), RAD.BaseClass.Dimensions.Width);
-                            bm.Save(basePath + max, ImageFormat.Jpeg);
+                            bm.Save(basePath + Filename, ImageFormat.Jpeg);
                             bm.Dispose();
                         }
                         else
                         {
-                            FileUpload1.SaveAs(Server.MapPath("../eimg/") + max);
+                            FileUpload1.SaveAs(Server.MapPath("../eimg/") + Filename);
                         }
                     }
 
-                    AdsClass.Insert_Update(max, "CoName", txb_Tooltip.Text, txb_Url.Text, 50, DateTime.Now, StartDate, ToDate, 0, Convert.ToInt32(CurrentLangAdmin), Convert.ToInt32(Ch_Status.Checked), Drp_Target.SelectedValue, Convert.ToInt32(txb_Priority.Text),Convert.ToInt32(HiddenField_Id.Value));
+                    AdsClass.Insert_Update(Filename, "CoName", txb_Tooltip.Text, txb_Url.Text, 50, DateTime.Now, StartDate, ToDate, 0, Convert.ToInt32(CurrentLangAdmin), Convert.ToInt32(Ch_Status.Checked), Drp_Target.SelectedValue, Convert.ToInt32(txb_Priority.Text),Convert.ToInt32(HiddenField_Id.Value));
                     ShowMessage("تصویر جدید با موفقیت ثبت گردید", RAD.BaseClass.MessageType.FinalAction);
                     this.BindAdsList();
                     MultiView1.ActiveViewIndex = 1;
@@ -291,13 +291,13 @@ namespace RAD.Dalnetra.UC
                 {
                     PersianCalendar shamsiDate = new PersianCalendar();
                     DateTime ToDate = new DateTime(Convert.ToInt32(Drp_YearTo.SelectedValue), Convert.ToInt32(Drp_MonthTo.SelectedValue), Convert.ToInt32(Drp_DayTo.SelectedValue), shamsiDate);
-                    string max = lbl_HidImgUrl.Text;
+                    string Filename = lbl_HidImgUrl.Text;
                     string basePath = Server.MapPath("../eimg/");
 
                     if (FileUpload1.HasFile)
                     {
-                        max = "Ads_" + DateTime.Now.DayOfYear + DateTime.Now.Millisecond + DateTime.Now.Minute + System.IO.Path.GetFileName(FileUpload1.FileName);
-                        if (!settingcms.IsImageFileName(max))
+                        Filename = "Ads_" + DateTime.Now.DayOfYear + DateTime.Now.Millisecond + DateTime.Now.Minute + System.IO.Path.GetFileName(FileUpload1.FileName);
+                        if (!settingcms.IsImageFileName(Filename))
                         {
                             ShowMessage("بروز خطا", RAD.BaseClass.MessageType.Error);
                             return;
@@ -310,21 +310,21 @@ namespace RAD.Dalnetra.UC
                                 return;
                             }
 
-                            string tmpImg = "ALP_" + max;
+                            string tmpImg = "ALP_" + Filename;
                             FileUpload1.SaveAs(Server.MapPath("../eimg/") + tmpImg);
                             System.Drawing.Image img = System.Drawing.Image.FromFile(basePath + tmpImg);
                             System.Drawing.Image bm = null;
                             ImgResize imgresize = new ImgResize();
                             bm = imgresize.ConstrainProportions(img, Convert.ToInt32(txb_NewImgW.Text), RAD.BaseClass.Dimensions.Width);
-                            bm.Save(basePath + max, ImageFormat.Jpeg);
+                            bm.Save(basePath + Filename, ImageFormat.Jpeg);
                             bm.Dispose();
                         }
                         else
                         {
-                            FileUpload1.SaveAs(Server.MapPath("../eimg/") + max);
+                            FileUpload1.SaveAs(Server.MapPath("../eimg/") + Filename);
                         }
                     }
-                    AdsClass.Insert_Update(max, "CoName", txb_Tooltip.Text, txb_Url.Text, 50, DateTime.Now, lbl_HidPdate.Text, ToDate, 0, Convert.ToInt32(CurrentLangAdmin), Convert.ToInt32(Ch_Status.Checked), Drp_Target.SelectedValue, Convert.ToInt32(txb_Priority.Text),Convert.ToInt32(HiddenField_Id.Value));
+                    AdsClass.Insert_Update(Filename, "CoName", txb_Tooltip.Text, txb_Url.Text, 50, DateTime.Now, lbl_HidPdate.Text, ToDate, 0, Convert.ToInt32(CurrentLangAdmin), Convert.ToInt32(Ch_Status.Checked), Drp_Target.SelectedValue, Convert.ToInt32(txb_Priority.Text),Convert.ToInt32(HiddenField_Id.Value));
                     ShowMessage("تغییرات با موفقیت انجام شد", RAD.BaseClass.MessageType.FinalAction);
                     this.BindAdsList();
                     MultiView1.ActiveViewIndex = 1;
