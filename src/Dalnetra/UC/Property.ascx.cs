@@ -21,7 +21,7 @@ namespace RAD.Dalnetra.UC
 
         int type;
 
-        DataTable DTcolorSelect;
+        DataTable PropTable;
 
 
         TMenu MenuClass = new TMenu();
@@ -123,9 +123,9 @@ namespace RAD.Dalnetra.UC
                 else
                 {
 
-                    DTcolorSelect = propertyClass.Select_TProperties(Convert.ToInt32(this.txb_Tree_Guid.Text), Convert.ToInt32(CurrentLangAdmin));
+                    PropTable = propertyClass.Select_TProperties(Convert.ToInt32(this.txb_Tree_Guid.Text), Convert.ToInt32(CurrentLangAdmin));
 
-                    this.GridView1.DataSource = DTcolorSelect;
+                    this.GridView1.DataSource = PropTable;
                     this.GridView1.DataBind();
 
                     int count = propertyClass.Select_TProperties(Convert.ToInt32(this.txb_Tree_Guid.Text), Convert.ToInt32(CurrentLangAdmin)).Columns.Count;

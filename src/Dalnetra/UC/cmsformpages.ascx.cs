@@ -16,7 +16,7 @@ namespace RAD.Dalnetra.UC
         Product ProdClass = new Product();
         TProperties propertyClass = new TProperties();
         string StrSpecial = "";
-        DataTable DTcolorSelect;
+        DataTable PropTable;
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!IsPostBack)
@@ -188,8 +188,8 @@ namespace RAD.Dalnetra.UC
                 else
                 {
                     SetEdit(HiddenField_MenuID.Value);
-                    DTcolorSelect = propertyClass.Select_TProperties(Convert.ToInt32(txb_Tree_Guid.Text), Convert.ToInt32(CurrentLangAdmin));
-                    GridView1.DataSource = DTcolorSelect;
+                    PropTable = propertyClass.Select_TProperties(Convert.ToInt32(txb_Tree_Guid.Text), Convert.ToInt32(CurrentLangAdmin));
+                    GridView1.DataSource = PropTable;
                     GridView1.DataBind();
 
                     int count = propertyClass.Select_TProperties(Convert.ToInt32(txb_Tree_Guid.Text), Convert.ToInt32(CurrentLangAdmin)).Columns.Count;
