@@ -17,7 +17,7 @@ public class CoreObjects
     
     public static void Install(Engine engine)
     {
-        engine.Add("drop:null", GNULL);
+        engine.Add("drop:null", NullAction);
         
         engine.Add("task:after", AfterAction);
         engine.Add("task:break", BreakAction);
@@ -143,7 +143,7 @@ public class CoreObjects
 
     #endregion
     
-    public static void GNULL(string mode, Engine.Launcher launcher)
+    public static void NullAction(string mode, Engine.Launcher launcher)
     {
         launcher.Drop(null);
     }
