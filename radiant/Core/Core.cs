@@ -498,20 +498,20 @@ public class CoreObjects
 
     public static void StringAction(string mode, Engine.Launcher launcher)
     {
-        string[] strNextSlash = mode.Split("\\\\");
+        string[] pieces = mode.Split("\\\\");
 
-        for (int i = 0; i < strNextSlash.Length; i++)
+        for (int i = 0; i < pieces.Length; i++)
         {
-            string c = strNextSlash[i];
+            string c = pieces[i];
             foreach (var r in replaces)
             {
                 c = c.Replace("\\"+r.Key, r.Value);
             }
 
-            strNextSlash[i] = c;
+            pieces[i] = c;
         }
         
-        launcher.Drop(string.Join("\\", strNextSlash));
+        launcher.Drop(string.Join("\\", pieces));
     }
 
     public static void CharAction(string mode, Engine.Launcher launcher)
