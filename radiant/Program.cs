@@ -700,7 +700,7 @@ namespace Radiant
         public static string Cut = "";
         public static string Value = "";
         public static string rest = "";
-        public static string Compile(string Code, bool JIT = false, Engine.Launcher? engine = null)
+        public static string Compile(string Code, bool JIT = false, Engine.Launcher? launcher = null)
         {
             if (string.IsNullOrEmpty(Code))
             {
@@ -722,7 +722,7 @@ namespace Radiant
                         Code = Code + "\n" + Cut;
                         if (JIT)
                         {
-                            engine!.Multi(Cut);
+                            launcher!.Multi(Cut);
                         }
                         Cut = "";
                         break;
@@ -748,7 +748,7 @@ namespace Radiant
             }
             if (JIT)
             {
-                engine!.engine.Active(Program.launcher);
+                launcher!.engine.Active(Program.launcher);
             }
             return ncode;
         }
