@@ -20,14 +20,14 @@ public class takwin_e
         code = Compiler.ClearSpace(code);
         if (code.Contains(':'))
         {
-            var atpcs = code.Split(':', 2);
-            if (atpcs[0].Length == 0)
+            var parts = code.Split(':', 2);
+            if (parts[0].Length == 0)
             {
                 new CompilerError("The type of call must be entered.", "0012");
                 return "";
             }
 
-            if (atpcs[1].Length == 0)
+            if (parts[1].Length == 0)
             {
                 new CompilerError("Nothing can be called", "0011");
                 return "";

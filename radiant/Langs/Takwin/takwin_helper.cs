@@ -8,13 +8,13 @@ public class twhelper
 {
     public static Compiler.PathMode FindPath(string main_key)
     {
-        var pht = CompilerLeave.GetPath(CompilerLeave.NowLeave);
-        pht.Reverse();
-        foreach (var itm in pht)
+        var path = CompilerLeave.GetPath(CompilerLeave.NowLeave);
+        path.Reverse();
+        foreach (var leave in path)
         {
-            if (itm.Type == "type")
+            if (leave.Type == "type")
             {
-                if (itm.ContainsKey(main_key))
+                if (leave.ContainsKey(main_key))
                 {
                     return Compiler.PathMode.inclass;
                 }
