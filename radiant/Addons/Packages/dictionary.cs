@@ -74,8 +74,8 @@ public class DictionaryPackage
     public static void RandKey(Engine.Launcher launcher)
     {
         Dictionary<object, object> target = (Dictionary<object, object>)((Type)launcher.Target(1))["content"]!;
-        List<object> values = target.Keys.ToList();
-        launcher.Drop(values[random.Next(values.Count)]);
+        List<object> keys = target.Keys.ToList();
+        launcher.Drop(keys[random.Next(keys.Count)]);
     }
 
     public static void RandVal(Engine.Launcher launcher)
