@@ -4,7 +4,6 @@ using static Radiant.CompilerLeave;
 using static Radiant.Compiler;
 using static Radiant.SubVariables;
 using Radiant.Addons.Packages;
-using Radiant.Addons.SubVars;
 using Radiant.Core.Classes;
 using Radiant.Core;
 using Radiant.Langs;
@@ -1059,5 +1058,3 @@ namespace Radiant
         }
     }
 }
-
-namespace Radiant.Addons.SubVars { }
