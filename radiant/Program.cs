@@ -589,12 +589,12 @@ namespace Radiant
 
             bool stop = false;
 
-            async void av(int time = 1000)
+            async void stopAfter(int time = 1000)
             {
                 await System.Threading.Tasks.Task.Delay(time);
                 stop = true;
             }
-            av(5000);
+            stopAfter(5000);
 
             while (stop != true)
             {
