@@ -121,8 +121,8 @@ namespace RAD.en.UC
         {
             try
             {
-                Mailer sender1 = new Mailer();
-                if (sender1.SendForm_Obvavik_RESUME(
+                Mailer mailer = new Mailer();
+                if (mailer.SendForm_Obvavik_RESUME(
                     txb_Name.Text,
                     txb_Birth.Text,
                     drp_Sex.SelectedValue,

@@ -41,8 +41,8 @@ namespace RAD.fa.UC
         {
             try
             {
-                Mailer ChckMail = new Mailer();
-                if (ChckMail.SendForm_Obvavik_RESUME(txb_Name.Text, txb_Birth.Text,
+                Mailer mailer = new Mailer();
+                if (mailer.SendForm_Obvavik_RESUME(txb_Name.Text, txb_Birth.Text,
                     drp_Sex.SelectedValue, drp_Marriage.SelectedValue, drp_Child.SelectedValue, drp_Military.SelectedValue,
                     txb_Tel.Text, txb_Mobile.Text, drp_Insurance.SelectedValue, txb_Address.Text,
                     drp_Certificate1.SelectedValue, drp_Certificate2.SelectedValue, txb_Field.Text, txb_Field2.Text,

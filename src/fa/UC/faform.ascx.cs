@@ -62,7 +62,7 @@ namespace RAD.fa.UC
 
         protected void btn_Send_Click(object sender, EventArgs e)
         {
-            Mailer var = new Mailer();
+            Mailer mailer = new Mailer();
             Attachment attach1;
             try
             {
@@ -113,7 +113,7 @@ namespace RAD.fa.UC
             HtmlTextWriter htmlWriter = new HtmlTextWriter(stringwriter);
 
             PersianForm.RenderControl(htmlWriter);
-            if (var.SendHTMLPage(stringwriter.ToString(), attach1, attach2, attach3))
+            if (mailer.SendHTMLPage(stringwriter.ToString(), attach1, attach2, attach3))
             {
                 ShowMessage("فرم با موفقیت ارسال گردید", RAD.BaseClass.MessageType.FinalAction);
                 formCleaner();
