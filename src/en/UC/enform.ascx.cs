@@ -164,22 +164,22 @@ namespace RAD.en.UC
                         ctrl.Visible = false;
                         break;
                     case "RadioButtonList":
-                        var s = (ListControl)ctrl;
-                        var t = "";
-                        if (s.SelectedItem != null)
+                        var radioList = (ListControl)ctrl;
+                        var radioText = "";
+                        if (radioList.SelectedItem != null)
                         {
-                            t = s.SelectedItem.Text;
+                            radioText = radioList.SelectedItem.Text;
                         }
-                        SwapControl(ctrl, t);
+                        SwapControl(ctrl, radioText);
                         break;
                     case "DropDownList":
-                        var u = (ListControl)ctrl;
-                        var v = "";
-                        if (u.SelectedItem != null)
+                        var dropDown = (ListControl)ctrl;
+                        var dropDownText = "";
+                        if (dropDown.SelectedItem != null)
                         {
-                            v = u.SelectedItem.Text;
+                            dropDownText = dropDown.SelectedItem.Text;
                         }
-                        SwapControl(ctrl, v);
+                        SwapControl(ctrl, dropDownText);
                         break;
                     case "ImageButton":
                         ctrl.Visible = false;
