@@ -33,7 +33,7 @@ namespace RAD.en.UC
                 if (!IsPostBack)
                 {
                     if (this.Page.RouteData.Values["Sel"] != null)
-                        setDetail1();
+                        setDetail();
                     else
                         MultiView1.ActiveViewIndex = 2;
                 }
@@ -41,7 +41,7 @@ namespace RAD.en.UC
             catch { Response.Redirect("/en/vlogin/3"); }
         }
 
-        private void setDetail1()
+        private void setDetail()
         {
             try
             {

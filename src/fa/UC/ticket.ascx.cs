@@ -62,7 +62,7 @@ namespace RAD.fa.UC
                     if (!IsPostBack)
                     {
                         if(Page.RouteData.Values["Sel"] != null)
-                            setDetail1();
+                            setDetail();
                         else
                             MultiView1.ActiveViewIndex = 2;
                     }
@@ -74,7 +74,7 @@ namespace RAD.fa.UC
             }
         }
         
-        private void setDetail1()
+        private void setDetail()
         {
             try
             {
