@@ -40,9 +40,9 @@ namespace RAD.en.UC
                 #region RedirectTo
                 if (InputID > 0)
                 {
-                    DataTable dtGetReorder = MenuClass.GetMenuByID(getLanguageID(), InputID);
-                    if (dtGetReorder.Rows[0]["Description"].ToString() != string.Empty)
-                    { Response.Redirect(dtGetReorder.Rows[0]["Description"].ToString()); }
+                    DataTable dtMenu = MenuClass.GetMenuByID(getLanguageID(), InputID);
+                    if (dtMenu.Rows[0]["Description"].ToString() != string.Empty)
+                    { Response.Redirect(dtMenu.Rows[0]["Description"].ToString()); }
                     else
                     {
                         #region Do Redirect

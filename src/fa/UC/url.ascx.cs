@@ -36,10 +36,10 @@ namespace RAD.fa.UC
                     }
                     else
                     {
-                        var B = Convert.ToInt32(MenuClass.GetTypeByID(MenuID).Rows[0][0]);
+                        var MenuTypeID = Convert.ToInt32(MenuClass.GetTypeByID(MenuID).Rows[0][0]);
                         string t = "home";
 
-                        switch (B)
+                        switch (MenuTypeID)
                         {
                             case 100 : t="view";
                                 break;
