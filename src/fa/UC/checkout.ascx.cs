@@ -411,16 +411,16 @@ namespace RAD.fa.UC
                 string MobileNo = Txb_BTel.Text.Trim();
                 string Address = Txb_BAddr.Text.Trim().Replace("\r\n", "<br />");
                 string RecName = txb_BName.Text.Trim();
-                long MyDriID = 0;
+                long DelPrice = 0;
                 try
                 {
-                    MyDriID = Convert.ToInt64(DRP_DelivDetails.SelectedItem.Value);
+                    DelPrice = Convert.ToInt64(DRP_DelivDetails.SelectedItem.Value);
                 }
                 catch
                 {
-                    MyDriID = 0;
+                    DelPrice = 0;
                 }
-                RecInfoClass.InsertNew(OrderGID, DelTypeAndDetails, Email, MobileNo, Address, getLanguageID(), RecName, MyDriID);
+                RecInfoClass.InsertNew(OrderGID, DelTypeAndDetails, Email, MobileNo, Address, getLanguageID(), RecName, DelPrice);
                 return true;
             }
             catch
@@ -478,8 +478,8 @@ namespace RAD.fa.UC
             {
                 if (Convert.ToBoolean(DTable.Rows[0]["SendMailBuy"]))
                 {
-                    string IsMail = DTable.Rows[0]["SendMailBuyText"].ToString();
-                    ml.SendOrderAlert_Pend(orderId, OrderEmail, OrderEmail, IsMail, getLanguageID(), TotalPrice);
+                    string MessageToUser = DTable.Rows[0]["SendMailBuyText"].ToString();
+                    ml.SendOrderAlert_Pend(orderId, OrderEmail, OrderEmail, MessageToUser, getLanguageID(), TotalPrice);
                 }
             }
             catch { }
