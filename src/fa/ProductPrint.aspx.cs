@@ -73,8 +73,8 @@ namespace RAD.fa
                 MultiView1.ActiveViewIndex = 0;
                 try
                 {
-                    DataTable e = CompClass.Get_Items(1);
-                    Img_Logo.ImageUrl = "/eimg/" + e.Rows[0]["Logo"].ToString();
+                    DataTable dtItem = CompClass.Get_Items(1);
+                    Img_Logo.ImageUrl = "/eimg/" + dtItem.Rows[0]["Logo"].ToString();
                 }
                 catch { }
             }
