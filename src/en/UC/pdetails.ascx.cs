@@ -91,7 +91,7 @@ namespace RAD.en.UC
             int GID;
             GID = Convert.ToInt32(HiddenField_GID.Value);
             DataTable dt = classTProperty.Select_AllbyGiveGroupID(GID, getLanguageID());
-            int count = Convert.ToInt32(dt.Rows.Count);
+            int count = dt.Rows.Count;
             for (int i = 0; i < count; i++)
             {
                 HtmlTableRow htr = new HtmlTableRow();
@@ -117,13 +117,13 @@ namespace RAD.en.UC
                 {
                     if (dt.Rows[i]["Type"].ToString() == "3")
                     {
-                        if (Convert.ToBoolean(classTProperty.Get_DropDownListSelectedValue(Convert.ToInt32(dt.Rows[i]["ID"]), Convert.ToInt64(PV))))
+                        if (Convert.ToBoolean(classTProperty.Get_DropDownListSelectedValue(Convert.ToInt32(dt.Rows[i]["ID"]), PV)))
                             l2.Text = "دارد";
                         else
                             l2.Text = "ندارد";
                     }
                     else
-                        l2.Text = classTProperty.Get_DropDownListSelectedValue(Convert.ToInt32(dt.Rows[i]["ID"]), Convert.ToInt64(PV));
+                        l2.Text = classTProperty.Get_DropDownListSelectedValue(Convert.ToInt32(dt.Rows[i]["ID"]), PV);
                 }
                 catch
                 {

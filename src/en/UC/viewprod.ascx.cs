@@ -115,7 +115,7 @@ namespace RAD.en.UC
                 int MaxNoOfPages,Sec=0;
                 try
                 {
-                    Sec = Convert.ToInt32(DropDownList1.SelectedIndex);
+                    Sec = DropDownList1.SelectedIndex;
                 }
                 catch { }
                 int PagingCount = Convert.ToInt32(txb_PCount.Text);

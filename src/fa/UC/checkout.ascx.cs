@@ -207,7 +207,7 @@ namespace RAD.fa.UC
                     for (int i = 0; i < DTable.Rows.Count; i++)
                     {
                         long ptax = Convert.ToInt32(DTable.Rows[i]["PTax"]);
-                        ptax = Convert.ToInt64(Convert.ToInt32(Convert.ToInt32(DTable.Rows[i]["Qty"])) * Convert.ToInt64(DTable.Rows[i]["PPrice"])) * ptax / 100;
+                        ptax = Convert.ToInt64(Convert.ToInt32(DTable.Rows[i]["Qty"]) * Convert.ToInt64(DTable.Rows[i]["PPrice"])) * ptax / 100;
                         if (ptax > 0)
                             MyTotalPrice += Convert.ToInt32(DTable.Rows[i]["Qty"]) * Convert.ToInt64(DTable.Rows[i]["PPrice"]) + ptax;
                         else

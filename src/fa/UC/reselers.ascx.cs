@@ -19,7 +19,7 @@ namespace RAD.fa.UC
             try
             {
                 if (Page.RouteData.Values["content"] != null)
-                    lbl_Content.Text = PageClass.SelByPName(Convert.ToInt32(getLanguageID()), Page.RouteData.Values["content"].ToString()).Rows[0]["Body"].ToString();
+                    lbl_Content.Text = PageClass.SelByPName(getLanguageID(), Page.RouteData.Values["content"].ToString()).Rows[0]["Body"].ToString();
                 else
                     lbl_Content.Text = "";
             }

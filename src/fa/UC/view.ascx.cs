@@ -122,7 +122,7 @@ namespace RAD.fa.UC
         {
 
             dt = classTProperty.Select_AllbyGiveGroupID(Convert.ToInt32(HiddenField_GID.Value),getLanguageID());
-            Int32 Rows = Convert.ToInt32(dt.Rows.Count);
+            Int32 Rows = dt.Rows.Count;
 
             if (Rows == 0)
                 btnSubmitForm.Visible = false;
@@ -211,7 +211,7 @@ namespace RAD.fa.UC
             h.Attributes.Add("width", "600");
             h.Attributes.Add("style", "font-family:Tahoma;font-size:10pt;");
             dt = classTProperty.Select_AllbyGiveGroupID(Convert.ToInt32(HiddenField_GID.Value),getLanguageID());
-            Int32 Rows = Convert.ToInt32(dt.Rows.Count);
+            Int32 Rows = dt.Rows.Count;
 
             for (var i = 0; i < Rows; i++)
             {
