@@ -76,17 +76,17 @@ namespace RAD.en.Template
                 UnSecureForm u = new UnSecureForm();
                 ds = MenuClass.GetAllItemsByPermission(0, u.GetCurrentUserRole());
 
-                DataSet even = new DataSet();
-                even = MenuClass.GetAllItemsByPermission(0, u.GetCurrentUserRole());
+                DataSet AllMenu = new DataSet();
+                AllMenu = MenuClass.GetAllItemsByPermission(0, u.GetCurrentUserRole());
 
-                even.DataSetName = "Menus";
-                even.Tables[0].TableName = "Menu";
+                AllMenu.DataSetName = "Menus";
+                AllMenu.Tables[0].TableName = "Menu";
 
                 DataRelation parentChild = new DataRelation("ParentChild",
-                  even.Tables["Menu"].Columns["MenuID"], even.Tables["Menu"].Columns["ParentID"], true);
+                  AllMenu.Tables["Menu"].Columns["MenuID"], AllMenu.Tables["Menu"].Columns["ParentID"], true);
 
                 parentChild.Nested = true;
-                even.Relations.Add(parentChild);
+                AllMenu.Relations.Add(parentChild);
 
                 DataTable dtMenu = ds.Tables[1];
 
