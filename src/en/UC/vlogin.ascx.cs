@@ -7,7 +7,7 @@ using System.Web.UI.HtmlControls;
 
 namespace RAD.en.UC
 {
-    public partial class vlogin1 : RAD.BaseClass.UnSecureForm
+    public partial class vlogin : RAD.BaseClass.UnSecureForm
     {
         private Account AccClass = new Account();
         private TCatg CatgClass = new TCatg();

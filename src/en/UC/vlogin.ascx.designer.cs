@@ -1,6 +1,6 @@
 namespace RAD.en.UC
 {
-    public partial class vlogin1
+    public partial class vlogin
     {
         protected global::System.Web.UI.WebControls.Label lbl_rightcol;
         protected global::System.Web.UI.WebControls.MultiView MultiView1;

@@ -1,4 +1,4 @@
-<%@ Control Language="C#" AutoEventWireup="true" Inherits="RAD.en.UC.vlogin1" %>
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="RAD.en.UC.vlogin" %>
 <asp:Label ID="lbl_rightcol" runat="server" />
 <asp:MultiView ID="MultiView1" runat="server" ActiveViewIndex="0">
 <asp:View ID="View1" runat="server">
