@@ -192,22 +192,22 @@ namespace RAD.fa.UC
                 {
                     cnn.Open();
 
-                    MySqlDataAdapter cmd1 = new MySqlDataAdapter(st, cnn);
-                    cmd1.SelectCommand.Parameters.AddWithValue("@Sel", selValue);
-                    DataSet ds1 = new DataSet();
+                    MySqlDataAdapter dataAdapter = new MySqlDataAdapter(st, cnn);
+                    dataAdapter.SelectCommand.Parameters.AddWithValue("@Sel", selValue);
+                    DataSet ds = new DataSet();
 
-                    int chal = int.Parse(lbl_P1.Text);
-                    int pcnt = int.Parse(txb_PCount.Text);
-                    cmd1.Fill(ds1, chal, pcnt, "tproduct");
+                    int StartRow = int.Parse(lbl_P1.Text);
+                    int PageSize = int.Parse(txb_PCount.Text);
+                    dataAdapter.Fill(ds, StartRow, PageSize, "tproduct");
 
-                    lbl_PageCount.Text = ds1.Tables["tproduct"].Rows.Count.ToString();
-                    SetPagerLabel(Convert.ToInt32(ds1.Tables[1].Rows[0][0]));
+                    lbl_PageCount.Text = ds.Tables["tproduct"].Rows.Count.ToString();
+                    SetPagerLabel(Convert.ToInt32(ds.Tables[1].Rows[0][0]));
 
-                    DataList_01.DataSource = ds1.Tables["tproduct"].DefaultView;
+                    DataList_01.DataSource = ds.Tables["tproduct"].DefaultView;
                     DataList_01.DataBind();
                     cnn.Close();
 
-                    if (ds1.Tables["tproduct"].Rows.Count > 0)
+                    if (ds.Tables["tproduct"].Rows.Count > 0)
                     {
                         MultiView1.ActiveViewIndex = 0;
                     }
