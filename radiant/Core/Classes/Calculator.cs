@@ -19,39 +19,39 @@ public class Calculator
         engine.Add("calc:nequale", Calculator.NotEqualE);
     }
 
-    internal static void Plus(string mode, Engine.Launcher engine)
-    { var a = engine.Target(2); var b = engine.Target(1); engine.Drop(a + b); }
+    internal static void Plus(string mode, Engine.Launcher launcher)
+    { var a = launcher.Target(2); var b = launcher.Target(1); launcher.Drop(a + b); }
 
-    internal static void Minus(string mode, Engine.Launcher engine)
-    { var a = engine.Target(2); var b = engine.Target(1); engine.Drop(a - b); }
+    internal static void Minus(string mode, Engine.Launcher launcher)
+    { var a = launcher.Target(2); var b = launcher.Target(1); launcher.Drop(a - b); }
 
-    internal static void Multiply(string mode, Engine.Launcher engine)
-    { var a = engine.Target(2); var b = engine.Target(1); engine.Drop(a * b); }
+    internal static void Multiply(string mode, Engine.Launcher launcher)
+    { var a = launcher.Target(2); var b = launcher.Target(1); launcher.Drop(a * b); }
 
-    internal static void Divide(string mode, Engine.Launcher engine)
-    { var a = engine.Target(2); var b = engine.Target(1); engine.Drop(a / b); }
+    internal static void Divide(string mode, Engine.Launcher launcher)
+    { var a = launcher.Target(2); var b = launcher.Target(1); launcher.Drop(a / b); }
     
-    internal static void More(string mode, Engine.Launcher engine)
-    { var a = engine.Target(2); var b = engine.Target(1); engine.Drop(a > b); }
+    internal static void More(string mode, Engine.Launcher launcher)
+    { var a = launcher.Target(2); var b = launcher.Target(1); launcher.Drop(a > b); }
     
-    internal static void Less(string mode, Engine.Launcher engine)
-    { var a = engine.Target(2); var b = engine.Target(1); engine.Drop(a < b); }
+    internal static void Less(string mode, Engine.Launcher launcher)
+    { var a = launcher.Target(2); var b = launcher.Target(1); launcher.Drop(a < b); }
     
-    internal static void EMore(string mode, Engine.Launcher engine)
-    { var a = engine.Target(2); var b = engine.Target(1); engine.Drop(a >= b); }
+    internal static void EMore(string mode, Engine.Launcher launcher)
+    { var a = launcher.Target(2); var b = launcher.Target(1); launcher.Drop(a >= b); }
     
-    internal static void ELess(string mode, Engine.Launcher engine)
-    { var a = engine.Target(2); var b = engine.Target(1); engine.Drop(a <= b); }
+    internal static void ELess(string mode, Engine.Launcher launcher)
+    { var a = launcher.Target(2); var b = launcher.Target(1); launcher.Drop(a <= b); }
     
-    internal static void And(string mode, Engine.Launcher engine)
-    { var a = engine.Target(2); var b = engine.Target(1); engine.Drop(a && b); }
+    internal static void And(string mode, Engine.Launcher launcher)
+    { var a = launcher.Target(2); var b = launcher.Target(1); launcher.Drop(a && b); }
     
-    internal static void Or(string mode, Engine.Launcher engine)
-    { var a = engine.Target(2); var b = engine.Target(1); engine.Drop(a || b); }
+    internal static void Or(string mode, Engine.Launcher launcher)
+    { var a = launcher.Target(2); var b = launcher.Target(1); launcher.Drop(a || b); }
 
-    internal static void EqualE(string mode, Engine.Launcher engine)
-    { var a = engine.Target(2); var b = engine.Target(1); engine.Drop(a == b); }
+    internal static void EqualE(string mode, Engine.Launcher launcher)
+    { var a = launcher.Target(2); var b = launcher.Target(1); launcher.Drop(a == b); }
 
-    internal static void NotEqualE(string mode, Engine.Launcher engine)
-    { var a = engine.Target(2); var b = engine.Target(1); engine.Drop(a != b); }
+    internal static void NotEqualE(string mode, Engine.Launcher launcher)
+    { var a = launcher.Target(2); var b = launcher.Target(1); launcher.Drop(a != b); }
 }
