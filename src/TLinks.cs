@@ -46,7 +46,7 @@ namespace RAD
             return dal.ExecSpDt("SP_TLinks", sqlPS);
         }
         // Get All Record
-        public DataTable Get_AllAds(int Lang)
+        public DataTable Get_AllLinks(int Lang)
         {
             SqlParameter[] sqlPS = new SqlParameter[3];
 
@@ -57,7 +57,7 @@ namespace RAD
             return dal.ExecSpDt("SP_TLinks", sqlPS);
         }
         // Get All Record
-        public DataTable Get_AllAdsForUser(int Lang)
+        public DataTable Get_AllLinksForUser(int Lang)
         {
             SqlParameter[] sqlPS = new SqlParameter[3];
 

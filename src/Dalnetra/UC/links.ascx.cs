@@ -70,7 +70,7 @@ namespace RAD.Dalnetra.UC
         {
             try
             {
-                Grid_Ads.DataSource = AdsClass.Get_AllAds(Convert.ToInt32(CurrentLangAdmin));
+                Grid_Ads.DataSource = AdsClass.Get_AllLinks(Convert.ToInt32(CurrentLangAdmin));
                 Grid_Ads.DataBind();
             }
             catch
